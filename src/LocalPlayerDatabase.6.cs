@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GameMessages;
+using PlatformID = GameMessages.PlatformID;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GameMessages;
+using PlatformID = GameMessages.PlatformID;
 using UnityEngine;
 using EventNames = PlayerGateway.EventNames;
 using System;

@@ -1,0 +1,5 @@
+namespace GameMessages
+{
+    public class GameAsyncCallback { }
+    public class GameAsyncSequence { }
+}

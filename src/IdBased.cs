@@ -1,0 +1,1 @@
+public class IdBased { public int Id; }

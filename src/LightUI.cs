@@ -1,0 +1,5 @@
+namespace LightUI
+{
+    public class UIDataBinder { }
+    public class CommonDataCollection { }
+}

@@ -1,0 +1,5 @@
+// DOTween replacement. SKELETON.
+namespace DG.Tweening
+{
+    public static class DOTween { }
+}
