@@ -30,9 +30,9 @@ public class ActivityBaseButton : MonoBehaviour
 		var localTime = UtcTimeStamp.Now;
 		if (startTime > localTime)
 		{
-			// If the event has not begun, Show fires at the start time, but no Hide is queued for
-			// the end.
+			// If the event has not begun, Show fires at the start time and Hide at the end.
 			Invoke("Show", startTime - localTime);
+			Invoke("Hide", endTime - localTime);
 		}
 		else if (endTime > localTime)
 		{

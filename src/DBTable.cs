@@ -436,3 +436,72 @@ public class SkillInfo : IdBased
   public int ActivatePromptCD;
   public float SkillRange;//吃豆范围
 }
+
+public class GuideInfo : IdBased
+{//引导表
+  public string FlagName;//存储字段名
+  public string SceneName;//引导场景
+}
+
+/// <summary>
+/// Row ids are the item id times ten plus the drop type value, and TypeId is the item id.
+/// </summary>
+public class DropItem : IdBased
+{//掉落物品表
+  public GameMessages.DropItemType Type;
+  public int TypeId;
+}
+
+public class ResidenceInfo : IdBased
+{//住宅表
+  public int[] Awards;//住宅奖励ID数组
+  public int UpFrameTimeLeft;
+  public int DownFrameTimeLeft;
+}
+
+public class ResidenceAwardInfo : IdBased
+{//住宅奖励表
+  public int Reach;//需要拥有的永久时装数量
+}
+
+public class GoodsInfo : IdBased
+{//商品表
+  public string AppStoreKey;
+  public string GpStoreKey;
+}
+
+/// <summary>
+/// Conditions is indexed like Awards, one threshold for each award.
+/// </summary>
+public class SkinActivityInfo : IdBased
+{//时装活动表
+  public int ResidenceId;
+  public int[] Awards;
+  public int[] Conditions;
+  public int StartTime;
+  public int EndTime;
+}
+
+public class SkinEvolutionInfo : IdBased
+{//进化点表
+  public int ItemId;//掉落物品ID
+}
+
+/// <summary>
+/// Not IdBased: the store table's columns are lower case. canUseAll is 0 or 1, and getType lists
+/// the obtain ways by name, for example "Buy|Compose".
+/// </summary>
+public class StoreInfo
+{//时装商店表
+  public int id;
+  public int skinID;
+  public int costCoin;
+  public int costDiamond;
+  public int expiredTime;
+  public int pos;
+  public int needPieces;
+  public int canUseAll;
+  public int startTimeStamp;
+  public int endTimeStamp;
+  public string getType;
+}

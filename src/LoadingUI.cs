@@ -405,7 +405,7 @@ public class LoadingUI : MonoBehaviour
 	{
 		if (++errorReloadCount >= 3)
 		{
-			UILobby.Current.ShowMessageBoxOK(Localization.TryLoginLater, Localization.MsgBoxTitle, Localization.MsgBoxOK, Reload, true);
+			UILobby.Current.ShowMessageBoxOK(Localization.TryLoginLater, Localization.MsgBoxOK, Localization.MsgBoxTitle, Reload, true);
 		}
 		else
 		{
@@ -422,14 +422,14 @@ public class LoadingUI : MonoBehaviour
 		if (result == null)
 		{
 			UnityEngine.Debug.Log("HandleResult::Null Response");
-			UILobby.Current.ShowMessageBoxOK(Localization.LoginFBerror, Localization.MsgBoxTitle, Localization.MsgBoxOK, Reload, true);
+			UILobby.Current.ShowMessageBoxOK(Localization.LoginFBerror, Localization.MsgBoxOK, Localization.MsgBoxTitle, Reload, true);
 			return;
 		}
 
 		if (!string.IsNullOrEmpty(result.Error))
 		{
 			UnityEngine.Debug.Log("HandleResult::Error Response:\n" + result.Error);
-			UILobby.Current.ShowMessageBoxOK(Localization.LoginFBerror, Localization.MsgBoxTitle, Localization.MsgBoxOK, Reload, true);
+			UILobby.Current.ShowMessageBoxOK(Localization.LoginFBerror, Localization.MsgBoxOK, Localization.MsgBoxTitle, Reload, true);
 		}
 		else if (result.Cancelled)
 		{

@@ -1038,7 +1038,7 @@ public static partial class LocalPlayerDatabase
     }
     
     //按住宅收集拥有的时装 ret:拥有的时装数量
-    public static int CollectSkinsOwnedOfResidence(int residenceID, List<int> skins, HttpResponsePlayerInfo otherPlayer = null)
+    public static int CollectSkinsOwnedOfResidence(int residenceID, List<int> skins = null, HttpResponsePlayerInfo otherPlayer = null)
     {
         HttpResponsePlayerInfo playerInfo = otherPlayer ?? PlayerInfo;
         if (skins != null) skins.Clear();

@@ -918,7 +918,7 @@ public static partial class LocalPlayerDatabase
     /// <summary>
     /// 本地增减货币
     /// </summary>
-    static void ChangeLocalCurrency(int amountCoin, int amountDiamond)
+    static void ChangeLocalCurrency(int amountCoin, int amountDiamond = 0)
     {
         PlayerInfo.gold += amountCoin;
         PlayerInfo.diamonds += amountDiamond;

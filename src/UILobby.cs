@@ -1,5 +1,177 @@
+using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The UI root of a scene: pages, popups, message boxes, the wait indicator and tips, as a plain view (no art).
+/// A host (example, tests) reads and drives it through UILobby.Current:
+///   CurrentMessageBox       the open message box on top, null when none; MessageBoxes: every open box, oldest first
+///   MessageBox.Title, .Text the box's title and text
+///   MessageBox.Buttons      the button labels: { ok } for ShowMessageBoxOK, { yes, no } for ShowMessageBoxYesNo
+///   MessageBox.Press(i)     presses button i (0 = OK / Yes, 1 = No): the box closes, then that button's callback runs
+///   IsWaiting               whether the wait indicator is shown
+///   LastTip                 the last tip shown, null before the first
+///   CurrentPage(), CurrentPopup(), GoBack() as the game calls them (GoBack closes the top popup first)
+/// </summary>
 public class UILobby : MonoBehaviour
 {
+    public static UILobby Current;
+
+    #region Message box
+    public class MessageBox
+    {
+        public string Title;
+        public string Text;
+        public string[] Buttons;
+        internal Delegates.VoidCallback[] m_Callbacks;
+        internal UILobby m_Owner;
+
+        public void Press(int button)
+        {
+            // A closed box takes no more presses.
+            if (m_Owner == null || !m_Owner.m_MessageBoxes.Remove(this))
+            {
+                return;
+            }
+            m_Owner = null;
+            if (m_Callbacks[button] != null)
+            {
+                m_Callbacks[button]();
+            }
+        }
+    }
+
+    private readonly List<MessageBox> m_MessageBoxes = new List<MessageBox>();
+
+    public MessageBox CurrentMessageBox { get { return m_MessageBoxes.Count > 0 ? m_MessageBoxes[m_MessageBoxes.Count - 1] : null; } }
+
+    public IList<MessageBox> MessageBoxes { get { return m_MessageBoxes.AsReadOnly(); } }
+
+    // modal: the box blocks the input under it; the plain view has none to block.
+    public MessageBox ShowMessageBoxOK(string text, string okLabel, string title, Delegates.VoidCallback onOK = null, bool modal = true)
+    {
+        return AddMessageBox(title, text, new[] { okLabel }, new[] { onOK });
+    }
+
+    public MessageBox ShowMessageBoxYesNo(string text, string yesLabel, string noLabel, string title,
+        Delegates.VoidCallback onYes = null, Delegates.VoidCallback onNo = null, bool modal = true)
+    {
+        return AddMessageBox(title, text, new[] { yesLabel, noLabel }, new[] { onYes, onNo });
+    }
+
+    MessageBox AddMessageBox(string title, string text, string[] buttons, Delegates.VoidCallback[] callbacks)
+    {
+        var box = new MessageBox { Title = title, Text = text, Buttons = buttons, m_Callbacks = callbacks, m_Owner = this };
+        m_MessageBoxes.Add(box);
+        Debugger.Log("MessageBox: " + title + ": " + text);
+        return box;
+    }
+    #endregion
+
+    #region Wait and tips
+    public bool IsWaiting { get; private set; }
+
+    public string LastTip { get; private set; }
+
+    // withMask: a dimmed backdrop behind the indicator, which is art; the plain view shows the indicator either way.
+    public void ShowWait(bool withMask)
+    {
+        IsWaiting = true;
+    }
+
+    public void HideWait()
+    {
+        IsWaiting = false;
+    }
+
+    public void ShowTips(string tips)
+    {
+        LastTip = tips;
+        Debugger.Log("Tips: " + tips);
+    }
+    #endregion
+
+    #region Pages and popups
+    // Page history, the current page last.
+    private readonly List<UIPage> m_Pages = new List<UIPage>();
+    // Open popups, the top one last.
+    private readonly List<UIPopup> m_Popups = new List<UIPopup>();
+
+    public void GoToPage(UIPage page)
+    {
+        var current = CurrentPage();
+        if (current == page)
+        {
+            return;
+        }
+        if (current != null)
+        {
+            current.gameObject.SetActive(false);
+        }
+        m_Pages.Remove(page);
+        m_Pages.Add(page);
+        page.gameObject.SetActive(true);
+    }
+
+    public UIPage CurrentPage()
+    {
+        return m_Pages.Count > 0 ? m_Pages[m_Pages.Count - 1] : null;
+    }
+
+    public void Popup(UIPopup popup)
+    {
+        m_Popups.Remove(popup);
+        m_Popups.Add(popup);
+        popup.gameObject.SetActive(true);
+    }
+
+    public UIPopup CurrentPopup()
+    {
+        return m_Popups.Count > 0 ? m_Popups[m_Popups.Count - 1] : null;
+    }
+
+    /// <summary>
+    /// Closes the top popup, running its OnCloseOnce once; with no popup open, leaves the current page for the
+    /// one before it.
+    /// </summary>
+    public void GoBack()
+    {
+        var popup = CurrentPopup();
+        if (popup != null)
+        {
+            m_Popups.RemoveAt(m_Popups.Count - 1);
+            popup.gameObject.SetActive(false);
+            var onClose = popup.OnCloseOnce;
+            popup.OnCloseOnce = null;
+            if (onClose != null)
+            {
+                onClose();
+            }
+            return;
+        }
+        var page = CurrentPage();
+        if (page != null)
+        {
+            m_Pages.RemoveAt(m_Pages.Count - 1);
+            page.gameObject.SetActive(false);
+            var previous = CurrentPage();
+            if (previous != null)
+            {
+                previous.gameObject.SetActive(true);
+            }
+        }
+    }
+    #endregion
+
+    void Awake()
+    {
+        Current = this;
+    }
+
+    void OnDestroy()
+    {
+        if (Current == this)
+        {
+            Current = null;
+        }
+    }
 }

@@ -1,5 +1,88 @@
+using System;
+using System.Collections.Generic;
+
 namespace GameMessages
 {
-    public class GameAsyncCallback { }
-    public class GameAsyncSequence { }
+    /// <summary>
+    /// The handle of one asynchronous call (a request, or a sequence of them). It completes once,
+    /// with success or failure, and then runs the callbacks that were registered on it.
+    /// </summary>
+    public class GameAsyncCallback
+    {
+        bool m_IsDone;
+        bool m_IsSuccess;
+        List<Delegates.VoidCallback> m_OnSuccess = new List<Delegates.VoidCallback>();
+        List<Delegates.VoidCallback> m_OnFailure = new List<Delegates.VoidCallback>();
+
+        public bool IsDone { get { return m_IsDone; } }
+        public bool IsSuccess { get { return m_IsSuccess; } }
+
+        /// <summary>
+        /// Registers callbacks for the completion; if the call has already completed, the matching one runs at once.
+        /// </summary>
+        public void Then(Delegates.VoidCallback onSuccess, Delegates.VoidCallback onFailure)
+        {
+            if (m_IsDone)
+            {
+                Delegates.VoidCallback callback = m_IsSuccess ? onSuccess : onFailure;
+                if (callback != null)
+                    callback();
+                return;
+            }
+            if (onSuccess != null)
+                m_OnSuccess.Add(onSuccess);
+            if (onFailure != null)
+                m_OnFailure.Add(onFailure);
+        }
+
+        public void Complete(bool success)
+        {
+            if (m_IsDone)
+                return;
+            m_IsDone = true;
+            m_IsSuccess = success;
+            foreach (var callback in success ? m_OnSuccess : m_OnFailure)
+                callback();
+            m_OnSuccess.Clear();
+            m_OnFailure.Clear();
+        }
+    }
+
+    /// <summary>
+    /// Steps run one after another, each once the previous one has succeeded; the first failure stops the sequence.
+    /// A step returns the handle of the call it started, or null when it has nothing to wait for.
+    /// </summary>
+    public class GameAsyncSequence
+    {
+        List<Func<GameAsyncCallback>> m_Steps = new List<Func<GameAsyncCallback>>();
+
+        public void Add(Func<GameAsyncCallback> step)
+        {
+            m_Steps.Add(step);
+        }
+
+        public GameAsyncCallback Run(Delegates.VoidCallback onSuccess = null, Delegates.VoidCallback onFailure = null)
+        {
+            GameAsyncCallback result = new GameAsyncCallback();
+            result.Then(onSuccess, onFailure);
+            RunStep(0, result);
+            return result;
+        }
+
+        void RunStep(int index, GameAsyncCallback result)
+        {
+            // Steps that return null go on at once; the loop avoids recursion for them.
+            while (index < m_Steps.Count)
+            {
+                GameAsyncCallback step = m_Steps[index++]();
+                if (step != null)
+                {
+                    int next = index;
+                    step.Then(() => RunStep(next, result), () => result.Complete(false));
+                    return;
+                }
+            }
+            result.Complete(true);
+        }
+    }
 }

@@ -1,7 +1,68 @@
-// Facebook sign-in stand-in. SKELETON.
+// Facebook sign-in stand-in (Facebook.Unity): no Facebook service. FB.UserId is the setting for the account signed
+// in on this device: a login signs it in, or answers cancelled when it is empty.
+using System;
+using System.Collections.Generic;
+
 namespace Facebook.Unity
 {
-    public static class FB { }
-    public class AccessToken { }
-    public interface IResult { }
+    public interface IResult
+    {
+        string Error { get; }
+        bool Cancelled { get; }
+        string RawResult { get; }
+    }
+
+    public class AccessToken
+    {
+        // The token of the signed-in user; a host or test may set one kept from an earlier session.
+        public static AccessToken CurrentAccessToken { get; set; }
+
+        public string UserId { get; private set; }
+        public List<string> Permissions { get; private set; }
+
+        public AccessToken(string userId, List<string> permissions)
+        {
+            UserId = userId;
+            Permissions = permissions;
+        }
+    }
+
+    public static class FB
+    {
+        // Setting: the user id that signs in when a login is asked; null or empty answers cancelled.
+        public static string UserId;
+
+        public static bool IsInitialized { get; private set; }
+
+        public static void Init(Action onInitComplete, Action<bool> onHideUnity = null, string authResponse = null)
+        {
+            IsInitialized = true;
+            if (onInitComplete != null)
+                onInitComplete();
+        }
+
+        public static void LogInWithReadPermissions(IEnumerable<string> permissions, Action<IResult> callback)
+        {
+            Result result;
+            if (string.IsNullOrEmpty(UserId))
+            {
+                result = new Result { Cancelled = true, RawResult = "{\"cancelled\":true}" };
+            }
+            else
+            {
+                var granted = new List<string>(permissions);
+                AccessToken.CurrentAccessToken = new AccessToken(UserId, granted);
+                result = new Result { RawResult = "{\"user_id\":\"" + UserId + "\",\"granted_permissions\":\"" + string.Join(",", granted) + "\"}" };
+            }
+            if (callback != null)
+                callback(result);
+        }
+
+        class Result : IResult
+        {
+            public string Error { get; set; }
+            public bool Cancelled { get; set; }
+            public string RawResult { get; set; }
+        }
+    }
 }

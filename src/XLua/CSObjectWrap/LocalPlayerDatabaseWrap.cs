@@ -6,6 +6,69 @@ namespace XLua.CSObjectWrap
 {
     public partial class LocalPlayerDatabaseWrap
     {
+        public static void __Register(System.IntPtr L)
+        {
+            // Puts every static function under CS.LocalPlayerDatabase; calling the class itself runs
+            // __CreateInstance.
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            System.Type type = typeof(LocalPlayerDatabase);
+            Utils.BeginClassRegister(type, L, __CreateInstance, 52);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "Clear", _m_Clear_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "IsMyWeekCardVip", _m_IsMyWeekCardVip_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "IsMyMonthCardVip", _m_IsMyMonthCardVip_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "PlatformAutoLogin", _m_PlatformAutoLogin_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "PlatformBind", _m_PlatformBind_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "PlatformPasswordLogin", _m_PlatformPasswordLogin_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "PlatformPhoneLogin", _m_PlatformPhoneLogin_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "PlatformPhoneAuthCode", _m_PlatformPhoneAuthCode_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "FacebookLogin", _m_FacebookLogin_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "TouristLogin", _m_TouristLogin_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "ChannelLogin", _m_ChannelLogin_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshPlayerInfo", _m_RefreshPlayerInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshGoodsStatus", _m_RefreshGoodsStatus_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshIngameStatus", _m_RefreshIngameStatus_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshJackpotInfo", _m_RefreshJackpotInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "GetJackpotBenefit", _m_GetJackpotBenefit_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "GetMyVipInfo", _m_GetMyVipInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "GetDiamondShootInfo", _m_GetDiamondShootInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "GetSingleArenaInfo", _m_GetSingleArenaInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "GetClothStoreInfo", _m_GetClothStoreInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "InitStoreInfoData", _m_InitStoreInfoData_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshWardrobeNewObtain", _m_RefreshWardrobeNewObtain_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshResidenceAwardStatus", _m_RefreshResidenceAwardStatus_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshNotice", _m_RefreshNotice_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshGradeSummary", _m_RefreshGradeSummary_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshGuide", _m_RefreshGuide_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "LevelUpper", _m_LevelUpper_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "ActivateEvolutionPoint", _m_ActivateEvolutionPoint_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "SendSearchUnion", _m_SendSearchUnion_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshAssetsInfo", _m_RefreshAssetsInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshMatchInfo", _m_RefreshMatchInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshSpringActivityInfo", _m_RefreshSpringActivityInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshGradeActivityInfo", _m_RefreshGradeActivityInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshRewardAddress", _m_RefreshRewardAddress_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshCarnivalInfo", _m_RefreshCarnivalInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshSpaceGiftNewsLists", _m_RefreshSpaceGiftNewsLists_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshGiftHistoryList", _m_RefreshGiftHistoryList_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshMyOwnedGifts", _m_RefreshMyOwnedGifts_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshMyGiftValueInfo", _m_RefreshMyGiftValueInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshSettings", _m_RefreshSettings_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshMailParcel", _m_RefreshMailParcel_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RequestMailContent", _m_RequestMailContent_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "ChangeMailStatus", _m_ChangeMailStatus_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RechargeSugarBean", _m_RechargeSugarBean_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RequestRandomStore", _m_RequestRandomStore_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshRandomStore", _m_RefreshRandomStore_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "BuyRandomGoods", _m_BuyRandomGoods_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshLuckyToyInfo", _m_RefreshLuckyToyInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "PlayLuckToy", _m_PlayLuckToy_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RefreshGoldTreeInfo", _m_RefreshGoldTreeInfo_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "RockGoldTree", _m_RockGoldTree_xlua_st_);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "ShootDiamond", _m_ShootDiamond_xlua_st_);
+            Utils.EndClassRegister(type, L, translator);
+        }
+        
+        
 	    /// <summary>
 	    /// Native Lua code calls this static method through a function pointer. The attribute lets
 	    /// AOT builds such as IL2CPP emit the reverse callback. Without it, the call from Lua fails

@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using GameMessages;
+using UnityEngine;
+
+/// <summary>
+/// Sends requests ahead of time (while the loading screen runs); the next Send of the same request type takes
+/// the preloaded answer, waiting for it if it is still on its way, instead of asking the server again.
+/// </summary>
+public class GamePreloadManager : MonoBehaviour
+{
+    static GamePreloadManager m_Inst;
+    Dictionary<Type, Task<HttpResponseBase>> m_Preloads = new Dictionary<Type, Task<HttpResponseBase>>();
+
+    public static GamePreloadManager Inst
+    {
+        get
+        {
+            if (m_Inst == null)
+            {
+                GameObject go = new GameObject("GamePreloadManager");
+                DontDestroyOnLoad(go);
+                m_Inst = go.AddComponent<GamePreloadManager>();
+            }
+            return m_Inst;
+        }
+    }
+
+    public bool DisablePreload;
+
+    public void Preload<T>(IHttpRequest<T> request) where T : HttpResponseBase
+    {
+        m_Preloads[request.GetType()] = GameHttpManager.Inst.Request(request);
+    }
+
+    /// <summary>
+    /// The preloaded answer for this request's type, removed from the store; null when there is none.
+    /// </summary>
+    public Task<HttpResponseBase> Take(object request)
+    {
+        Task<HttpResponseBase> task;
+        if (m_Preloads.TryGetValue(request.GetType(), out task))
+            m_Preloads.Remove(request.GetType());
+        return task;
+    }
+}

@@ -1,0 +1,20 @@
+/// <summary>
+/// Runtime state that the loading screen hands on to the scene it loads.
+/// </summary>
+public static class GameRuntimeMP
+{
+    // The guide that the guide scene plays; 0 when the lobby is loaded.
+    public static int GuideID;
+    // True when the lobby is entered straight from the loading screen.
+    public static bool LoadFromLoading;
+    // Run by the loaded scene once it is set up; null for nothing.
+    public static Delegates.VoidCallback SceneInitialize;
+
+    /// <summary>
+    /// Drops the state of an earlier match. Matches run in the battle scenes, which this client
+    /// doesn't hold, so no such state is kept here; the fields above are the caller's and stay.
+    /// </summary>
+    public static void Reset(bool full)
+    {
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The pages the game reports in click-count events.
+/// </summary>
+public enum Pages
+{
+    NEW_GUIDE,
+}

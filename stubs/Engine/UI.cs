@@ -1,0 +1,128 @@
+// Part of the Unity engine stand-in: UI components (UnityEngine.UI), pointer events (UnityEngine.EventSystems) and
+// UnityEvent (UnityEngine.Events). Nothing is drawn; Graphic.Rebuild is the host's way to make a graphic's mesh
+// (one quad over its rect) and have the mesh effects on its object modify it.
+using System.Collections.Generic;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class Graphic : MonoBehaviour
+    {
+        public Color color { get; set; } = Color.white;
+
+        /// <summary>Builds the quad of the rect in the graphic's colour (bottom-left, top-left, top-right,
+        /// bottom-right), runs ModifyMesh of each BaseMeshEffect on the object, and returns the mesh.</summary>
+        public VertexHelper Rebuild()
+        {
+            var vh = new VertexHelper();
+            Rect r = ((RectTransform)transform).rect;
+            foreach (var p in new[] { new Vector2(r.x, r.y), new Vector2(r.x, r.y + r.height), new Vector2(r.x + r.width, r.y + r.height), new Vector2(r.x + r.width, r.y) })
+                vh.AddVert(new UIVertex { position = p, color = color });
+            foreach (Component c in gameObject.m_Components.ToArray())
+                if (c is BaseMeshEffect effect) effect.ModifyMesh(vh);
+            return vh;
+        }
+    }
+
+    public class Text : Graphic
+    {
+        public string text { get; set; } = "";
+        public Font font { get; set; }
+    }
+
+    public class Image : Graphic
+    {
+        float m_FillAmount = 1f;
+        public Sprite sprite { get; set; }
+        /// <summary>Clamped to [0, 1].</summary>
+        public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
+    }
+
+    public class RawImage : Graphic
+    {
+        public Texture texture { get; set; }
+    }
+
+    /// <summary>A click (OnPointerClick) invokes onClick while the button is active and enabled.</summary>
+    public class Button : MonoBehaviour, IPointerClickHandler
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (isActiveAndEnabled) onClick.Invoke();
+        }
+
+        /// <summary>A copy starts with no listeners added at run time.</summary>
+        internal override Component CloneFor(GameObject owner)
+        {
+            var copy = (Button)base.CloneFor(owner);
+            copy.onClick = new ButtonClickedEvent();
+            return copy;
+        }
+    }
+
+    public class CanvasScaler : MonoBehaviour
+    {
+        public float matchWidthOrHeight { get; set; }
+    }
+
+    public class LayoutElement : MonoBehaviour
+    {
+        public float preferredWidth { get; set; } = -1f;
+    }
+
+    public struct UIVertex
+    {
+        public Vector3 position;
+        public Color32 color;
+    }
+
+    public class VertexHelper
+    {
+        readonly List<UIVertex> m_Vertices = new List<UIVertex>();
+        public int currentVertCount { get { return m_Vertices.Count; } }
+        public void AddVert(UIVertex v) { m_Vertices.Add(v); }
+        public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex = m_Vertices[i]; }
+        public void SetUIVertex(UIVertex vertex, int i) { m_Vertices[i] = vertex; }
+    }
+
+    public abstract class BaseMeshEffect : MonoBehaviour
+    {
+        public bool IsActive() { return isActiveAndEnabled; }
+        public abstract void ModifyMesh(VertexHelper vh);
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData { }
+    public interface IPointerClickHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerEnterHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler { void OnPointerExit(PointerEventData eventData); }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    public class UnityEvent
+    {
+        readonly List<UnityAction> m_Listeners = new List<UnityAction>();
+        public void AddListener(UnityAction call) { m_Listeners.Add(call); }
+        public void Invoke()
+        {
+            foreach (UnityAction call in m_Listeners.ToArray()) call();
+        }
+    }
+}
+
+namespace UnityEngine.Assertions
+{
+    // Named by a using of LocalPlayerDatabase.cs; nothing in it is called, but a namespace needs a type to be seen.
+    public static class Assert { }
+}

@@ -1,0 +1,320 @@
+// Stand-in for the game's server (not rebuilt): answers the client's GameMessages requests over HTTP on
+// 127.0.0.1, keeps one record per player made at login, stores what requests change where later responses
+// read it back, and serves the update config (and bundle) that the loading screen downloads. No game rules.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using GameMessages;
+
+namespace GameServer
+{
+    public class StandInServer
+    {
+        /// <summary>Error codes of the answers (ErrorInfo rows of the client).</summary>
+        public const int ErrorUnknownRequest = 1;
+        public const int ErrorNotLoggedIn = 2;
+
+        // The update config: release or develop environment, a server URL that overrides the client's, a bundle.
+        public bool IsRelease;
+        public string OverrideServer = "";
+        public byte[] BundleBytes;
+        /// <summary>Request type names answered with ErrorUnknownRequest, so that a host or test can make a call fail.</summary>
+        public readonly HashSet<string> Refused = new HashSet<string>();
+
+        class Player
+        {
+            public HttpResponseLogin Login;
+            public HttpResponsePlayerInfo Info;
+            public Dictionary<string, string> Storage = new Dictionary<string, string>();
+            public List<uint> Follows = new List<uint>();
+        }
+
+        readonly Dictionary<uint, Player> m_Players = new Dictionary<uint, Player>();
+        readonly Dictionary<string, uint> m_RoleByOpenID = new Dictionary<string, uint>();
+        readonly Dictionary<string, string> m_PlatformAccounts = new Dictionary<string, string>();
+        uint m_NextRoleID = 10001;
+        readonly Dictionary<string, Type> m_RequestTypes;
+        HttpListener m_Listener;
+        Thread m_Thread;
+
+        public StandInServer()
+        {
+            // Every request type of GameMessages, found by its HttpRequest<TResponse> base, under its name.
+            m_RequestTypes = typeof(HttpResponseBase).Assembly.GetTypes()
+                .Where(t => !t.IsAbstract && HttpMessageJson.ResponseTypeOf(t) != null)
+                .ToDictionary(t => t.Name);
+        }
+
+        /// <summary>A loopback port that is free now.</summary>
+        public static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        public void Start(int port)
+        {
+            m_Listener = new HttpListener();
+            m_Listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            m_Listener.Start();
+            m_Thread = new Thread(Serve) { IsBackground = true, Name = "GameServer" };
+            m_Thread.Start();
+        }
+
+        public void Stop()
+        {
+            m_Listener.Close();
+            m_Thread.Join();
+        }
+
+        /// <summary>Forgets every player, the update config and the refused requests.</summary>
+        public void Reset()
+        {
+            lock (m_Players)
+            {
+                m_Players.Clear();
+                m_RoleByOpenID.Clear();
+                m_PlatformAccounts.Clear();
+            }
+            IsRelease = false;
+            OverrideServer = "";
+            BundleBytes = null;
+            Refused.Clear();
+        }
+
+        // One request at a time, in the order they come.
+        void Serve()
+        {
+            while (true)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = m_Listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return; // stopped
+                }
+                try
+                {
+                    Answer(context);
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine("GameServer: " + e);
+                    context.Response.StatusCode = 500;
+                }
+                context.Response.Close();
+            }
+        }
+
+        void Answer(HttpListenerContext context)
+        {
+            string path = context.Request.Url.AbsolutePath.Trim('/');
+            if (context.Request.HttpMethod == "GET" && path == "update/config")
+            {
+                string config = string.Format("{{\"isRelease\":{0},\"overrideServer\":\"{1}\",\"bundleURL\":\"{2}\",\"bundleSize\":{3}}}",
+                    IsRelease ? "true" : "false", OverrideServer ?? "", BundleBytes != null ? "update/bundle" : "", BundleBytes != null ? BundleBytes.Length : 0);
+                Write(context, Encoding.UTF8.GetBytes(config), "application/json");
+                return;
+            }
+            if (context.Request.HttpMethod == "GET" && path == "update/bundle" && BundleBytes != null)
+            {
+                Write(context, BundleBytes, "application/octet-stream");
+                return;
+            }
+
+            string body;
+            using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                body = reader.ReadToEnd();
+            uint roleID;
+            uint.TryParse(context.Request.Headers["X-Role-ID"], out roleID);
+
+            HttpResponseBase response;
+            Type requestType;
+            if (context.Request.HttpMethod != "POST" || !m_RequestTypes.TryGetValue(path, out requestType) || Refused.Contains(path))
+            {
+                response = new HttpResponseBase { errorCode = ErrorUnknownRequest };
+            }
+            else
+            {
+                object request;
+                try
+                {
+                    request = HttpMessageJson.FromJson(string.IsNullOrEmpty(body) ? "{}" : body, requestType);
+                }
+                catch (Exception)
+                {
+                    request = null;
+                }
+                if (request == null)
+                    response = new HttpResponseBase { errorCode = ErrorUnknownRequest };
+                else
+                    lock (m_Players)
+                        response = Handle(request, roleID);
+                WellFormed(response, 0);
+            }
+            Write(context, Encoding.UTF8.GetBytes(HttpMessageJson.ToJson(response)), "application/json");
+        }
+
+        static void Write(HttpListenerContext context, byte[] data, string contentType)
+        {
+            context.Response.ContentType = contentType;
+            context.Response.ContentLength64 = data.Length;
+            context.Response.OutputStream.Write(data, 0, data.Length);
+        }
+
+        #region Requests
+        HttpResponseBase Handle(object request, uint roleID)
+        {
+            Type responseType = HttpMessageJson.ResponseTypeOf(request.GetType());
+            // Sign-in: no player needed.
+            switch (request)
+            {
+                case HttpRequestLogin r:
+                    return Login(r);
+                case PlatformRequestAutoLogin r:
+                    return PlatformLogin(r.accountName);
+                case PlatformRequestPasswordLogin r:
+                    return PlatformLogin(r.accountName);
+                case PlatformRequestPhoneLogin r:
+                    return PlatformLogin(r.phone);
+                case PlatformRequestBind r:
+                    m_PlatformAccounts[r.phone ?? ""] = r.openID;
+                    return PlatformLogin(r.phone);
+                case PlatformRequestPhoneAuthCode _:
+                case PlatformRequestResetPassword _:
+                    return (HttpResponseBase)Activator.CreateInstance(responseType);
+            }
+
+            Player player;
+            if (!m_Players.TryGetValue(roleID, out player))
+                return new HttpResponseBase { errorCode = ErrorNotLoggedIn };
+
+            switch (request)
+            {
+                case HttpRequestPlayerInfo _:
+                    player.Info.followNum = player.Follows.Count;
+                    player.Info.friendNum = Friends(player).Length;
+                    return player.Info;
+                case HttpRequestSetStorage r:
+                    player.Storage[r.field] = r.value;
+                    break;
+                case HttpRequestGetStorage r:
+                    return new HttpResponseGetStorage
+                    {
+                        values = (r.fields ?? new string[0]).Select(f => player.Storage.TryGetValue(f, out string v) ? v : "").ToArray()
+                    };
+                case HttpRequestChangeDescription r:
+                    player.Info.description = r.description;
+                    break;
+                case HttpRequestResetSexAge r:
+                    player.Info.publicInfo.sex = r.sex;
+                    player.Info.publicInfo.age = r.age;
+                    return new HttpResponseResetSexAge { sex = r.sex, age = r.age };
+                case HttpRequestResetAccountName r:
+                    player.Login.accountName = r.newAccountName;
+                    player.Info.publicInfo.name = r.newAccountName;
+                    return new HttpResponseResetAccountName { newAccountName = r.newAccountName };
+                case HttpRequestChangeSkin r:
+                    player.Info.currentSkin = player.Info.skinsOwned.FirstOrDefault(s => s.skinID == r.skinID) ?? new GameMessages.SkinInfo { skinID = r.skinID };
+                    return new HttpResponseChangeSkin { skinID = r.skinID };
+                case HttpRequestChangeBubble r:
+                    player.Info.currentBubbleBox = r.Id;
+                    break;
+                case HttpRequestFollow r:
+                    if (!player.Follows.Contains(r.followRoleID))
+                        player.Follows.Add(r.followRoleID);
+                    Player other;
+                    return new HttpResponseFollow { friend = m_Players.TryGetValue(r.followRoleID, out other) && other.Follows.Contains(player.Login.roleID) };
+                case HttpRequestCancelFollow r:
+                    player.Follows.Remove(r.followRoleID);
+                    break;
+                case HttpRequestFollowList _:
+                    return new HttpResponseFollowList { followIDs = player.Follows.ToArray(), friendIDs = Friends(player) };
+            }
+            return (HttpResponseBase)Activator.CreateInstance(responseType);
+        }
+
+        // The followed players who follow back.
+        uint[] Friends(Player player)
+        {
+            Player other;
+            return player.Follows.Where(id => m_Players.TryGetValue(id, out other) && other.Follows.Contains(player.Login.roleID)).ToArray();
+        }
+
+        // The player of this openID, made at its first login.
+        HttpResponseBase Login(HttpRequestLogin request)
+        {
+            string openID = request.openID ?? "";
+            uint roleID;
+            if (!m_RoleByOpenID.TryGetValue(openID, out roleID))
+            {
+                roleID = m_NextRoleID++;
+                m_RoleByOpenID[openID] = roleID;
+                Player created = new Player();
+                created.Login = new HttpResponseLogin { roleID = roleID, openID = openID, accountName = "Player" + roleID };
+                created.Info = new HttpResponsePlayerInfo();
+                WellFormed(created.Info, 0);
+                created.Info.publicInfo.name = created.Login.accountName;
+                m_Players[roleID] = created;
+            }
+            Player player = m_Players[roleID];
+            player.Login.openKey = request.openKey;
+            player.Login.loginKey = Guid.NewGuid().ToString("N");
+            player.Login.serverTimeStamp = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            return player.Login;
+        }
+
+        // The platform account stand-in: an account name (or phone) signs in as the openID bound to it, else one made from it.
+        HttpResponseBase PlatformLogin(string accountName)
+        {
+            accountName = accountName ?? "";
+            string openID;
+            if (!m_PlatformAccounts.TryGetValue(accountName, out openID))
+                openID = "pf_" + accountName;
+            return new PlatformResponseLogin { accountName = accountName, openID = openID, openKey = "", loginKey = openID };
+        }
+        #endregion
+
+        /// <summary>
+        /// Fills every null string, array, list and message object in the answer, as the engine's JsonUtility
+        /// would when it reads the answer (it has no nulls for them).
+        /// </summary>
+        static void WellFormed(object message, int depth)
+        {
+            if (message == null || depth > 6)
+                return;
+            foreach (FieldInfo field in message.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                Type type = field.FieldType;
+                object value = field.GetValue(message);
+                if (value == null)
+                {
+                    if (type == typeof(string))
+                        value = "";
+                    else if (type.IsArray)
+                        value = Array.CreateInstance(type.GetElementType(), 0);
+                    else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+                        value = Activator.CreateInstance(type);
+                    else if (type.IsClass && !type.IsAbstract && type.Assembly == typeof(HttpResponseBase).Assembly && type.GetConstructor(Type.EmptyTypes) != null)
+                        value = Activator.CreateInstance(type);
+                    if (value != null)
+                        field.SetValue(message, value);
+                }
+                if (value != null && type.IsClass && type.Assembly == typeof(HttpResponseBase).Assembly)
+                    WellFormed(value, depth + 1);
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+// Stand-in for the ad SDK manager: no ad network. No ad is available unless a test or the host sets ReadyAds.
+using System;
+
+public class AdSDKManager
+{
+    public static readonly AdSDKManager Inst = new AdSDKManager();
+
+    // Ads loaded and ready to play.
+    public int ReadyAds;
+    // Scene of the last ad played.
+    public Enum LastScene;
+
+    public void CheckHasAd(Action onHasAd, Action onNoAd)
+    {
+        Action callback = ReadyAds > 0 ? onHasAd : onNoAd;
+        if (callback != null)
+            callback();
+    }
+
+    // Plays an ad when one is ready; onFinished runs when it has been watched. Without an ad nothing happens.
+    public void ShowAd(Enum scene, Action onFinished)
+    {
+        if (ReadyAds <= 0)
+            return;
+        ReadyAds--;
+        LastScene = scene;
+        if (onFinished != null)
+            onFinished();
+    }
+}

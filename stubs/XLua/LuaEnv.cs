@@ -1,0 +1,135 @@
+// XLua replacement: a Lua 5.4 state (KeraLua) with the global CS table the wraps register into.
+// Usage:
+//     using (var env = new LuaEnv(XLua.CSObjectWrap.LocalPlayerDatabaseWrap.__Register))
+//     {
+//         object[] results = env.DoString(File.ReadAllText(path), path);
+//     }
+// Each register function given puts its class under CS (CS.LocalPlayerDatabase). DoString runs a
+// chunk and returns its results (nil as null, integers as long, other numbers as double, strings,
+// booleans, pushed C# objects); an error of the chunk throws LuaException with Lua's message.
+// Lua callbacks handed to C# stay callable until Dispose; an error in one throws LuaException to
+// the C# caller. PendingCallbacks tells whether callbacks are still due (hosts run frames until it
+// is 0). print writes to Console.Out.
+using System;
+using System.Text;
+using KeraLua;
+
+namespace XLua
+{
+    public class LuaEnv : IDisposable
+    {
+        // Registry values: the error marker, the wrapper raising the errors that C# functions
+        // return with it, and the metatable of pushed C# objects; print writes through C#.
+        const string Init = @"
+local marker, write = {}, ...
+local error, pack, unpack, tostring = error, table.pack, table.unpack, tostring
+local function wrap(f)
+    return function(...)
+        local r = pack(f(...))
+        if r[1] == marker then error(r[2], 0) end
+        return unpack(r, 1, r.n)
+    end
+end
+function print(...)
+    local t = pack(...)
+    for i = 1, t.n do t[i] = tostring(t[i]) end
+    write(table.concat(t, '\t', 1, t.n))
+end
+CS = {}
+return marker, wrap";
+
+        static readonly LuaFunction s_Write = Write;
+        static readonly LuaFunction s_ObjectGc = ObjectGc;
+        static readonly LuaFunction s_ObjectToString = ObjectToString;
+
+        KeraLua.Lua m_Lua;
+        ObjectTranslator m_Translator;
+
+        public LuaEnv(params Action<IntPtr>[] registers)
+        {
+            m_Lua = new KeraLua.Lua();
+            m_Lua.Encoding = Encoding.UTF8;
+            IntPtr L = m_Lua.Handle;
+            m_Translator = new ObjectTranslator(m_Lua);
+            ObjectTranslatorPool.Instance.Add(L, m_Translator);
+
+            m_Lua.LoadString(Init, "xlua_init");
+            m_Lua.PushCFunction(s_Write);
+            m_Lua.Call(1, 2);
+            m_Lua.SetField((int)LuaRegistry.Index, Utils.FunctionWrapper);
+            m_Lua.SetField((int)LuaRegistry.Index, Utils.ErrorMarker);
+
+            m_Lua.NewTable();
+            m_Lua.PushCFunction(s_ObjectGc);
+            m_Lua.SetField(-2, "__gc");
+            m_Lua.PushCFunction(s_ObjectToString);
+            m_Lua.SetField(-2, "__tostring");
+            m_Lua.SetField((int)LuaRegistry.Index, ObjectTranslator.ObjectMeta);
+
+            foreach (Action<IntPtr> register in registers)
+                register(L);
+        }
+
+        public object[] DoString(string chunk, string chunkName = "chunk")
+        {
+            IntPtr L = m_Lua.Handle;
+            int top = m_Lua.GetTop();
+            if (m_Lua.LoadString(chunk, chunkName) != LuaStatus.OK || m_Lua.PCall(0, -1, 0) != LuaStatus.OK)
+            {
+                string message = LuaDLL.Lua.lua_tostring(L, -1);
+                m_Lua.SetTop(top);
+                throw new LuaException(message);
+            }
+            var results = new object[m_Lua.GetTop() - top];
+            for (int i = 0; i < results.Length; i++)
+            {
+                int index = top + 1 + i;
+                switch (m_Lua.Type(index))
+                {
+                    case LuaType.Boolean: results[i] = m_Lua.ToBoolean(index); break;
+                    case LuaType.Number: results[i] = m_Lua.IsInteger(index) ? m_Lua.ToInteger(index) : (object)m_Lua.ToNumber(index); break;
+                    case LuaType.String: results[i] = LuaDLL.Lua.lua_tostring(L, index); break;
+                    case LuaType.UserData: results[i] = m_Translator.ToObject(L, index); break;
+                }
+            }
+            m_Lua.SetTop(top);
+            return results;
+        }
+
+        /// <summary>
+        /// The calls that handed Lua functions to C# none of which has been called back yet (a call
+        /// given both a success and a failure callback counts until one of them runs).
+        /// </summary>
+        public int PendingCallbacks { get { return m_Translator.PendingCalls; } }
+
+        public void Dispose()
+        {
+            if (m_Lua == null)
+                return;
+            IntPtr L = m_Lua.Handle;
+            m_Translator.m_Disposed = true;
+            m_Lua.Close();
+            ObjectTranslatorPool.Instance.Remove(L);
+            m_Lua = null;
+        }
+
+        static int Write(IntPtr L)
+        {
+            Console.Out.WriteLine(LuaDLL.Lua.lua_tostring(L, 1));
+            return 0;
+        }
+
+        static int ObjectGc(IntPtr L)
+        {
+            ObjectTranslatorPool.Instance.Find(L).Free(L, 1);
+            return 0;
+        }
+
+        static int ObjectToString(IntPtr L)
+        {
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            translator.Push(L, translator.ToObject(L, 1)?.ToString() ?? "null");
+            return 1;
+        }
+    }
+}

@@ -1,0 +1,186 @@
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Reflection;
+using Facebook.Unity;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// The loading screen's flows, run through LoadingUI in the scenes the example builds, against the server stand-in.
+/// </summary>
+public class LoadingTests
+{
+	#region Helpers
+	// Registers the scenes as the example does and loads the loading scene; returns the names of the scenes built.
+	static List<string> Load(bool fbDisplay = false, string serverUrl = null)
+	{
+		// LoadingUI counts failed loads in a static field, which a fresh process starts at 0.
+		typeof(LoadingUI).GetField("errorReloadCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+		LocalPlayerDatabase.FbDisplay = fbDisplay;
+		FB.UserId = null;
+		AccessToken.CurrentAccessToken = null;
+		var built = new List<string>();
+		LoadingScene.Register(serverUrl ?? TestHost.ServerUrl, built.Add);
+		SceneManager.LoadScene(LoadingScene.Loading);
+		return built;
+	}
+
+	static string ActiveScene { get { return SceneManager.GetActiveScene().name; } }
+
+	static UILobby.MessageBox WaitMessageBox()
+	{
+		TestHost.RunUntil(() => UILobby.Current != null && UILobby.Current.CurrentMessageBox != null, 20f);
+		return UILobby.Current.CurrentMessageBox;
+	}
+
+	static void WaitLoggedInScene()
+	{
+		TestHost.RunUntil(() => ActiveScene != LoadingScene.Loading, 20f);
+	}
+
+	static string DeadServerUrl()
+	{
+		return "http://127.0.0.1:" + GameServer.StandInServer.FreePort() + "/";
+	}
+	#endregion
+
+	[Theory]
+	[InlineData(false, "Guide")]
+	[InlineData(true, LoadingScene.Lobby)]
+	public void TouristLogin_PreparesGameInfo_AndLoadsGuideOrLobby(bool guideShownBefore, string scene)
+	{
+		TestHost.Reset();
+		if (guideShownBefore)
+			PlayerPrefs.SetInt("newGuide" + VirtualUniqueDeviceID.ID, 1);
+		Load();
+		WaitLoggedInScene();
+
+		Assert.Equal(scene, ActiveScene);
+		Assert.True(LocalPlayerDatabase.IsLogined);
+		Assert.False(LocalPlayerDatabase.FbLogined);
+		Assert.Equal(TestHost.ServerUrl, GameHttpManager.Inst.URL);
+		Assert.Equal(guideShownBefore ? 0 : LoadingScene.GuideId2, GameRuntimeMP.GuideID);
+		Assert.Equal(1, PlayerPrefs.GetInt("newGuide" + VirtualUniqueDeviceID.ID));
+		// PrepareGameInfo: the country code is acquired and the login reminders are scheduled.
+		Assert.Equal(AndroidSDKAdapter.CountryCode, LocalPlayerDatabase.CountryCode);
+		Assert.NotEmpty(UnityLocalNotification.Instance.Scheduled);
+	}
+
+	[Fact]
+	public void FacebookToken_LogsInWithFacebook_WithoutButtons()
+	{
+		TestHost.Reset();
+		Load(true);
+		AccessToken.CurrentAccessToken = new AccessToken("fb-100", new List<string>());
+		bool buttonsShown = false;
+		TestHost.RunUntil(() =>
+		{
+			buttonsShown |= LoadingScene.UI.m_TouristBtn.activeSelf || LoadingScene.UI.m_FacebookBtn.activeSelf;
+			return ActiveScene != LoadingScene.Loading;
+		}, 20f);
+
+		Assert.False(buttonsShown);
+		Assert.True(LocalPlayerDatabase.FbLogined);
+		Assert.Equal(GameMessages.PlatformID.FaceBook, LocalPlayerDatabase.LoginPlatformID);
+	}
+
+	[Theory]
+	[InlineData(false, "fb-200", GameMessages.PlatformID.Tourist)]
+	[InlineData(true, "fb-200", GameMessages.PlatformID.FaceBook)]
+	[InlineData(true, null, null)] // the sign-in is cancelled: the loading scene is loaded again
+	public void NoFacebookToken_ShowsButtons_EachLogsInItsWay(bool facebook, string fbUser, GameMessages.PlatformID? platform)
+	{
+		TestHost.Reset();
+		var built = Load(true);
+		FB.UserId = fbUser;
+		LoadingUI ui = LoadingScene.UI;
+		TestHost.RunUntil(() => ui.m_TouristBtn.activeSelf && ui.m_FacebookBtn.activeSelf, 20f);
+		Assert.False(ui.m_ProgressTab.activeSelf);
+
+		(facebook ? ui.m_FacebookBtn : ui.m_TouristBtn).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+		TestHost.RunUntil(() => ActiveScene != LoadingScene.Loading || built.Count == 2, 20f);
+
+		Assert.Equal(platform == null ? 2 : 1, built.Count);
+		if (platform != null)
+			Assert.Equal(platform, LocalPlayerDatabase.LoginPlatformID);
+	}
+
+	[Fact]
+	public void UpdateError_NetworkBoxOkReloads_FromThirdReloadTryLater()
+	{
+		TestHost.Reset();
+		var built = Load(false, DeadServerUrl());
+
+		for (int load = 1; load <= 3; load++)
+		{
+			var box = WaitMessageBox();
+			Assert.Equal(load, built.Count);
+			Assert.Equal(string.Format(Localization.MsgBoxHttpError, Localization.ErrorNetwork), box.Text);
+			Assert.True(LoadingScene.UI.GetComponent<AssetBundleUpdater>().Break);
+			box.Press(0);
+		}
+		Assert.Equal(Localization.TryLoginLater, WaitMessageBox().Text);
+		Assert.Equal(3, built.Count);
+	}
+
+	[Fact]
+	public void LoginFailure_ReloadsLoadingScene()
+	{
+		TestHost.Reset();
+		TestHost.Server.Refused.Add("HttpRequestLogin");
+		var built = Load();
+		TestHost.RunUntil(() => built.Count == 2, 20f);
+		Assert.False(LocalPlayerDatabase.IsLogined);
+	}
+
+	[Theory]
+	[InlineData(true, false)]  // release: the release URL
+	[InlineData(false, false)] // develop: the develop URL
+	[InlineData(false, true)]  // the override server wins over both
+	public void UpdateConfig_ChoosesTheServer(bool release, bool overrideServer)
+	{
+		TestHost.Reset();
+		TestHost.Server.IsRelease = release;
+		if (overrideServer)
+			TestHost.Server.OverrideServer = TestHost.ServerUrl;
+		var built = Load();
+		string dead = DeadServerUrl();
+		LoadingScene.UI.m_ReleaseURL = release && !overrideServer ? TestHost.ServerUrl : dead;
+		LoadingScene.UI.m_AndroidDevelopURL = !release && !overrideServer ? TestHost.ServerUrl : dead;
+		WaitLoggedInScene();
+
+		Assert.Single(built);
+		Assert.True(LocalPlayerDatabase.IsLogined);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void DownloadConfirm_OkLoadsTheBundle_CancelReloads(bool ok)
+	{
+		TestHost.Reset();
+		var zip = new MemoryStream();
+		using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+		using (var writer = new StreamWriter(archive.CreateEntry("Probe.txt").Open()))
+			writer.Write("from the bundle");
+		TestHost.Server.BundleBytes = zip.ToArray();
+		var built = Load();
+		try
+		{
+			var box = WaitMessageBox();
+			Assert.Equal(string.Format(Localization.MsgBoxDownloadConfirm, zip.Length / 1048576.0f), box.Text);
+			box.Press(ok ? 0 : 1);
+			TestHost.RunUntil(() => ActiveScene != LoadingScene.Loading || built.Count == 2, 20f);
+
+			Assert.Equal(ok ? 1 : 2, built.Count);
+			TextAsset probe = DynamicResources.Load<TextAsset>("Probe", false);
+			Assert.Equal(ok ? "from the bundle" : null, probe == null ? null : probe.text);
+		}
+		finally
+		{
+			DynamicResources.UnInitialize();
+		}
+	}
+}
