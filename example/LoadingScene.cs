@@ -44,6 +44,7 @@ public static class LoadingScene
 		ui.m_OverallProgress = NewObject<Text>("OverallProgress");
 		ui.m_LoadingSlither = NewObject<LoadingSlither>("LoadingSlither");
 		ui.m_ProgressBar = NewObject<Image>("ProgressBar");
+		ui.m_ProgressBar.fillAmount = 0;
 		ui.m_ProgressTab = new GameObject("ProgressTab");
 		ui.m_TouristBtn = NewButton("TouristBtn", ui.OnTouristLogin);
 		ui.m_FacebookBtn = NewButton("FacebookBtn", ui.OnFacebookLogin);

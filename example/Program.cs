@@ -45,10 +45,14 @@ public static class Program
 		{
 			bool stopped = EngineLoop.RunUntil(() =>
 			{
+				// Until the first frame builds the loading scene, nothing is on the screen.
+				if (ReferenceEquals(LoadingScene.UI, null))
+					return false;
+				if (SceneManager.GetActiveScene().name != LoadingScene.Loading)
+					return true;
 				Print("[progress] ", LoadingScene.UI.m_OverallProgress, ref progress, true);
 				Print("[download] ", LoadingScene.UI.m_DownloadProgress, ref download, false);
-				return SceneManager.GetActiveScene().name != LoadingScene.Loading
-					|| (UILobby.Current != null && UILobby.Current.CurrentMessageBox != null) || LoadingScene.UI.m_TouristBtn.activeSelf;
+				return (UILobby.Current != null && UILobby.Current.CurrentMessageBox != null) || LoadingScene.UI.m_TouristBtn.activeSelf;
 			}, TimeoutSeconds);
 			if (!stopped)
 			{
@@ -101,8 +105,27 @@ public static class Program
 		return progressText.Substring(0, colon + 1) + (percent / 25);
 	}
 
+	// Runs the file with CS.LocalPlayerDatabase reachable, then frames until its callbacks have come back.
 	static int RunLua(string path)
 	{
+		Console.WriteLine("[lua] " + path);
+		using (var env = new XLua.LuaEnv(XLua.CSObjectWrap.LocalPlayerDatabaseWrap.__Register))
+		{
+			try
+			{
+				env.DoString(File.ReadAllText(path), path);
+				if (!EngineLoop.RunUntil(() => env.PendingCallbacks == 0, TimeoutSeconds))
+				{
+					Console.WriteLine("[timeout] Lua callbacks still due after " + TimeoutSeconds + " s");
+					return 1;
+				}
+			}
+			catch (XLua.LuaException e)
+			{
+				Console.WriteLine("[lua error] " + e.Message);
+				return 1;
+			}
+		}
 		return 0;
 	}
 }

@@ -7,8 +7,9 @@ using System.Threading.Tasks;
 using UnityEngine;
 
 /// <summary>
-/// 资源更新：下载更新配置（环境、覆盖服务器、资源包），确认后下载资源包并交给 DynamicResources。
-/// Starts itself; LoadingUI sets the callbacks in Awake.
+/// The asset update of the loading scene: downloads the update config (environment, override server, bundle), then,
+/// once the download is confirmed, the bundle, which goes to DynamicResources. Starts itself; LoadingUI sets the
+/// callbacks in Awake.
 /// </summary>
 public class AssetBundleUpdater : MonoBehaviour
 {
@@ -23,7 +24,7 @@ public class AssetBundleUpdater : MonoBehaviour
 	}
 
 	#region 配置
-	// 更新配置的地址
+	// The update config's URL, set by the scene.
 	public string m_ConfigURL;
 	#endregion
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
@@ -8,9 +9,10 @@ using UnityEngine;
 
 /// <summary>
 /// Sends GameMessages requests to the game server: POST URL + the request's type name, the body the request's
-/// JSON, the logged-in player's roleID in the X-Role-ID header. The HTTP work runs on a worker task; the answer
-/// is handed back on the frame loop, where it is read into the response type, its handler runs, then onSuccess.
-/// An HTTP error or a non-zero errorCode runs onFailure instead.
+/// JSON, the logged-in player's roleID in the X-Role-ID header. Requests go out one at a time, in the order they
+/// were sent, on worker tasks; the answers are handled in the same order in Update (the game's thread): each is
+/// read into the response type, its handler runs, then onSuccess. An HTTP error or a non-zero errorCode runs
+/// onFailure instead.
 /// </summary>
 public class GameHttpManager : MonoBehaviour
 {
@@ -18,6 +20,10 @@ public class GameHttpManager : MonoBehaviour
     static readonly HttpClient m_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
     // Sends that show the wait indicator and have not been answered; it hides when the last one is.
     int m_WaitCount;
+    // The last exchange started; the next one starts after it.
+    Task m_LastExchange = Task.CompletedTask;
+    // Sends not yet handled, oldest first: the answer's task and what handles it.
+    Queue<KeyValuePair<Task<HttpResponseBase>, Action>> m_Pending = new Queue<KeyValuePair<Task<HttpResponseBase>, Action>>();
 
     public static GameHttpManager Inst
     {
@@ -66,17 +72,20 @@ public class GameHttpManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Starts the HTTP exchange on a worker task, whose result is the response; it faults on an HTTP error.
+    /// Starts the HTTP exchange on a worker task once the previous one has ended; the task's result is the
+    /// response, and it faults on an HTTP error.
     /// </summary>
     internal Task<HttpResponseBase> Request(object request)
     {
-        string url = URL.TrimEnd('/') + "/" + request.GetType().Name;
+        string baseURL = URL;
+        string name = request.GetType().Name;
         string body = HttpMessageJson.ToJson(request);
         Type responseType = HttpMessageJson.ResponseTypeOf(request.GetType());
         uint roleID = LocalPlayerDatabase.LoginInfo != null ? LocalPlayerDatabase.LoginInfo.roleID : 0;
-        return Task.Run(async () =>
+        Task<HttpResponseBase> exchange = m_LastExchange.ContinueWith(async previous =>
         {
-            HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Post, url);
+            // Inside the task, so that a missing URL fails the call like an unreachable server.
+            HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Post, baseURL.TrimEnd('/') + "/" + name);
             message.Content = new StringContent(body, Encoding.UTF8, "application/json");
             if (roleID != 0)
                 message.Headers.Add("X-Role-ID", roleID.ToString());
@@ -85,7 +94,9 @@ public class GameHttpManager : MonoBehaviour
                 answer.EnsureSuccessStatusCode();
                 return (HttpResponseBase)HttpMessageJson.FromJson(await answer.Content.ReadAsStringAsync(), responseType);
             }
-        });
+        }, TaskScheduler.Default).Unwrap();
+        m_LastExchange = exchange;
+        return exchange;
     }
 
     GameAsyncCallback Post<T>(IHttpRequest<T> request, Delegates.ObjectCallback<T> handler, Delegates.VoidCallback onSuccess, Delegates.VoidCallback onFailure, bool wait) where T : HttpResponseBase
@@ -95,14 +106,18 @@ public class GameHttpManager : MonoBehaviour
         if (wait && m_WaitCount++ == 0 && UILobby.Current != null)
             UILobby.Current.ShowWait(false);
         Task<HttpResponseBase> task = GamePreloadManager.Inst.Take(request) ?? Request(request);
-        StartCoroutine(WaitResponse(task, handler, callback, wait));
+        m_Pending.Enqueue(new KeyValuePair<Task<HttpResponseBase>, Action>(task, () => Answer(task, handler, callback, wait)));
         return callback;
     }
 
-    IEnumerator WaitResponse<T>(Task<HttpResponseBase> task, Delegates.ObjectCallback<T> handler, GameAsyncCallback callback, bool wait) where T : HttpResponseBase
+    void Update()
     {
-        while (!task.IsCompleted)
-            yield return null;
+        while (m_Pending.Count > 0 && m_Pending.Peek().Key.IsCompleted)
+            m_Pending.Dequeue().Value();
+    }
+
+    void Answer<T>(Task<HttpResponseBase> task, Delegates.ObjectCallback<T> handler, GameAsyncCallback callback, bool wait) where T : HttpResponseBase
+    {
         if (wait && --m_WaitCount == 0 && UILobby.Current != null)
             UILobby.Current.HideWait();
 

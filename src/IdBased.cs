@@ -1,1 +1,7 @@
-public class IdBased { public int Id; }
+/// <summary>
+/// Base of a config table row: the Id by which LocalTable finds the row.
+/// </summary>
+public class IdBased
+{
+    public int Id;
+}

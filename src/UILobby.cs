@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The UI root of a scene: pages, popups, message boxes, the wait indicator and tips, as a plain view (no art).
 /// A host (example, tests) reads and drives it through UILobby.Current:
-///   CurrentMessageBox       the open message box on top, null when none; MessageBoxes: every open box, oldest first
+///   CurrentMessageBox       the open message box on top (a later box covers an earlier one), null when none
 ///   MessageBox.Title, .Text the box's title and text
 ///   MessageBox.Buttons      the button labels: { ok } for ShowMessageBoxOK, { yes, no } for ShowMessageBoxYesNo
 ///   MessageBox.Press(i)     presses button i (0 = OK / Yes, 1 = No): the box closes, then that button's callback runs
@@ -44,26 +44,22 @@ public class UILobby : MonoBehaviour
 
     public MessageBox CurrentMessageBox { get { return m_MessageBoxes.Count > 0 ? m_MessageBoxes[m_MessageBoxes.Count - 1] : null; } }
 
-    public IList<MessageBox> MessageBoxes { get { return m_MessageBoxes.AsReadOnly(); } }
-
     // modal: the box blocks the input under it; the plain view has none to block.
-    public MessageBox ShowMessageBoxOK(string text, string okLabel, string title, Delegates.VoidCallback onOK = null, bool modal = true)
+    public void ShowMessageBoxOK(string text, string okLabel, string title, Delegates.VoidCallback onOK = null, bool modal = true)
     {
-        return AddMessageBox(title, text, new[] { okLabel }, new[] { onOK });
+        AddMessageBox(title, text, new[] { okLabel }, new[] { onOK });
     }
 
-    public MessageBox ShowMessageBoxYesNo(string text, string yesLabel, string noLabel, string title,
+    public void ShowMessageBoxYesNo(string text, string yesLabel, string noLabel, string title,
         Delegates.VoidCallback onYes = null, Delegates.VoidCallback onNo = null, bool modal = true)
     {
-        return AddMessageBox(title, text, new[] { yesLabel, noLabel }, new[] { onYes, onNo });
+        AddMessageBox(title, text, new[] { yesLabel, noLabel }, new[] { onYes, onNo });
     }
 
-    MessageBox AddMessageBox(string title, string text, string[] buttons, Delegates.VoidCallback[] callbacks)
+    void AddMessageBox(string title, string text, string[] buttons, Delegates.VoidCallback[] callbacks)
     {
-        var box = new MessageBox { Title = title, Text = text, Buttons = buttons, m_Callbacks = callbacks, m_Owner = this };
-        m_MessageBoxes.Add(box);
+        m_MessageBoxes.Add(new MessageBox { Title = title, Text = text, Buttons = buttons, m_Callbacks = callbacks, m_Owner = this });
         Debugger.Log("MessageBox: " + title + ": " + text);
-        return box;
     }
     #endregion
 

@@ -14,7 +14,7 @@ namespace GameMessages
         List<Delegates.VoidCallback> m_OnSuccess = new List<Delegates.VoidCallback>();
         List<Delegates.VoidCallback> m_OnFailure = new List<Delegates.VoidCallback>();
 
-        public bool IsDone { get { return m_IsDone; } }
+        /// <summary>True once the call has succeeded.</summary>
         public bool IsSuccess { get { return m_IsSuccess; } }
 
         /// <summary>

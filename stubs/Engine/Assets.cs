@@ -11,11 +11,10 @@ namespace UnityEngine
 {
     public class TextAsset : Object
     {
-        byte[] m_Bytes;
+        readonly byte[] m_Bytes;
         public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text); }
         internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
         public string text { get { return Encoding.UTF8.GetString(m_Bytes); } }
-        public byte[] bytes { get { return m_Bytes; } }
     }
 
     public class Texture : Object

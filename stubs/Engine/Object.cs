@@ -416,11 +416,6 @@ namespace UnityEngine
             return c;
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && routine.m_Owner == this) routine.Stop();
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in EngineLoop.s_Coroutines.ToArray())

@@ -123,8 +123,13 @@ namespace GameServer
             string path = context.Request.Url.AbsolutePath.Trim('/');
             if (context.Request.HttpMethod == "GET" && path == "update/config")
             {
-                string config = string.Format("{{\"isRelease\":{0},\"overrideServer\":\"{1}\",\"bundleURL\":\"{2}\",\"bundleSize\":{3}}}",
-                    IsRelease ? "true" : "false", OverrideServer ?? "", BundleBytes != null ? "update/bundle" : "", BundleBytes != null ? BundleBytes.Length : 0);
+                string config = System.Text.Json.JsonSerializer.Serialize(new
+                {
+                    isRelease = IsRelease,
+                    overrideServer = OverrideServer ?? "",
+                    bundleURL = BundleBytes != null ? "bundle" : "", // relative to this config's URL
+                    bundleSize = BundleBytes != null ? BundleBytes.Length : 0
+                });
                 Write(context, Encoding.UTF8.GetBytes(config), "application/json");
                 return;
             }
@@ -229,6 +234,20 @@ namespace GameServer
                 case HttpRequestChangeSkin r:
                     player.Info.currentSkin = player.Info.skinsOwned.FirstOrDefault(s => s.skinID == r.skinID) ?? new GameMessages.SkinInfo { skinID = r.skinID };
                     return new HttpResponseChangeSkin { skinID = r.skinID };
+                case HttpRequestAssetsInfo _:
+                    return CopyFields(player.Info, new HttpResponseAssetsInfo());
+                case HttpRequestChangeDress r:
+                    SkinRelation dress = Relation(player, r.skinID);
+                    if (r.type == (int)LayoutBoxState.Ornament)
+                        dress.ornamentID = r.dressID;
+                    else if (r.type == (int)LayoutBoxState.TailPipe)
+                        dress.tailPipeID = r.dressID;
+                    else if (r.type == (int)LayoutBoxState.Wing)
+                        dress.wingsID = r.dressID;
+                    break;
+                case HttpRequestChangePendant r:
+                    Relation(player, r.skinID).pendantID = r.pendantID;
+                    break;
                 case HttpRequestChangeBubble r:
                     player.Info.currentBubbleBox = r.Id;
                     break;
@@ -244,6 +263,30 @@ namespace GameServer
                     return new HttpResponseFollowList { followIDs = player.Follows.ToArray(), friendIDs = Friends(player) };
             }
             return (HttpResponseBase)Activator.CreateInstance(responseType);
+        }
+
+        // The skin's relation (what it is dressed in), added when it has none.
+        static SkinRelation Relation(Player player, int skinID)
+        {
+            SkinRelation relation = player.Info.skinRelation.FirstOrDefault(x => x.skinID == skinID);
+            if (relation == null)
+            {
+                relation = new SkinRelation { skinID = skinID };
+                player.Info.skinRelation = player.Info.skinRelation.Append(relation).ToArray();
+            }
+            return relation;
+        }
+
+        // Copies the fields that the answer shares (by name and type) with the record.
+        static T CopyFields<T>(object from, T to)
+        {
+            foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                FieldInfo source = from.GetType().GetField(field.Name);
+                if (source != null && source.FieldType == field.FieldType)
+                    field.SetValue(to, source.GetValue(from));
+            }
+            return to;
         }
 
         // The followed players who follow back.
@@ -263,15 +306,13 @@ namespace GameServer
                 roleID = m_NextRoleID++;
                 m_RoleByOpenID[openID] = roleID;
                 Player created = new Player();
-                created.Login = new HttpResponseLogin { roleID = roleID, openID = openID, accountName = "Player" + roleID };
+                created.Login = new HttpResponseLogin { roleID = roleID, accountName = "Player" + roleID };
                 created.Info = new HttpResponsePlayerInfo();
                 WellFormed(created.Info, 0);
                 created.Info.publicInfo.name = created.Login.accountName;
                 m_Players[roleID] = created;
             }
             Player player = m_Players[roleID];
-            player.Login.openKey = request.openKey;
-            player.Login.loginKey = Guid.NewGuid().ToString("N");
             player.Login.serverTimeStamp = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             return player.Login;
         }

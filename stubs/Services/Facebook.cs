@@ -1,5 +1,5 @@
-// Facebook sign-in stand-in (Facebook.Unity): no Facebook service. FB.UserId is the setting for the account signed
-// in on this device: a login signs it in, or answers cancelled when it is empty.
+// Facebook sign-in stand-in (Facebook.Unity): no Facebook service. FB.UserId (from the FB_USER_ID environment
+// variable, or set by a test) is the account on this device: a login signs it in, or answers cancelled when empty.
 using System;
 using System.Collections.Generic;
 
@@ -29,8 +29,8 @@ namespace Facebook.Unity
 
     public static class FB
     {
-        // Setting: the user id that signs in when a login is asked; null or empty answers cancelled.
-        public static string UserId;
+        // The user id that signs in when a login is asked; null or empty answers cancelled.
+        public static string UserId = Environment.GetEnvironmentVariable("FB_USER_ID");
 
         public static bool IsInitialized { get; private set; }
 

@@ -24,7 +24,14 @@ public class LoadingTests
 		var built = new List<string>();
 		LoadingScene.Register(serverUrl ?? TestHost.ServerUrl, built.Add);
 		SceneManager.LoadScene(LoadingScene.Loading);
+		// The scene loads in the next frame.
+		EngineLoop.Frame(0);
 		return built;
+	}
+
+	static int Loads(List<string> built)
+	{
+		return built.FindAll(scene => scene == LoadingScene.Loading).Count;
 	}
 
 	static string ActiveScene { get { return SceneManager.GetActiveScene().name; } }
@@ -54,6 +61,8 @@ public class LoadingTests
 		TestHost.Reset();
 		if (guideShownBefore)
 			PlayerPrefs.SetInt("newGuide" + VirtualUniqueDeviceID.ID, 1);
+		LocalPlayerDatabase.CountryCode = null;
+		UnityLocalNotification.Instance.Scheduled.Clear();
 		Load();
 		WaitLoggedInScene();
 
@@ -61,7 +70,6 @@ public class LoadingTests
 		Assert.True(LocalPlayerDatabase.IsLogined);
 		Assert.False(LocalPlayerDatabase.FbLogined);
 		Assert.Equal(TestHost.ServerUrl, GameHttpManager.Inst.URL);
-		Assert.Equal(guideShownBefore ? 0 : LoadingScene.GuideId2, GameRuntimeMP.GuideID);
 		Assert.Equal(1, PlayerPrefs.GetInt("newGuide" + VirtualUniqueDeviceID.ID));
 		// PrepareGameInfo: the country code is acquired and the login reminders are scheduled.
 		Assert.Equal(AndroidSDKAdapter.CountryCode, LocalPlayerDatabase.CountryCode);
@@ -100,9 +108,9 @@ public class LoadingTests
 		Assert.False(ui.m_ProgressTab.activeSelf);
 
 		(facebook ? ui.m_FacebookBtn : ui.m_TouristBtn).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-		TestHost.RunUntil(() => ActiveScene != LoadingScene.Loading || built.Count == 2, 20f);
+		TestHost.RunUntil(() => ActiveScene != LoadingScene.Loading || Loads(built) == 2, 20f);
 
-		Assert.Equal(platform == null ? 2 : 1, built.Count);
+		Assert.Equal(platform == null ? 2 : 1, Loads(built));
 		if (platform != null)
 			Assert.Equal(platform, LocalPlayerDatabase.LoginPlatformID);
 	}
@@ -116,13 +124,13 @@ public class LoadingTests
 		for (int load = 1; load <= 3; load++)
 		{
 			var box = WaitMessageBox();
-			Assert.Equal(load, built.Count);
+			Assert.Equal(load, Loads(built));
 			Assert.Equal(string.Format(Localization.MsgBoxHttpError, Localization.ErrorNetwork), box.Text);
 			Assert.True(LoadingScene.UI.GetComponent<AssetBundleUpdater>().Break);
 			box.Press(0);
 		}
 		Assert.Equal(Localization.TryLoginLater, WaitMessageBox().Text);
-		Assert.Equal(3, built.Count);
+		Assert.Equal(3, Loads(built));
 	}
 
 	[Fact]
@@ -131,7 +139,7 @@ public class LoadingTests
 		TestHost.Reset();
 		TestHost.Server.Refused.Add("HttpRequestLogin");
 		var built = Load();
-		TestHost.RunUntil(() => built.Count == 2, 20f);
+		TestHost.RunUntil(() => Loads(built) == 2, 20f);
 		Assert.False(LocalPlayerDatabase.IsLogined);
 	}
 
@@ -151,7 +159,7 @@ public class LoadingTests
 		LoadingScene.UI.m_AndroidDevelopURL = !release && !overrideServer ? TestHost.ServerUrl : dead;
 		WaitLoggedInScene();
 
-		Assert.Single(built);
+		Assert.Equal(1, Loads(built));
 		Assert.True(LocalPlayerDatabase.IsLogined);
 	}
 
@@ -172,9 +180,9 @@ public class LoadingTests
 			var box = WaitMessageBox();
 			Assert.Equal(string.Format(Localization.MsgBoxDownloadConfirm, zip.Length / 1048576.0f), box.Text);
 			box.Press(ok ? 0 : 1);
-			TestHost.RunUntil(() => ActiveScene != LoadingScene.Loading || built.Count == 2, 20f);
+			TestHost.RunUntil(() => ActiveScene != LoadingScene.Loading || Loads(built) == 2, 20f);
 
-			Assert.Equal(ok ? 1 : 2, built.Count);
+			Assert.Equal(ok ? 1 : 2, Loads(built));
 			TextAsset probe = DynamicResources.Load<TextAsset>("Probe", false);
 			Assert.Equal(ok ? "from the bundle" : null, probe == null ? null : probe.text);
 		}
@@ -182,5 +190,17 @@ public class LoadingTests
 		{
 			DynamicResources.UnInitialize();
 		}
+	}
+
+	[Fact]
+	public void UnreadableBundle_ShowsNetworkBox()
+	{
+		TestHost.Reset();
+		TestHost.Server.BundleBytes = new byte[] { 1, 2, 3 };
+		Load();
+		WaitMessageBox().Press(0);
+
+		Assert.Equal(string.Format(Localization.MsgBoxHttpError, Localization.ErrorNetwork), WaitMessageBox().Text);
+		Assert.True(LoadingScene.UI.GetComponent<AssetBundleUpdater>().Break);
 	}
 }

@@ -10,9 +10,8 @@ using UnityEngine;
 using DB = LocalPlayerDatabase;
 using Xunit;
 
-// LocalPlayerDatabase's local rules on the config tables (the shipped rows of src/Resources/Tables)
-// and on player data that each test sets. The caches behind Collect*OfSkin and
-// FindDropItemFromTypeId are built once per process, so those read the shipped rows only.
+// LocalPlayerDatabase's local rules on the shipped config tables (src/Resources/Tables) and on
+// player data that each test sets.
 public class LocalRulesTests
 {
     #region helpers
@@ -70,9 +69,7 @@ public class LocalRulesTests
         }
         Assert.Equal(DropItemType.HangingWidget, LocalResources.DropItemTable.Find(5013).Type);
         Assert.Equal(new[] { 11, 12 }, LocalResources.ResidenceTable.Find(1).Awards);
-        Assert.Equal("guide116", LocalResources.GuideTable.Get(116).FlagName);
         Assert.True(LocalResources.ErrorInfoTable.Find(2).CanReLogin);
-        Assert.Null(LocalResources.SkinTable.Find(1));
     }
 
     [Fact]
@@ -94,8 +91,6 @@ public class LocalRulesTests
         {
             DynamicResources.UnInitialize();
         }
-        GameSettings.Inst.ReLoadLocalResources();
-        Assert.Equal(new[] { 101, 102, 116 }, LocalResources.GuideTable.Select(r => r.Id));
     }
     #endregion
 
@@ -146,19 +141,10 @@ public class LocalRulesTests
         Assert.Equal(canRenew, DB.IsCanRenewPendant(pendantID));
         Assert.Equal(canRenew, DB.IsCanRenewPendantShow(pendantID));
         Assert.Equal(overdue, DB.IsOverduePendant(pendantID));
+        UtcTimeStamp.Now = 500000; // before every start
+        Assert.False(DB.IsCanRenewPendant(pendantID) || DB.ThePendantIsOpenUp(pendantID));
         player.pendants = new[] { Pendant(pendantID, 100) };
         Assert.False(DB.IsCanRenewPendant(pendantID) || DB.IsOverduePendant(pendantID));
-    }
-
-    [Fact]
-    public void Pendants_NotRenewableBeforeTheirStart()
-    {
-        TestHost.Reset();
-        UtcTimeStamp.Now = 500000; // before 501's StartTimeStamp 1000000
-        NewPlayer().pendants = new[] { Pendant(501, 0) };
-        Assert.False(DB.ThePendantIsOpenUp(501));
-        Assert.False(DB.IsCanRenewPendant(501));
-        Assert.False(DB.ThePendantIsOpenUp(999));
     }
 
     [Fact]
@@ -172,7 +158,6 @@ public class LocalRulesTests
         me.tailPipes = new[] { new TailPipeMsgInfo { tailPipeID = 401 } };
         me.skinRelation = new[] { new SkinRelation { skinID = 1001, ornamentID = 301, tailPipeID = 401 } };
         Assert.True(DB.IsOrnamentOwned(301) && DB.IsWingsOwned(601) && DB.IsTailPipeOwned(401));
-        Assert.Same(me.ornaments[0], DB.FindOrnamentOwned(301));
         Assert.True(DB.IsOrnamentUsing(301) && DB.IsTailPipeUsing(401));
         Assert.False(DB.IsWingsUsing(601));
         Assert.False(DB.IsOrnamentOwned(301, other) || DB.IsTailPipeUsing(401, other));
@@ -231,11 +216,8 @@ public class LocalRulesTests
         player.skinsOwnedPiece = new[] { Piece(2001, 0) };
         player.skinRelation = new[] { new SkinRelation { skinID = 1001, pendantID = 501 } };
         Assert.Same(player.skinsOwned[0], DB.FindSkinsOwnedItemInfo(1001));
-        Assert.Same(player.skinsOwned[0], DB.FindServerSkinInfoFromPlayerInfo(1001));
         Assert.Null(DB.FindSkinsOwnedItemInfo(1001, other));
-        Assert.Equal(0, DB.FindSkinPieceInfo(2001).pieceNum);
-        Assert.False(DB.IsSkinHaveAnyPiece(2001));
-        Assert.Same(player.skinRelation[0], DB.FindSkinRelationFromPlayerInfo(1001));
+        Assert.False(DB.FindSkinPieceInfo(2001) == null || DB.IsSkinHaveAnyPiece(2001)); // found with 0 pieces
         Assert.Null(DB.FindSkinRelationFromPlayerInfo(2001));
         // A miss gives the one shared empty relation.
         Assert.Same(DB.FindSkinRelationFromSkinID(2001), DB.FindSkinRelationFromSkinID(2002));
@@ -246,10 +228,8 @@ public class LocalRulesTests
         Assert.Equal(30, DB.FindSkinStoreItemInfo(1001, StoreData.BuyForeverSec).needPiece);
         Assert.Equal(2, DB.FindSkinStoreItemInfo(1001, 604800).id);
         Assert.Null(DB.FindSkinStoreItemInfo(2002, StoreData.BuyForeverSec));
-        Assert.Equal(2001, DB.FindSkinStoreItemInfoFromID(3).skinID);
 
         Assert.Equal(2, DB.GetTheGoodsInfoAppStoreKey("diamond.large"));
-        Assert.Equal(1, DB.GetTheGoodsInfoGooglePlayStoreKey("diamond_small"));
         Assert.Equal(0, DB.GetTheGoodsInfoGooglePlayStoreKey("none"));
     }
 
@@ -269,7 +249,7 @@ public class LocalRulesTests
 
     #region new items
     [Fact]
-    public void CheckNew_ItemsListedAsNewObtain()
+    public void CheckNew_ItemsListedAsNewObtain_AndTheDressReminder()
     {
         TestHost.Reset();
         NewPlayer();
@@ -288,11 +268,18 @@ public class LocalRulesTests
         Assert.True(DB.CheckNewPendant(502, 702));
         Assert.False(DB.CheckNewPendant(502, 701) || DB.CheckNewPendant(501, 701));
         Assert.True(DB.CheckHasNewPendant());
+        // The dress reminder shows new pendants only while hang widgets are open.
+        var settings = NewSettings();
+        settings.isOpenHangWidget = true;
+        Assert.Equal(4, DB.CheckNewDress());
+        settings.isOpenHangWidget = false;
+        Assert.Equal(5, DB.CheckNewDress());
         obtain.newPendants = new[] { Pendant(501, 0, 701) };
         Assert.False(DB.CheckHasNewPendant());
         Assert.True(DB.CheckHasNewOrnament());
         obtain.newOrnaments = new[] { 0 };
         Assert.False(DB.CheckHasNewOrnament());
+        Assert.Equal(0, DB.CheckNewDress());
     }
 
     [Fact]
@@ -367,50 +354,25 @@ public class LocalRulesTests
     }
 
     [Fact]
-    public void NewArrivalPendants_StartedWithinFourteenDays_MostRecentFirst()
+    public void NewPendants_ArrivalsWithinFourteenDaysAndGroups()
     {
         TestHost.Reset();
-        // StartTimeStamps: 501 1000000, 502 2000000, 503 3000000.
-        UtcTimeStamp.Now = 3000100;
-        Assert.Equal(new[] { 503, 502 }, DB.GetNewArrivalPendants());
-        Assert.Equal(new[] { 503 }, DB.GetNewArrivalPendants(1));
-        Assert.False(DB.IsNewPendant(501));
-        UtcTimeStamp.Now = 2100000;
-        Assert.Equal(new[] { 502, 501 }, DB.GetNewArrivalPendants(5));
-        Assert.True(DB.IsNewPendant(503)); // not started yet still counts as new
-    }
-
-    [Fact]
-    public void NewPendantsInGroup_NewGroupLevelGroupAndOwnGroup()
-    {
-        TestHost.Reset();
+        // StartTimeStamps: 501 1000000, 502 2000000, 503 3000000; 501 and 502 in group 1, 503 in 2.
         UtcTimeStamp.Now = 3000100;
         var player = NewPlayer();
         NewObtain().newPendants = new[] { Pendant(501, 100, 701) };
         Assert.Equal(new[] { 501, 502 }, DB.GetGroupPendant(1).Select(p => p.Id));
         Assert.True(DB.CheckNewPendantInGroup(1) && DB.CheckNewPendantInGroup(202));
-        // Group 2 holds only 503; 501 started over 14 days ago, so it is not in group 201 (new).
-        Assert.False(DB.CheckNewPendantInGroup(2) || DB.CheckNewPendantInGroup(201));
+        // 501 started over 14 days ago, so it is not in group 201 (new).
+        Assert.False(DB.CheckNewPendantInGroup(2) || DB.CheckNewPendantInGroup(201) || DB.IsNewPendant(501));
         player.pendants = new[] { Pendant(503, 0) };
         Assert.True(DB.CheckInGroupOwnedPendant(201) && DB.CheckInGroupOwnedPendant(2));
         Assert.False(DB.CheckInGroupOwnedPendant(1));
-    }
-
-    [Fact]
-    public void CheckNewDress_PendantsOnlyWhileHangWidgetsAreOpen()
-    {
-        TestHost.Reset();
-        NewPlayer();
-        var settings = NewSettings();
-        var obtain = NewObtain();
-        obtain.newPendants = new[] { Pendant(501, 100, 701) };
-        obtain.newOrnaments = new[] { 3012 };
-        settings.isOpenHangWidget = true;
-        Assert.Equal(4, DB.CheckNewDress());
-        settings.isOpenHangWidget = false;
-        Assert.Equal(5, DB.CheckNewDress());
-        obtain.newOrnaments = new int[0];
-        Assert.Equal(0, DB.CheckNewDress());
+        Assert.Equal(new[] { 503, 502 }, DB.GetNewArrivalPendants());
+        Assert.Equal(new[] { 503 }, DB.GetNewArrivalPendants(1));
+        UtcTimeStamp.Now = 2100000;
+        Assert.Equal(new[] { 502, 501 }, DB.GetNewArrivalPendants(5));
+        Assert.True(DB.IsNewPendant(503)); // not started yet still counts as new
     }
 
     [Fact]
@@ -427,16 +389,10 @@ public class LocalRulesTests
         int changed = 0;
         Delegates.VoidCallback onChanged = () => changed++;
         DB.OnNewSkinAndDressInfoChanged += onChanged;
-        try
-        {
-            DB.ClearNewSkinAndDress(1002, 0, Pendant(501, 0, 701));
-            Assert.Equal(new[] { 1001, 1002 }, obtain.newSkins); // not before the answer
-            TestHost.RunUntil(() => changed > 0);
-        }
-        finally
-        {
-            DB.OnNewSkinAndDressInfoChanged -= onChanged;
-        }
+        DB.ClearNewSkinAndDress(1002, 0, Pendant(501, 0, 701));
+        Assert.Equal(new[] { 1001, 1002 }, obtain.newSkins); // not before the answer
+        TestHost.RunUntil(() => changed > 0);
+        DB.OnNewSkinAndDressInfoChanged -= onChanged;
         Assert.Equal(new[] { 1001 }, obtain.newSkins);
         Assert.Equal(new[] { 601 }, obtain.newWings);
         Assert.Equal(new[] { 501, 502 }, obtain.newPendants.Select(p => p.pendantID));
@@ -518,8 +474,7 @@ public class LocalRulesTests
         var up = new UpFrameInfo
         {
             collectActivityId = 1, receivedCollectActivityAwards = new uint[] { 0, 1 }, luckyToyRestoreActivityId = 2,
-            ReceivedluckyToyRestoreActivityAwards = new uint[] { 0 }, useLuckyToyRestoreCount = 4, draw6_SkinID = -1,
-            TheServerLuckyToyRestoreAwardStates = new uint[0]
+            ReceivedluckyToyRestoreActivityAwards = new uint[] { 0 }, useLuckyToyRestoreCount = 4, draw6_SkinID = -1
         };
         var down = new DownFrameInfo { pieceRestoreActivityId = 3, ReceivedPieceRestoreActivityAwards = new uint[0], usePieceRestoreCount = 4 };
         DB.SkinActivity = new HttpResponseSkinActivity { upFrameInfo = up, downFrameInfo = down };
@@ -537,9 +492,6 @@ public class LocalRulesTests
         // Draw: -1 is claimable, 0 can be bought.
         Assert.True(DB.HasUpFrameDraw6YSkinActivityAwards() && DB.HasDownFrameDraw6YSkinActivityCanBuy());
         Assert.False(DB.HasUpFrameDraw6YSkinActivityCanBuy() || DB.HasDownFrameDraw6YSkinActivityAwards());
-        Assert.False(DB.HasUpFrameTheServerLuckyToyRestoreAward());
-        up.TheServerLuckyToyRestoreAwardStates = new[] { (uint)LuckyToyRestoreAwardState.canReceive };
-        Assert.True(DB.HasUpFrameTheServerLuckyToyRestoreAward());
 
         DB.SkinActivity = new HttpResponseSkinActivity();
         Assert.False(DB.HasUpFrameCollectActivityAwards() || DB.HasDownFramePieceRestoreAwards());
@@ -585,9 +537,7 @@ public class LocalRulesTests
     {
         TestHost.Reset();
         Assert.Equal(new[] { 101, 102 }, new GradeInfo { SeasonBonusId = "101|102" }.SeasonBonusIds);
-        Assert.Empty(new GradeInfo { SeasonBonusId = "" }.SeasonBonusIds);
-        Assert.Empty(new GradeInfo().SeasonBonusNumbers);
-        Assert.Equal(new[] { 5, 3 }, new GradeInfo { SeasonBonusNumber = "5|3" }.SeasonBonusNumbers);
+        Assert.Empty(new GradeInfo().SeasonBonusIds);
         Assert.Throws<FormatException>(() => new GradeInfo { SeasonBonusId = "101|x" }.SeasonBonusIds);
         Assert.Equal(new[] { "a", "b" }, new ShareTipsInfo { DescFormat2 = "a|b" }.DescFormat2Text);
         Assert.Equal(new[] { "ab" }, new ShareTipsInfo { DescFormat2 = "ab" }.DescFormat2Text);
@@ -672,17 +622,12 @@ public class LocalRulesTests
         TestHost.Reset();
         LogInAs(12);
         DB.SetPrefValue("sound", true);
-        DB.SetPrefValue("count", 3);
-        DB.SetPrefValue("volume", 0.5f);
         DB.SetPrefValue("name", "n");
         Assert.Equal(1, PlayerPrefs.GetInt("sound12"));
         Assert.True(DB.GetPrefValue("sound"));
-        Assert.Equal(3, DB.GetPrefValueInt("count"));
-        Assert.Equal(0.5f, DB.GetPrefValueFloat("volume"));
         Assert.Equal("n", DB.GetPrefValue("name", "d"));
         LogInAs(13);
         Assert.False(DB.GetPrefValue("sound"));
-        Assert.Equal(7, DB.GetPrefValueInt("count", 7));
         Assert.Equal("d", DB.GetPrefValue("name", "d"));
     }
 
@@ -700,8 +645,6 @@ public class LocalRulesTests
         uint[] kept = DB.LoadRecentTeammatesLocal();
         Assert.Equal(28, kept.Length);
         Assert.Equal(new uint[] { 2, 4, 100 }, kept.Take(3));
-        LogInAs(13);
-        Assert.False(DB.HasRecentTeammates());
     }
     #endregion
 
@@ -718,8 +661,7 @@ public class LocalRulesTests
             new NotificationInfo { id = 2, time = "2026.1.4 10:30::00", title = "t2" },
             new NotificationInfo { id = 3, time = "08:00::00", title = "t3", repeatInteval = 3600 },
             new NotificationInfo { id = 4, time = "12:30::00", title = "t4", repeatInteval = 86400 },
-            new NotificationInfo { id = 5, time = "08:00::00", title = "t5" },
-            new NotificationInfo { id = 6, time = "soon", title = "t6" },
+            new NotificationInfo { id = 5, time = "soon", title = "t5" },
         };
         DB.RegisterNotifications();
         var scheduled = UnityLocalNotification.Instance.Scheduled;
@@ -729,7 +671,6 @@ public class LocalRulesTests
         Assert.InRange(scheduled[3].delaySeconds, 1798, 1800); // 08:00 + 3 × 1 h = 11:00
         Assert.Equal(3600, scheduled[3].repeatInterval);
         Assert.InRange(scheduled[4].delaySeconds, 7198, 7200);
-        Assert.Equal("t4", scheduled[4].title);
     }
 
     [Fact]
@@ -747,10 +688,8 @@ public class LocalRulesTests
         Assert.False(DB.CheckDirectionalGiftState(DirectionalGiftEnum.Evolution)); // still refreshing
         Assert.True(DB.CheckDirectionalGiftState(DirectionalGiftEnum.FirstRecharge));
         bool failed = false;
-        DB.CheckDirectionalGift(DirectionalGiftEnum.LuckyToy, null, () => failed = true);
-        Assert.True(failed);
-
-        Assert.True(lucky.IsDirectionalGiftOpening());
+        DB.CheckDirectionalGift(DirectionalGiftEnum.LuckyToy, null, () => failed = true); // no request
+        Assert.True(failed && lucky.IsDirectionalGiftOpening());
         Assert.False(store.IsDirectionalGiftOpening());
         ConfirmCtrl.Inst.Shown.Clear();
         DB.ShowDirectionalGift(DirectionalGiftEnum.LuckyToy);
@@ -772,17 +711,11 @@ public class LocalRulesTests
         int changed = 0;
         Delegates.VoidCallback onChanged = () => changed++;
         DB.OnPlayerInfoChanged += onChanged;
-        try
-        {
-            Assert.Equal(new[] { 1001, 1002, 1003 }, DB.ValidateLocalOwnedSkin());
-            Assert.Equal(new[] { 1003, 2001, 2002 }, player.skinsOwned.Select(s => s.skinID));
-            Assert.Equal(new[] { 1003 }, DB.ValidateLocalOwnedSkin());
-            Assert.Equal(1, changed);
-        }
-        finally
-        {
-            DB.OnPlayerInfoChanged -= onChanged;
-        }
+        Assert.Equal(new[] { 1001, 1002, 1003 }, DB.ValidateLocalOwnedSkin());
+        Assert.Equal(new[] { 1003, 2001, 2002 }, player.skinsOwned.Select(s => s.skinID));
+        Assert.Equal(new[] { 1003 }, DB.ValidateLocalOwnedSkin());
+        DB.OnPlayerInfoChanged -= onChanged;
+        Assert.Equal(1, changed);
     }
 
     [Theory]

@@ -67,8 +67,8 @@ public class LuaTests
         };
         using (LuaEnv env = NewEnv())
         {
-            // 1 is MailStatus.Deleted: the answer's handler removes mail 2 from the system parcel.
-            env.DoString("CS.LocalPlayerDatabase.ChangeMailStatus(1, 2, 0, function() done = true end)");
+            // The enum as its number: the answer's handler removes a Deleted mail from its parcel.
+            env.DoString("CS.LocalPlayerDatabase.ChangeMailStatus(" + (int)MailStatus.Deleted + ", 2, 0, function() done = true end)");
             TestHost.RunUntil(() => env.PendingCallbacks == 0);
         }
         Assert.NotNull(LocalPlayerDatabase.MailParcel.systemParcel.Find(1));

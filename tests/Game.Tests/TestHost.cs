@@ -1,16 +1,19 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Reflection;
 using GameServer;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// What every test begins with: a fresh engine, data folder, tables, a UILobby in the scene, a clean player state,
+/// What every test begins with: a fresh engine, data folder, tables, a UILobby in the scene, a clean LocalPlayerDatabase,
 /// and the game server stand-in (started in-process once, on a free loopback port) with no players.
 /// </summary>
 public static class TestHost
 {
     static StandInServer m_Server;
+    static string m_DataPath;
 
     public static StandInServer Server { get { return m_Server; } }
     public static string ServerUrl { get; private set; }
@@ -18,19 +21,16 @@ public static class TestHost
     public static void Reset()
     {
         EngineLoop.Reset();
-        string dataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dataPath);
-        Application.persistentDataPath = dataPath;
+        if (m_DataPath != null && Directory.Exists(m_DataPath))
+            Directory.Delete(m_DataPath, true);
+        m_DataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(m_DataPath);
+        Application.persistentDataPath = m_DataPath;
         PlayerPrefs.DeleteAll();
         GameSettings.Inst.ReLoadLocalResources();
         new GameObject("UILobby").AddComponent<UILobby>();
 
-        LocalPlayerDatabase.Clear();
-        LocalPlayerDatabase.LoginInfo = null;
-        LocalPlayerDatabase.PlatformLoginInfo = null;
-        LocalPlayerDatabase.PlayerInfo = null;
-        LocalPlayerDatabase.Follows = null;
-        LocalPlayerDatabase.IsLogined = false;
+        ResetPlayerDatabase();
 
         if (m_Server == null)
         {
@@ -41,6 +41,22 @@ public static class TestHost
         }
         m_Server.Reset();
         GameHttpManager.Inst.URL = ServerUrl;
+    }
+
+    // LocalPlayerDatabase's statics as at the start: no server data, handlers or caches, empty lists, not logged in.
+    static void ResetPlayerDatabase()
+    {
+        foreach (FieldInfo field in typeof(LocalPlayerDatabase).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
+        {
+            if (field.IsLiteral || field.IsInitOnly)
+                continue;
+            object value = field.GetValue(null);
+            if (value is IList && !(value is Array))
+                ((IList)value).Clear();
+            else if (value is IDictionary || value is Delegate || field.FieldType.Namespace == "GameMessages")
+                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+        }
+        LocalPlayerDatabase.IsLogined = false;
     }
 
     /// <summary>

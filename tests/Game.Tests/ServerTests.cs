@@ -1,0 +1,318 @@
+using System.Linq;
+using GameMessages;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// LocalPlayerDatabase's server calls, through GameHttpManager, against the game server stand-in.
+/// </summary>
+public class ServerTests
+{
+    // Runs frames until the call's handle completes; returns whether it succeeded.
+    static bool Await(GameAsyncCallback call)
+    {
+        bool? success = null;
+        call.Then(() => success = true, () => success = false);
+        TestHost.RunUntil(() => success.HasValue);
+        return success.Value;
+    }
+
+    // Runs a call that reports only through its onSuccess callback.
+    static void AwaitSuccess(System.Action<Delegates.VoidCallback> call)
+    {
+        bool done = false;
+        call(() => done = true);
+        TestHost.RunUntil(() => done);
+    }
+
+    static uint TouristLogin()
+    {
+        AwaitSuccess(done => LocalPlayerDatabase.TouristLogin(done));
+        TestHost.RunUntil(() => LocalPlayerDatabase.PlayerInfo != null);
+        return LocalPlayerDatabase.LoginInfo.roleID;
+    }
+
+    static uint PlatformLogin(string accountName)
+    {
+        AwaitSuccess(done => LocalPlayerDatabase.PlatformPasswordLogin(accountName, "pw", false, done));
+        TestHost.RunUntil(() => LocalPlayerDatabase.PlayerInfo != null);
+        return LocalPlayerDatabase.LoginInfo.roleID;
+    }
+
+    #region Login flows
+    [Fact]
+    public void TouristLogin_FillsLoginAndPlayerInfo()
+    {
+        TestHost.Reset();
+        // Answers are handled in the order sent: the PlayerInfo asked for on login is in before the login's onSuccess.
+        bool done = false, hadPlayerInfo = false;
+        LocalPlayerDatabase.TouristLogin(() => { done = true; hadPlayerInfo = LocalPlayerDatabase.PlayerInfo != null; });
+        TestHost.RunUntil(() => done);
+        Assert.True(hadPlayerInfo);
+        Assert.NotEqual(0u, LocalPlayerDatabase.LoginInfo.roleID);
+        Assert.Equal(LocalPlayerDatabase.LoginInfo.accountName, LocalPlayerDatabase.PlayerInfo.publicInfo.name);
+        Assert.NotNull(LocalPlayerDatabase.Settings);
+        Assert.True(LocalPlayerDatabase.IsLogined);
+    }
+
+    [Fact]
+    public void PlatformLogin_SignsInAnotherPlayer()
+    {
+        TestHost.Reset();
+        uint tourist = TouristLogin();
+        uint platform = PlatformLogin("alice");
+        Assert.NotEqual(tourist, platform);
+        Assert.Equal(PlatformID.Official, LocalPlayerDatabase.LoginPlatformID);
+        Assert.Equal("alice", LocalPlayerDatabase.PlatformLoginInfo.accountName);
+    }
+
+    [Fact]
+    public void PlatformLogin_FailingLogin_RestoresThePreviousLogin()
+    {
+        TestHost.Reset();
+        TouristLogin();
+        HttpResponseLogin before = LocalPlayerDatabase.LoginInfo;
+        HttpResponsePlayerInfo playerBefore = LocalPlayerDatabase.PlayerInfo;
+        TestHost.Server.Refused.Add("HttpRequestLogin");
+
+        bool failed = false;
+        GameAsyncCallback call = LocalPlayerDatabase.PlatformAutoLogin("alice", "key", null, () => failed = true);
+
+        Assert.False(Await(call));
+        Assert.True(failed);
+        Assert.Same(before, LocalPlayerDatabase.LoginInfo);
+        Assert.Same(playerBefore, LocalPlayerDatabase.PlayerInfo);
+        Assert.Null(LocalPlayerDatabase.PlatformLoginInfo);
+        Assert.Equal(PlatformID.Tourist, LocalPlayerDatabase.LoginPlatformID);
+    }
+    #endregion
+
+    [Fact]
+    public void PlayerAndAssets_ChangedSkinComesBackInAssets()
+    {
+        TestHost.Reset();
+        TouristLogin();
+        Assert.True(Await(LocalPlayerDatabase.ChangeSkin(1001)));
+        Assert.True(Await(LocalPlayerDatabase.RefreshAssetsInfo()));
+        Assert.Equal(1001, LocalPlayerDatabase.PlayerInfo.currentSkin.skinID);
+        Assert.True(Await(LocalPlayerDatabase.RefreshPlayerInfo()));
+        Assert.Equal(1001, LocalPlayerDatabase.PlayerInfo.currentSkin.skinID);
+    }
+
+    [Fact]
+    public void StoreAndDress_DressAndBubbleAreKept()
+    {
+        TestHost.Reset();
+        TouristLogin();
+        Assert.True(Await(LocalPlayerDatabase.ChangeDress(1001, 7, LayoutBoxState.Wing)));
+        bool bubbleChanged = false;
+        LocalPlayerDatabase.OnBubbleChanged = () => bubbleChanged = true;
+        Assert.True(Await(LocalPlayerDatabase.ChangeBubble(3)));
+        Assert.True(bubbleChanged);
+        Assert.Equal(Localization.ChangeSuccess, UILobby.Current.LastTip);
+        // The stand-in's store has no items, and a store answer without items is ignored.
+        Assert.True(Await(LocalPlayerDatabase.RefreshRandomStore()));
+        Assert.Null(LocalPlayerDatabase.RandomStoreInfo);
+
+        Assert.True(Await(LocalPlayerDatabase.RefreshPlayerInfo()));
+        Assert.Equal(3, LocalPlayerDatabase.PlayerInfo.currentBubbleBox);
+        SkinRelation relation = Assert.Single(LocalPlayerDatabase.PlayerInfo.skinRelation);
+        Assert.Equal(new[] { 1001, 7, 0 }, new[] { relation.skinID, relation.wingsID, relation.ornamentID });
+    }
+
+    [Fact]
+    public void Profile_ChangesShowAfterRefresh()
+    {
+        TestHost.Reset();
+        TouristLogin();
+        Assert.True(Await(LocalPlayerDatabase.ChangeDescription("hello snakes")));
+        Assert.True(Await(LocalPlayerDatabase.ChangeSexAndAge(1, 20)));
+        Assert.True(Await(LocalPlayerDatabase.ChangeAccountName("neo")));
+        Assert.Equal("neo", LocalPlayerDatabase.LoginInfo.accountName);
+
+        LocalPlayerDatabase.PlayerInfo.description = null;
+        Assert.True(Await(LocalPlayerDatabase.RefreshPlayerInfo()));
+        PlayerPublicInfo info = LocalPlayerDatabase.PlayerInfo.publicInfo;
+        Assert.Equal("hello snakes", LocalPlayerDatabase.PlayerInfo.description);
+        Assert.Equal(new object[] { 1, 20, "neo" }, new object[] { info.sex, info.age, info.name });
+    }
+
+    [Fact]
+    public void Follows_FollowBackMakesFriendAndCancelRemovesBoth()
+    {
+        TestHost.Reset();
+        uint me = TouristLogin();
+        uint alice = PlatformLogin("alice");
+        AwaitSuccess(done => LocalPlayerDatabase.RefreshFollowList(done));
+        Assert.True(Await(LocalPlayerDatabase.Follow(me)));
+
+        TouristLogin();
+        AwaitSuccess(done => LocalPlayerDatabase.RefreshFollowList(done));
+        Assert.Empty(LocalPlayerDatabase.Follows.followIDs);
+        Assert.True(Await(LocalPlayerDatabase.Follow(alice)));
+        Assert.Equal(new[] { alice }, LocalPlayerDatabase.Follows.followIDs);
+        Assert.Equal(new[] { alice }, LocalPlayerDatabase.Follows.friendIDs);
+        Assert.Equal(1, LocalPlayerDatabase.PlayerInfo.friendNum);
+
+        Assert.True(Await(LocalPlayerDatabase.CancelFollow(alice)));
+        Assert.Empty(LocalPlayerDatabase.Follows.followIDs);
+        Assert.Empty(LocalPlayerDatabase.Follows.friendIDs);
+        AwaitSuccess(done => LocalPlayerDatabase.RefreshFollowList(done));
+        Assert.Empty(LocalPlayerDatabase.Follows.followIDs);
+    }
+
+    [Fact]
+    public void FlowersAndNotes_PaidFlowerCostsCoinsAndNoteAnswers()
+    {
+        TestHost.Reset();
+        TouristLogin();
+        LocalPlayerDatabase.Settings.flowerCostCoin = 10;
+        LocalPlayerDatabase.PlayerInfo.gold = 100;
+        Assert.True(Await(LocalPlayerDatabase.SendFlower(5, true)));
+        Assert.True(Await(LocalPlayerDatabase.SendFlower(5, false, null, 3)));
+        Assert.Equal(90, LocalPlayerDatabase.PlayerInfo.gold);
+
+        HttpResponseWriteNote note = null;
+        Assert.True(Await(LocalPlayerDatabase.WriteNote(5, 0, 0, "hi", response => note = response)));
+        Assert.NotNull(note);
+    }
+
+    [Fact]
+    public void Unions_MyUnionAndListsAreKept()
+    {
+        TestHost.Reset();
+        TouristLogin();
+        Assert.True(Await(LocalPlayerDatabase.RefreshPlayerUnionInfo()));
+        Assert.NotNull(LocalPlayerDatabase.PlayerUnionInfo);
+        Assert.Null(LocalPlayerDatabase.OtherPlayerUnionInfo);
+        Assert.True(Await(LocalPlayerDatabase.RefreshUnionRecommendList(0)));
+        Assert.NotNull(LocalPlayerDatabase.UnionItemList);
+        HttpResponseSearchUnion found = null;
+        Assert.True(Await(LocalPlayerDatabase.SendSearchUnion(default(SearchType), "x", response => found = response)));
+        Assert.NotNull(found);
+    }
+
+    [Fact]
+    public void Gifts_OwnedGiftsAndValueAreKept()
+    {
+        TestHost.Reset();
+        uint me = TouristLogin();
+        int changed = 0;
+        LocalPlayerDatabase.OnMyOwnedGiftsChanged = () => changed++;
+        Assert.True(Await(LocalPlayerDatabase.RefreshMyOwnedGifts()));
+        Assert.Equal(1, changed);
+        Assert.NotNull(LocalPlayerDatabase.MyOwnedGifts);
+        LocalPlayerDatabase.MyGiftScore = 7;
+        Assert.True(Await(LocalPlayerDatabase.RefreshMyGiftValueInfo(me, 0)));
+        Assert.Equal(0, LocalPlayerDatabase.MyGiftScore);
+    }
+
+    [Fact]
+    public void Mail_DeletedMailLeavesItsParcel()
+    {
+        TestHost.Reset();
+        TouristLogin();
+        AwaitSuccess(done => LocalPlayerDatabase.RefreshMailParcel(done));
+        LocalPlayerDatabase.MailParcel.systemParcel.mails = new[] { new MailInfo { mailID = 4 }, new MailInfo { mailID = 5 } };
+        uint deleted = 0;
+        LocalPlayerDatabase.OnMailDeleted = (id, type) => deleted = id;
+
+        Assert.True(Await(LocalPlayerDatabase.ChangeMailStatus(MailStatus.Deleted, 4, 0)));
+        Assert.Equal(4u, deleted);
+        Assert.Equal(new uint[] { 5 }, LocalPlayerDatabase.MailParcel.systemParcel.mails.Select(m => m.mailID));
+    }
+
+    [Fact]
+    public void ActivitiesTasksAndBoxList_AreKept()
+    {
+        TestHost.Reset();
+        TouristLogin();
+        AwaitSuccess(done => LocalPlayerDatabase.RefreshBoxList(done));
+        AwaitSuccess(done => LocalPlayerDatabase.RefreshSkinActivity(done));
+        Assert.True(Await(LocalPlayerDatabase.RefreshTimeLimitedTaskInfo(1)));
+        Assert.True(Await(LocalPlayerDatabase.RefreshBoxActivityInfo()));
+        Assert.NotNull(LocalPlayerDatabase.BoxListInfo);
+        Assert.NotNull(LocalPlayerDatabase.SkinActivity);
+        Assert.NotNull(LocalPlayerDatabase.TimeLimitedTaskActitvityInfos);
+        Assert.True(LocalPlayerDatabase.EveryBoxPositionEnpy());
+    }
+
+    [Fact]
+    public void Guides_SetGuideThenRefreshCompletesIt()
+    {
+        TestHost.Reset();
+        TouristLogin();
+        Assert.False(LocalPlayerDatabase.IsGuideComplete(101));
+        Assert.True(Await(LocalPlayerDatabase.SetGuide(101)));
+        Assert.True(Await(LocalPlayerDatabase.RefreshGuide()));
+        Assert.True(LocalPlayerDatabase.IsGuideComplete(101));
+        Assert.False(LocalPlayerDatabase.IsGuideComplete(102));
+    }
+
+    #region Error paths
+    [Fact]
+    public void ErrorCode_RunsOnFailureAndShowsItsErrorText()
+    {
+        TestHost.Reset();
+        bool failed = false;
+        GameAsyncCallback call = LocalPlayerDatabase.RefreshPlayerInfo(null, () => failed = true);
+        Assert.True(UILobby.Current.IsWaiting);
+
+        Assert.False(Await(call));
+        Assert.True(failed);
+        Assert.False(UILobby.Current.IsWaiting);
+        Assert.Equal(LocalResources.ErrorInfoTable.Get(2).Error, UILobby.Current.CurrentMessageBox.Text);
+        Assert.Null(LocalPlayerDatabase.PlayerInfo);
+
+        // SendNoWait fails quietly: no wait indicator, no message box.
+        UILobby.Current.CurrentMessageBox.Press(0);
+        failed = false;
+        GameHttpManager.Inst.SendNoWait(new HttpRequestPlayerInfo(), null, null, () => failed = true);
+        Assert.False(UILobby.Current.IsWaiting);
+        TestHost.RunUntil(() => failed);
+        Assert.Null(UILobby.Current.CurrentMessageBox);
+    }
+
+    [Fact]
+    public void UnreachableServer_RunsOnFailure()
+    {
+        TestHost.Reset();
+        GameHttpManager.Inst.URL = "http://127.0.0.1:" + GameServer.StandInServer.FreePort() + "/";
+        bool failed = false;
+        Assert.False(Await(LocalPlayerDatabase.TouristLogin(null, () => failed = true)));
+        Assert.True(failed);
+        Assert.Null(LocalPlayerDatabase.LoginInfo);
+    }
+
+    [Fact]
+    public void Sequence_StopsAtTheFailingStep()
+    {
+        TestHost.Reset();
+        bool secondRan = false, failed = false, succeeded = false;
+        GameAsyncSequence sequence = new GameAsyncSequence();
+        sequence.Add(() => null);
+        sequence.Add(() => LocalPlayerDatabase.RefreshPlayerInfo());
+        sequence.Add(() => { secondRan = true; return null; });
+
+        Assert.False(Await(sequence.Run(() => succeeded = true, () => failed = true)));
+        Assert.True(failed);
+        Assert.False(secondRan || succeeded);
+    }
+
+    [Fact]
+    public void Preload_NextSendTakesThePreloadedAnswerOnce()
+    {
+        TestHost.Reset();
+        TouristLogin();
+        GamePreloadManager.Inst.Preload(new HttpRequestNotice());
+        Assert.True(Await(LocalPlayerDatabase.RefreshPlayerInfo())); // goes out after the preload has been answered
+        TestHost.Server.Refused.Add("HttpRequestNotice");
+
+        AwaitSuccess(done => LocalPlayerDatabase.RefreshNotice(done));
+        Assert.NotNull(LocalPlayerDatabase.NoticeInfo);
+        bool failed = false;
+        GameHttpManager.Inst.SendNoWait(new HttpRequestNotice(), null, null, () => failed = true);
+        TestHost.RunUntil(() => failed);
+    }
+    #endregion
+}
