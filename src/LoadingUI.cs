@@ -388,6 +388,7 @@ public class LoadingUI : MonoBehaviour
 		LocalPlayerDatabase.TrackEvent("fex66g");
 		errorReloadCount = 0;
 		StartCoroutine(StartLoadScene());
+		TryPreloadData();
 		LocalPlayerDatabase.GetAdvertisingID();
 		LocalPlayerDatabase.InitSkuDetails();
 		LocalPlayerDatabase.AcquireLocalArea(() =>
