@@ -6,8 +6,8 @@ using UnityEngine;
 public class BoxOpenUI : MonoBehaviour
 {
     /// <summary>
-    /// Opens a box of the given type id: the server grants it, the window (when given) shows it, then onComplete
-    /// runs. A bottle is the award of the bottle ad; nothing runs when the server refuses.
+    /// Opens a box of the given type id: the server grants it as the bottle ad's award (the one box type its callers
+    /// open), the window (when given) shows it, then onComplete runs; nothing runs when the server refuses.
     /// </summary>
     public static void OpenBoxByTypeID(BoxOpenUI ui, int typeID, GameMessages.BoxType boxType, Delegates.VoidCallback onComplete)
     {

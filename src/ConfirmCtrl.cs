@@ -6,20 +6,20 @@ using UnityEngine;
 /// </summary>
 public class ConfirmCtrl : MonoBehaviour
 {
-    static ConfirmCtrl s_Inst;
+    static ConfirmCtrl m_Inst;
 
     // Made on first use and kept across scenes.
     public static ConfirmCtrl Inst
     {
         get
         {
-            if (s_Inst == null)
+            if (m_Inst == null)
             {
                 var go = new GameObject("ConfirmCtrl");
                 DontDestroyOnLoad(go);
-                s_Inst = go.AddComponent<ConfirmCtrl>();
+                m_Inst = go.AddComponent<ConfirmCtrl>();
             }
-            return s_Inst;
+            return m_Inst;
         }
     }
 

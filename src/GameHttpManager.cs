@@ -79,7 +79,7 @@ public class GameHttpManager : MonoBehaviour
     {
         string baseURL = URL;
         string name = request.GetType().Name;
-        string body = HttpMessageJson.ToJson(request);
+        string body = JsonUtility.ToJson(request);
         Type responseType = HttpMessageJson.ResponseTypeOf(request.GetType());
         uint roleID = LocalPlayerDatabase.LoginInfo != null ? LocalPlayerDatabase.LoginInfo.roleID : 0;
         Task<HttpResponseBase> exchange = m_LastExchange.ContinueWith(async previous =>
@@ -92,7 +92,7 @@ public class GameHttpManager : MonoBehaviour
             using (HttpResponseMessage answer = await m_Client.SendAsync(message))
             {
                 answer.EnsureSuccessStatusCode();
-                return (HttpResponseBase)HttpMessageJson.FromJson(await answer.Content.ReadAsStringAsync(), responseType);
+                return (HttpResponseBase)JsonUtility.FromJson(await answer.Content.ReadAsStringAsync(), responseType);
             }
         }, TaskScheduler.Default).Unwrap();
         m_LastExchange = exchange;

@@ -6,20 +6,20 @@ using UnityEngine;
 /// </summary>
 public class ModuleStatusTip : MonoBehaviour
 {
-    static ModuleStatusTip s_Inst;
+    static ModuleStatusTip m_Inst;
 
     // Made on first use and kept across scenes.
     public static ModuleStatusTip Inst
     {
         get
         {
-            if (s_Inst == null)
+            if (m_Inst == null)
             {
                 var go = new GameObject("ModuleStatusTip");
                 DontDestroyOnLoad(go);
-                s_Inst = go.AddComponent<ModuleStatusTip>();
+                m_Inst = go.AddComponent<ModuleStatusTip>();
             }
-            return s_Inst;
+            return m_Inst;
         }
     }
 
@@ -28,11 +28,5 @@ public class ModuleStatusTip : MonoBehaviour
     public void SetValue(GameMessages.ModuleType type, int value)
     {
         m_Values[type] = value;
-    }
-
-    public int GetValue(GameMessages.ModuleType type)
-    {
-        int value;
-        return m_Values.TryGetValue(type, out value) ? value : 0;
     }
 }

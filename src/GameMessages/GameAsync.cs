@@ -14,9 +14,6 @@ namespace GameMessages
         List<Delegates.VoidCallback> m_OnSuccess = new List<Delegates.VoidCallback>();
         List<Delegates.VoidCallback> m_OnFailure = new List<Delegates.VoidCallback>();
 
-        /// <summary>True once the call has succeeded.</summary>
-        public bool IsSuccess { get { return m_IsSuccess; } }
-
         /// <summary>
         /// Registers callbacks for the completion; if the call has already completed, the matching one runs at once.
         /// </summary>

@@ -1,7 +1,4 @@
 using System;
-using System.Reflection;
-using System.Text.Json;
-using System.Text.Json.Serialization.Metadata;
 
 namespace GameMessages
 {
@@ -32,40 +29,10 @@ namespace GameMessages
     }
 
     /// <summary>
-    /// The wire form of the messages: JSON of their public fields (as the engine's JsonUtility writes them).
-    /// The client and the server stand-in both use it.
+    /// The client and the server stand-in both read a request's response type from here.
     /// </summary>
     public static class HttpMessageJson
     {
-        static readonly JsonSerializerOptions s_Options = CreateOptions();
-
-        static JsonSerializerOptions CreateOptions()
-        {
-            var resolver = new DefaultJsonTypeInfoResolver();
-            // Fields only: properties are not part of a message.
-            resolver.Modifiers.Add(info =>
-            {
-                if (info.Kind != JsonTypeInfoKind.Object)
-                    return;
-                for (int i = info.Properties.Count - 1; i >= 0; i--)
-                {
-                    if (!(info.Properties[i].AttributeProvider is FieldInfo))
-                        info.Properties.RemoveAt(i);
-                }
-            });
-            return new JsonSerializerOptions { IncludeFields = true, TypeInfoResolver = resolver };
-        }
-
-        public static string ToJson(object message)
-        {
-            return JsonSerializer.Serialize(message, message.GetType(), s_Options);
-        }
-
-        public static object FromJson(string json, Type type)
-        {
-            return JsonSerializer.Deserialize(json, type, s_Options);
-        }
-
         /// <summary>
         /// The TResponse of HttpRequest&lt;TResponse&gt; that a request type derives from, or null.
         /// </summary>

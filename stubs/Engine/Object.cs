@@ -435,7 +435,6 @@ namespace UnityEngine
 
         public Transform parent { get { return m_Parent; } set { SetParent(value); } }
         public int childCount { get { return m_Children.Count; } }
-        public Transform GetChild(int index) { return m_Children[index]; }
 
         public Vector3 localPosition
         {

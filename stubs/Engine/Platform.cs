@@ -199,7 +199,7 @@ namespace UnityEngine
 
         public static T FromJson<T>(string json) { return (T)FromJson(json, typeof(T)); }
 
-        static object FromJson(string json, Type type)
+        public static object FromJson(string json, Type type)
         {
             return string.IsNullOrEmpty(json) ? null : JsonSerializer.Deserialize(json, type, s_Options);
         }

@@ -11,6 +11,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using GameMessages;
+using UnityEngine;
 
 namespace GameServer
 {
@@ -156,7 +157,7 @@ namespace GameServer
                 object request;
                 try
                 {
-                    request = HttpMessageJson.FromJson(string.IsNullOrEmpty(body) ? "{}" : body, requestType);
+                    request = JsonUtility.FromJson(string.IsNullOrEmpty(body) ? "{}" : body, requestType);
                 }
                 catch (Exception)
                 {
@@ -169,7 +170,7 @@ namespace GameServer
                         response = Handle(request, roleID);
                 WellFormed(response, 0);
             }
-            Write(context, Encoding.UTF8.GetBytes(HttpMessageJson.ToJson(response)), "application/json");
+            Write(context, Encoding.UTF8.GetBytes(JsonUtility.ToJson(response)), "application/json");
         }
 
         static void Write(HttpListenerContext context, byte[] data, string contentType)

@@ -7,8 +7,6 @@ public class AdSDKManager
 
     // Ads loaded and ready to play.
     public int ReadyAds;
-    // Scene of the last ad played.
-    public Enum LastScene;
 
     public void CheckHasAd(Action onHasAd, Action onNoAd)
     {
@@ -23,7 +21,6 @@ public class AdSDKManager
         if (ReadyAds <= 0)
             return;
         ReadyAds--;
-        LastScene = scene;
         if (onFinished != null)
             onFinished();
     }

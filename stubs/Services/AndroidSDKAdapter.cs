@@ -22,17 +22,13 @@ public class AndroidSDKAdapter
     // Store prices by SKU key; empty, so nothing is priced unless a test's own call sets one.
     public static readonly Dictionary<string, string> SkuPrices = new Dictionary<string, string>();
 
-    public bool Initialized { get; private set; }
-    public readonly List<string> TrackedEvents = new List<string>();
-
     public void Initialize()
     {
-        Initialized = true;
     }
 
+    // No analytics service: the event goes nowhere.
     public void TrackEvent(string eventId)
     {
-        TrackedEvents.Add(eventId);
     }
 
     public void GetCountryCode()

@@ -18,12 +18,9 @@ namespace Facebook.Unity
         public static AccessToken CurrentAccessToken { get; set; }
 
         public string UserId { get; private set; }
-        public List<string> Permissions { get; private set; }
-
-        public AccessToken(string userId, List<string> permissions)
+        public AccessToken(string userId)
         {
             UserId = userId;
-            Permissions = permissions;
         }
     }
 
@@ -51,7 +48,7 @@ namespace Facebook.Unity
             else
             {
                 var granted = new List<string>(permissions);
-                AccessToken.CurrentAccessToken = new AccessToken(UserId, granted);
+                AccessToken.CurrentAccessToken = new AccessToken(UserId);
                 result = new Result { RawResult = "{\"user_id\":\"" + UserId + "\",\"granted_permissions\":\"" + string.Join(",", granted) + "\"}" };
             }
             if (callback != null)

@@ -1,12 +1,9 @@
-// Stand-in for the Facebook share manager: no share dialog; counts the shares asked for.
+// Stand-in for the Facebook share manager: no share dialog.
 public class FbShareManager
 {
     public static readonly FbShareManager Inst = new FbShareManager();
 
-    public int Shares;
-
     public void OnShare()
     {
-        Shares++;
     }
 }

@@ -1,10 +1,7 @@
-// Stand-in for the platform utility (the store's rating prompt): counts the prompts shown.
+// Stand-in for the platform utility (the store's rating prompt): no store to prompt for.
 public static class PlatformUtility
 {
-    public static int StoreStarPrompts;
-
     public static void SetIosStoreStar()
     {
-        StoreStarPrompts++;
     }
 }

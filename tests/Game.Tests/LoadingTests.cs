@@ -81,7 +81,7 @@ public class LoadingTests
 	{
 		TestHost.Reset();
 		Load(true);
-		AccessToken.CurrentAccessToken = new AccessToken("fb-100", new List<string>());
+		AccessToken.CurrentAccessToken = new AccessToken("fb-100");
 		bool buttonsShown = false;
 		TestHost.RunUntil(() =>
 		{

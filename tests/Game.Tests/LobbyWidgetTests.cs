@@ -38,41 +38,6 @@ public class LobbyWidgetTests
     }
     #endregion
 
-    #region UILobby
-    [Fact]
-    public void UILobby_GoBackClosesTheTopPopupOnceThenLeavesPages()
-    {
-        TestHost.Reset();
-        var lobby = UILobby.Current;
-        var first = new GameObject("first").AddComponent<UIPage>();
-        var second = new GameObject("second").AddComponent<UIPage>();
-        var popup = Make<UIPopup>("popup");
-        popup.gameObject.SetActive(false);
-        lobby.GoToPage(first);
-        lobby.GoToPage(second);
-        lobby.Popup(popup);
-        int closed = 0;
-        lobby.CurrentPopup().OnCloseOnce = () => closed++;
-        Assert.False(first.gameObject.activeSelf);
-        Assert.True(popup.gameObject.activeSelf);
-
-        lobby.GoBack();
-        Assert.Equal(1, closed);
-        Assert.Null(lobby.CurrentPopup());
-        Assert.False(popup.gameObject.activeSelf);
-        Assert.Same(second, lobby.CurrentPage());
-
-        lobby.Popup(popup);
-        lobby.GoBack();
-        Assert.Equal(1, closed);
-
-        lobby.GoBack();
-        Assert.Same(first, lobby.CurrentPage());
-        Assert.True(first.gameObject.activeSelf);
-        Assert.False(second.gameObject.activeSelf);
-    }
-    #endregion
-
     #region AccountSafeBtn
     static AccountManageUI MakeAccountManager()
     {

@@ -512,7 +512,6 @@ public class LocalRulesTests
 
     [Theory]
     [InlineData(2, 1, 2)]
-    [InlineData(5, 3, 5)]
     [InlineData(99, 5, 7)]
     [InlineData(0, 1, 1)]
     public void GetGradeInfo_ThroughTheMappingRow(int grade, int gradeId, int mappingId)

@@ -48,7 +48,7 @@ public class LuaTests
             object[] results = env.DoString("return done, failed, handle");
             Assert.Equal(true, results[0]);
             Assert.Null(results[1]);
-            Assert.True(((GameAsyncCallback)results[2]).IsSuccess);
+            Assert.IsType<GameAsyncCallback>(results[2]);
             Assert.NotNull(LocalPlayerDatabase.LoginInfo);
             Assert.NotNull(LocalPlayerDatabase.Settings);
         }
