@@ -76,12 +76,15 @@ namespace UnityEngine
         readonly Dictionary<string, Object> m_Assets = new Dictionary<string, Object>();
         bool m_Unloaded;
 
-        /// <summary>Names are kept lower-case, as the engine gives them.</summary>
+        /// <summary>Names are kept lower-case, as the engine gives them. A GameObject becomes an asset: it leaves
+        /// the scene (no more messages, kept over scene loads); Instantiate puts copies in the scene.</summary>
         public static AssetBundle Create(IDictionary<string, Object> assets)
         {
             var bundle = new AssetBundle();
             foreach (var pair in assets)
             {
+                if (pair.Value is GameObject prefab)
+                    foreach (GameObject go in Object.Collect(prefab)) EngineLoop.s_GameObjects.Remove(go);
                 if (string.IsNullOrEmpty(pair.Value.name)) pair.Value.name = Path.GetFileNameWithoutExtension(pair.Key);
                 bundle.m_Assets[pair.Key.ToLowerInvariant()] = pair.Value;
             }

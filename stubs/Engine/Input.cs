@@ -3,11 +3,13 @@
 //   Input.mousePosition = v;            the pointer's position.
 //   Input.SetMouseButton(0, true/false) presses or releases a button; GetMouseButtonDown/Up are true until the
 //                                       end of the next frame the loop runs.
-//   Input.touches = new[] { new Touch { position = p, phase = TouchPhase.Began } };   the touches of this frame.
+//   Input.touches = new[] { new Touch { position = p, phase = TouchPhase.Began } };   the touches of this frame;
+//                                       at its end Began and Moved turn Stationary, Ended and Canceled go.
 //   Input.location.isEnabledByUser = true;  Input.location.status = LocationServiceStatus.Running;
 //   Input.location.lastData = new LocationInfo { latitude = .., longitude = .. };    the device's fix.
 // EngineLoop.Reset clears all of it.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -67,6 +69,8 @@ namespace UnityEngine
         {
             s_Down.Clear();
             s_Up.Clear();
+            touches = touches.Where(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
+                .Select(t => new Touch { position = t.position, phase = TouchPhase.Stationary }).ToArray();
         }
 
         internal static void Reset()

@@ -85,7 +85,7 @@ namespace UnityEngine
             return (T)map[original];
         }
 
-        static List<GameObject> Collect(GameObject root)
+        internal static List<GameObject> Collect(GameObject root)
         {
             var list = new List<GameObject>();
             root.CollectHierarchy(list);

@@ -276,6 +276,8 @@ public class ComponentTests
         Input.touches = new[] { new Touch { position = new Vector2(7, 8), phase = TouchPhase.Began }, new Touch { position = new Vector2(1, 1), phase = TouchPhase.Ended } };
         Assert.Equal(new Vector2(7, 8), InputPointer.position);
         Assert.True(InputPointer.down && InputPointer.pressing && !InputPointer.up);
+        Frames(1);
+        Assert.True(!InputPointer.down && InputPointer.pressing);
         Input.touches = new[] { new Touch { position = new Vector2(7, 9), phase = TouchPhase.Ended } };
         Assert.True(InputPointer.up && !InputPointer.pressing && !InputPointer.down);
         Input.touches = new Touch[0]; // no touch: the mouse again
@@ -312,6 +314,10 @@ public class ComponentTests
             Assert.Same(prefab, button.gameObject);
             Assert.NotNull(button.As<BoxFlyEvent>());
             Assert.Same(prefab, DynamicResources.m_PrefabDis["assets/ui/button.prefab"]);
+            SceneManager.Register("Next", () => { });
+            SceneManager.LoadScene("Next");
+            Frames(1); // a bundle's prefab is an asset: kept over scene loads
+            Assert.NotNull(Object.Instantiate(button.gameObject).GetComponent<BoxFlyEvent>());
         }
         finally
         {
