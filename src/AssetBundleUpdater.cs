@@ -99,6 +99,8 @@ public class AssetBundleUpdater : MonoBehaviour
 			if (OnDownloadProgress != null)
 				OnDownloadProgress(download.Data.Length, download.Data.Length);
 			yield return DynamicResources.Initialize(bundle);
+			// The bundle's tables replace the shipped ones.
+			GameSettings.Inst.ReLoadLocalResources();
 		}
 
 		if (OnComplete != null)

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.IO.Compression;
 using System.Reflection;
 using Facebook.Unity;
@@ -171,8 +172,8 @@ public class LoadingTests
 		TestHost.Reset();
 		var zip = new MemoryStream();
 		using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
-		using (var writer = new StreamWriter(archive.CreateEntry("Probe.txt").Open()))
-			writer.Write("from the bundle");
+		using (var writer = new StreamWriter(archive.CreateEntry("Tables/GoodsTable.json").Open()))
+			writer.Write("[{ \"Id\": 77 }]");
 		TestHost.Server.BundleBytes = zip.ToArray();
 		var built = Load();
 		try
@@ -183,8 +184,7 @@ public class LoadingTests
 			TestHost.RunUntil(() => ActiveScene != LoadingScene.Loading || Loads(built) == 2, 20f);
 
 			Assert.Equal(ok ? 1 : 2, Loads(built));
-			TextAsset probe = DynamicResources.Load<TextAsset>("Probe", false);
-			Assert.Equal(ok ? "from the bundle" : null, probe == null ? null : probe.text);
+			Assert.Equal(ok ? new[] { 77 } : new[] { 1, 2, 3 }, LocalResources.GoodsTable.Select(info => info.Id));
 		}
 		finally
 		{
