@@ -130,10 +130,13 @@ public class LobbyWidgetTests
         Assert.True(button.gameObject.activeSelf);
 
         button.OnBottleClicked();
+        int closed = 0;
+        UILobby.Current.CurrentPopup().OnCloseOnce += () => closed++; // after TryReportAdReject
         var ui = UILobby.Current.CurrentPopup().GetComponent<BottleAdUI>();
         ui.OnBottleOpen();
         Assert.Equal(0, AdSDKManager.Inst.ReadyAds);
         Assert.Null(UILobby.Current.CurrentPopup());
+        Assert.Equal(1, closed);
 
         TestHost.RunUntil(() => LocalPlayerDatabase.BoxID == 100402);
         Assert.True(ui.m_BoxOpenUI.gameObject.activeSelf);
