@@ -105,7 +105,8 @@ public static class Program
 		return progressText.Substring(0, colon + 1) + (percent / 25);
 	}
 
-	// Runs the file with CS.LocalPlayerDatabase reachable, then frames until its callbacks have come back.
+	// Runs the file with CS.LocalPlayerDatabase reachable, then frames until its callbacks have come back or
+	// every request it made has been answered (a callback not called then never will be).
 	static int RunLua(string path)
 	{
 		Console.WriteLine("[lua] " + path);
@@ -114,13 +115,15 @@ public static class Program
 			try
 			{
 				env.DoString(File.ReadAllText(path), path);
-				if (!EngineLoop.RunUntil(() => env.PendingCallbacks == 0, TimeoutSeconds))
+				if (!EngineLoop.RunUntil(() => env.PendingCallbacks == 0 || !GameHttpManager.Inst.Busy, TimeoutSeconds))
 				{
 					Console.WriteLine("[timeout] Lua callbacks still due after " + TimeoutSeconds + " s");
 					return 1;
 				}
+				if (env.PendingCallbacks > 0)
+					Console.WriteLine("[lua] " + env.PendingCallbacks + " call(s) answered without calling their Lua callback back");
 			}
-			catch (XLua.LuaException e)
+			catch (Exception e) when (e is XLua.LuaException || e is IOException)
 			{
 				Console.WriteLine("[lua error] " + e.Message);
 				return 1;

@@ -40,6 +40,7 @@ public class AssetBundleUpdater : MonoBehaviour
 	public string OverrideServer { get; private set; }
 
 	private bool m_DownloadConfirmed;
+	private static AssetBundle s_Bundle;
 
 	private static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
@@ -62,10 +63,20 @@ public class AssetBundleUpdater : MonoBehaviour
 				OnProgress(download.Progress);
 			yield return null;
 		}
-		UpdateConfig config = download.Error == null ? JsonUtility.FromJson<UpdateConfig>(download.Text) : null;
+		UpdateConfig config = null;
+		string error = download.Error;
+		try
+		{
+			if (error == null)
+				config = JsonUtility.FromJson<UpdateConfig>(download.Text);
+		}
+		catch (Exception e)
+		{
+			error = e.Message;
+		}
 		if (config == null)
 		{
-			Fail("Update config: " + download.Error);
+			Fail("Update config: " + (error ?? "empty"));
 			yield break;
 		}
 		if (OnProgress != null)
@@ -73,7 +84,8 @@ public class AssetBundleUpdater : MonoBehaviour
 		IsReleaseEnvironment = config.isRelease;
 		OverrideServer = config.overrideServer;
 
-		if (!string.IsNullOrEmpty(config.bundleURL))
+		// A bundle still loaded (before a reload of the loading scene) is not downloaded again.
+		if (!string.IsNullOrEmpty(config.bundleURL) && s_Bundle == null)
 		{
 			if (OnDownloadConfirm != null)
 			{
@@ -99,6 +111,7 @@ public class AssetBundleUpdater : MonoBehaviour
 			if (OnDownloadProgress != null)
 				OnDownloadProgress(download.Data.Length, download.Data.Length);
 			yield return DynamicResources.Initialize(bundle);
+			s_Bundle = bundle;
 			// The bundle's tables replace the shipped ones.
 			GameSettings.Inst.ReLoadLocalResources();
 		}

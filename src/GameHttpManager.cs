@@ -45,6 +45,11 @@ public class GameHttpManager : MonoBehaviour
     public string URL { get; set; }
 
     /// <summary>
+    /// Whether a request sent is still waiting for its answer to be handled.
+    /// </summary>
+    public bool Busy { get { return m_Pending.Count > 0; } }
+
+    /// <summary>
     /// Fills the message routes from URL (again when force is set), then calls onComplete. Yielded on by the loading screen.
     /// </summary>
     public IEnumerator InitializeRoute(bool force, Delegates.VoidCallback onComplete)

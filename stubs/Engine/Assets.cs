@@ -74,7 +74,6 @@ namespace UnityEngine
     public class AssetBundle : Object
     {
         readonly Dictionary<string, Object> m_Assets = new Dictionary<string, Object>();
-        bool m_Unloaded;
 
         /// <summary>Names are kept lower-case, as the engine gives them. A GameObject becomes an asset: it leaves
         /// the scene (no more messages, kept over scene loads); Instantiate puts copies in the scene.</summary>
@@ -134,7 +133,7 @@ namespace UnityEngine
 
         public string[] GetAllAssetNames()
         {
-            return m_Unloaded ? new string[0] : new List<string>(m_Assets.Keys).ToArray();
+            return m_Destroyed ? new string[0] : new List<string>(m_Assets.Keys).ToArray();
         }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
@@ -144,7 +143,7 @@ namespace UnityEngine
         /// type.</summary>
         public Object LoadAsset(string name, Type type)
         {
-            if (m_Unloaded) return null;
+            if (m_Destroyed) return null;
             foreach (var pair in m_Assets)
                 if ((pair.Key == name.ToLowerInvariant() || string.Equals(Path.GetFileNameWithoutExtension(pair.Key), name, StringComparison.OrdinalIgnoreCase))
                     && type.IsInstanceOfType(pair.Value) && pair.Value != null)
@@ -158,10 +157,11 @@ namespace UnityEngine
             return new AssetBundleRequest { asset = LoadAsset(name), m_Frame = EngineLoop.s_Frame };
         }
 
-        /// <summary>Later loads give null; with unloadAllLoadedObjects the assets are destroyed too.</summary>
+        /// <summary>The bundle is destroyed (compares equal to null) and later loads give null; with
+        /// unloadAllLoadedObjects the assets are destroyed too.</summary>
         public void Unload(bool unloadAllLoadedObjects)
         {
-            m_Unloaded = true;
+            m_Destroyed = true;
             if (unloadAllLoadedObjects)
                 foreach (Object asset in m_Assets.Values) DestroyImmediate(asset);
         }

@@ -55,13 +55,20 @@ public class LoadingTests
 	#endregion
 
 	[Theory]
-	[InlineData(false, "Guide")]
-	[InlineData(true, LoadingScene.Lobby)]
-	public void TouristLogin_PreparesGameInfo_AndLoadsGuideOrLobby(bool guideShownBefore, string scene)
+	[InlineData(false, false, "Guide")]
+	[InlineData(true, false, LoadingScene.Lobby)]
+	[InlineData(false, true, LoadingScene.Lobby)]
+	public void TouristLogin_PreparesGameInfo_AndLoadsGuideOrLobby(bool guideShownBefore, bool guideComplete, string scene)
 	{
 		TestHost.Reset();
 		if (guideShownBefore)
 			PlayerPrefs.SetInt("newGuide" + VirtualUniqueDeviceID.ID, 1);
+		if (guideComplete)
+		{
+			bool done = false;
+			LocalPlayerDatabase.TouristLogin(() => LocalPlayerDatabase.SetGuide(LoadingScene.GuideId1, () => done = true));
+			TestHost.RunUntil(() => done);
+		}
 		LocalPlayerDatabase.CountryCode = null;
 		UnityLocalNotification.Instance.Scheduled.Clear();
 		Load();
@@ -71,7 +78,7 @@ public class LoadingTests
 		Assert.True(LocalPlayerDatabase.IsLogined);
 		Assert.False(LocalPlayerDatabase.FbLogined);
 		Assert.Equal(TestHost.ServerUrl, GameHttpManager.Inst.URL);
-		Assert.Equal(1, PlayerPrefs.GetInt("newGuide" + VirtualUniqueDeviceID.ID));
+		Assert.Equal(guideComplete ? 0 : 1, PlayerPrefs.GetInt("newGuide" + VirtualUniqueDeviceID.ID));
 		// PrepareGameInfo: the country code is acquired and the login reminders are scheduled.
 		Assert.Equal(AndroidSDKAdapter.CountryCode, LocalPlayerDatabase.CountryCode);
 		Assert.NotEmpty(UnityLocalNotification.Instance.Scheduled);
@@ -180,10 +187,15 @@ public class LoadingTests
 		{
 			var box = WaitMessageBox();
 			Assert.Equal(string.Format(Localization.MsgBoxDownloadConfirm, zip.Length / 1048576.0f), box.Text);
+			for (int i = 0; i < 10; i++)
+				EngineLoop.Frame(0.1f);
+			Assert.False(LoadingScene.UI.m_DownloadProgress.gameObject.activeSelf); // no download before the answer
 			box.Press(ok ? 0 : 1);
 			TestHost.RunUntil(() => ActiveScene != LoadingScene.Loading || Loads(built) == 2, 20f);
 
 			Assert.Equal(ok ? 1 : 2, Loads(built));
+			if (ok)
+				Assert.Equal(Localization.DownloadComplete, LoadingScene.UI.m_DownloadProgress.text);
 			Assert.Equal(ok ? new[] { 77 } : new[] { 1, 2, 3 }, LocalResources.GoodsTable.Select(info => info.Id));
 		}
 		finally
