@@ -11,7 +11,8 @@ using UnityEngine;
 public class GamePreloadManager : MonoBehaviour
 {
     static GamePreloadManager m_Inst;
-    Dictionary<Type, Task<HttpResponseBase>> m_Preloads = new Dictionary<Type, Task<HttpResponseBase>>();
+    // By request type: the role logged in when it was sent, and the answer.
+    Dictionary<Type, KeyValuePair<uint, Task<HttpResponseBase>>> m_Preloads = new Dictionary<Type, KeyValuePair<uint, Task<HttpResponseBase>>>();
 
     public static GamePreloadManager Inst
     {
@@ -31,17 +32,21 @@ public class GamePreloadManager : MonoBehaviour
 
     public void Preload<T>(IHttpRequest<T> request) where T : HttpResponseBase
     {
-        m_Preloads[request.GetType()] = GameHttpManager.Inst.Request(request);
+        m_Preloads[request.GetType()] = new KeyValuePair<uint, Task<HttpResponseBase>>(RoleID, GameHttpManager.Inst.Request(request));
     }
 
     /// <summary>
-    /// The preloaded answer for this request's type, removed from the store; null when there is none.
+    /// The preloaded answer for this request's type, removed from the store; null when there is none, or when it
+    /// was preloaded for another login.
     /// </summary>
     public Task<HttpResponseBase> Take(object request)
     {
-        Task<HttpResponseBase> task;
-        if (m_Preloads.TryGetValue(request.GetType(), out task))
-            m_Preloads.Remove(request.GetType());
-        return task;
+        KeyValuePair<uint, Task<HttpResponseBase>> preload;
+        if (!m_Preloads.TryGetValue(request.GetType(), out preload))
+            return null;
+        m_Preloads.Remove(request.GetType());
+        return preload.Key == RoleID ? preload.Value : null;
     }
+
+    static uint RoleID { get { return LocalPlayerDatabase.LoginInfo != null ? LocalPlayerDatabase.LoginInfo.roleID : 0; } }
 }

@@ -42,7 +42,6 @@ namespace GameServer
         uint m_NextRoleID = 10001;
         readonly Dictionary<string, Type> m_RequestTypes;
         HttpListener m_Listener;
-        Thread m_Thread;
 
         public StandInServer()
         {
@@ -67,14 +66,7 @@ namespace GameServer
             m_Listener = new HttpListener();
             m_Listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             m_Listener.Start();
-            m_Thread = new Thread(Serve) { IsBackground = true, Name = "GameServer" };
-            m_Thread.Start();
-        }
-
-        public void Stop()
-        {
-            m_Listener.Close();
-            m_Thread.Join();
+            new Thread(Serve) { IsBackground = true, Name = "GameServer" }.Start();
         }
 
         /// <summary>Forgets every player, the update config and the refused requests.</summary>
@@ -154,20 +146,17 @@ namespace GameServer
             }
             else
             {
-                object request;
+                // Unreadable JSON, or a request the handler can't take (a field it needs is missing), is refused.
                 try
                 {
-                    request = JsonUtility.FromJson(string.IsNullOrEmpty(body) ? "{}" : body, requestType);
+                    object request = JsonUtility.FromJson(string.IsNullOrEmpty(body) ? "{}" : body, requestType);
+                    lock (m_Players)
+                        response = Handle(request, roleID);
                 }
                 catch (Exception)
                 {
-                    request = null;
-                }
-                if (request == null)
                     response = new HttpResponseBase { errorCode = ErrorUnknownRequest };
-                else
-                    lock (m_Players)
-                        response = Handle(request, roleID);
+                }
                 WellFormed(response, 0);
             }
             Write(context, Encoding.UTF8.GetBytes(JsonUtility.ToJson(response)), "application/json");

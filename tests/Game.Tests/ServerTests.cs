@@ -313,6 +313,15 @@ public class ServerTests
         bool failed = false;
         GameHttpManager.Inst.SendNoWait(new HttpRequestNotice(), null, null, () => failed = true);
         TestHost.RunUntil(() => failed);
+
+        // An answer preloaded for another login is not taken.
+        TestHost.Server.Refused.Clear();
+        GamePreloadManager.Inst.Preload(new HttpRequestNotice());
+        PlatformLogin("preloadAccount");
+        TestHost.Server.Refused.Add("HttpRequestNotice");
+        failed = false;
+        GameHttpManager.Inst.SendNoWait(new HttpRequestNotice(), null, null, () => failed = true);
+        TestHost.RunUntil(() => failed);
     }
     #endregion
 }
