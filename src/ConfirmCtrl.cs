@@ -30,5 +30,20 @@ public class ConfirmCtrl : MonoBehaviour
     {
         Debugger.Log("ShowConfirmUI " + type + " " + gift);
         Shown.Add(new KeyValuePair<GameMessages.ConfirmType, GameMessages.DirectionalGiftEnum>(type, gift));
+        // A gift's offer opens once: the gift is marked shown, and the first recharge offer's expiry is kept so that
+        // LocalPlayerDatabase finds the same offer shown after a restart.
+        if (type == GameMessages.ConfirmType.DirectionalGift)
+        {
+            GameMessages.DirectionalGift info =
+                gift == GameMessages.DirectionalGiftEnum.LuckyToy ? LocalPlayerDatabase.LuckyToyGift :
+                gift == GameMessages.DirectionalGiftEnum.RandomStore ? LocalPlayerDatabase.RandomStoreGift :
+                gift == GameMessages.DirectionalGiftEnum.Evolution ? LocalPlayerDatabase.EvolutionGift : LocalPlayerDatabase.FirstRechargeGift;
+            info.isShowed = true;
+            if (gift == GameMessages.DirectionalGiftEnum.FirstRecharge)
+            {
+                PlayerPrefs.SetInt("FirstRechargeGiftLastExpiredTime", info.expiredTimeStamp);
+                PlayerPrefs.Save();
+            }
+        }
     }
 }

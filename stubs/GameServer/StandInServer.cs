@@ -187,8 +187,9 @@ namespace GameServer
                 case PlatformRequestBind r:
                     m_PlatformAccounts[r.phone ?? ""] = r.openID;
                     return PlatformLogin(r.phone);
+                case PlatformRequestResetPassword r:
+                    return CopyFields(PlatformLogin(r.phone), new PlatformResponseResetPassword());
                 case PlatformRequestPhoneAuthCode _:
-                case PlatformRequestResetPassword _:
                     return (HttpResponseBase)Activator.CreateInstance(responseType);
             }
 
@@ -249,6 +250,8 @@ namespace GameServer
                 case HttpRequestCancelFollow r:
                     player.Follows.Remove(r.followRoleID);
                     break;
+                case HttpRequestRelationCount _:
+                    return new HttpResponseRelationCount { followNum = player.Follows.Count, friendNum = Friends(player).Length };
                 case HttpRequestFollowList _:
                     return new HttpResponseFollowList { followIDs = player.Follows.ToArray(), friendIDs = Friends(player) };
             }
@@ -286,10 +289,10 @@ namespace GameServer
             return player.Follows.Where(id => m_Players.TryGetValue(id, out other) && other.Follows.Contains(player.Login.roleID)).ToArray();
         }
 
-        // The player of this openID, made at its first login.
+        // The player of this openID (of the Facebook user for a Facebook login), made at its first login.
         HttpResponseBase Login(HttpRequestLogin request)
         {
-            string openID = request.openID ?? "";
+            string openID = request.pfID == (int)GameMessages.PlatformID.FaceBook ? "fb:" + request.fbID : request.openID ?? "";
             uint roleID;
             if (!m_RoleByOpenID.TryGetValue(openID, out roleID))
             {

@@ -695,8 +695,7 @@ public class LocalRulesTests
         DB.ShowDirectionalGift(DirectionalGiftEnum.RandomStore);
         lucky.expiredTimeLeft = 3599;
         DB.CheckDirectionalGiftSoonExpire();
-        lucky.isShowed = true;
-        DB.ShowDirectionalGift(DirectionalGiftEnum.LuckyToy);
+        DB.ShowDirectionalGift(DirectionalGiftEnum.LuckyToy); // shown once already
         Assert.Equal(new[] { ConfirmType.DirectionalGift, ConfirmType.DirectionalGiftSoonExpire }, ConfirmCtrl.Inst.Shown.Select(s => s.Key));
         Assert.All(ConfirmCtrl.Inst.Shown, s => Assert.Equal(DirectionalGiftEnum.LuckyToy, s.Value));
     }

@@ -64,6 +64,9 @@ public class ServerTests
         Assert.NotEqual(tourist, platform);
         Assert.Equal(PlatformID.Official, LocalPlayerDatabase.LoginPlatformID);
         Assert.Equal("alice", LocalPlayerDatabase.PlatformLoginInfo.accountName);
+        // A password reset keeps the account and its key in the history.
+        AwaitSuccess(done => LocalPlayerDatabase.ChangePassword("pw2", "alice", "1234", done));
+        Assert.Equal(LocalPlayerDatabase.PlatformLoginInfo.loginKey, LocalPlayerDatabase.FindHistoryAccount("alice").loginKey);
     }
 
     [Fact]
@@ -153,6 +156,9 @@ public class ServerTests
         Assert.Equal(new[] { alice }, LocalPlayerDatabase.Follows.followIDs);
         Assert.Equal(new[] { alice }, LocalPlayerDatabase.Follows.friendIDs);
         Assert.Equal(1, LocalPlayerDatabase.PlayerInfo.friendNum);
+        LocalPlayerDatabase.PlayerInfo.followNum = 0;
+        AwaitSuccess(done => LocalPlayerDatabase.RefreshRelationCount(done));
+        Assert.Equal(1, LocalPlayerDatabase.PlayerInfo.followNum);
 
         Assert.True(Await(LocalPlayerDatabase.CancelFollow(alice)));
         Assert.Empty(LocalPlayerDatabase.Follows.followIDs);
