@@ -16,20 +16,14 @@ public static class LoadingScene
 	// The LoadingUI of the last loading scene built.
 	public static LoadingUI UI;
 
-	// serverUrl ends with '/'; onBuilt, if given, gets each scene's name once it is built. Tables must be loaded.
-	public static void Register(string serverUrl, System.Action<string> onBuilt = null)
+	// serverUrl ends with '/'; onBuilt gets each scene's name once it is built. Tables must be loaded.
+	public static void Register(string serverUrl, System.Action<string> onBuilt)
 	{
-		SceneManager.Register(Loading, () => { BuildLoading(serverUrl); Built(onBuilt, Loading); });
+		SceneManager.Register(Loading, () => { BuildLoading(serverUrl); onBuilt(Loading); });
 		foreach (string scene in LocalResources.GuideTable.Select(info => info.SceneName).Distinct().Append(Lobby))
 		{
-			SceneManager.Register(scene, () => { NewObject<UILobby>("UILobby"); Built(onBuilt, scene); });
+			SceneManager.Register(scene, () => { NewObject<UILobby>("UILobby"); onBuilt(scene); });
 		}
-	}
-
-	static void Built(System.Action<string> onBuilt, string scene)
-	{
-		if (onBuilt != null)
-			onBuilt(scene);
 	}
 
 	static void BuildLoading(string serverUrl)

@@ -438,34 +438,34 @@ public class SkillInfo : IdBased
 }
 
 public class GuideInfo : IdBased
-{//引导表
-  public string FlagName;//存储字段名
-  public string SceneName;//引导场景
+{// guide table
+  public string FlagName;// storage field name
+  public string SceneName;// guide scene
 }
 
 /// <summary>
 /// Row ids are the item id times ten plus the drop type value, and TypeId is the item id.
 /// </summary>
 public class DropItem : IdBased
-{//掉落物品表
+{// drop item table
   public GameMessages.DropItemType Type;
   public int TypeId;
 }
 
 public class ResidenceInfo : IdBased
-{//住宅表
-  public int[] Awards;//住宅奖励ID数组
+{// residence table
+  public int[] Awards;// residence award ids
   public int UpFrameTimeLeft;
   public int DownFrameTimeLeft;
 }
 
 public class ResidenceAwardInfo : IdBased
-{//住宅奖励表
-  public int Reach;//需要拥有的永久时装数量
+{// residence award table
+  public int Reach;// forever skins needed
 }
 
 public class GoodsInfo : IdBased
-{//商品表
+{// goods table
   public string AppStoreKey;
   public string GpStoreKey;
 }
@@ -474,7 +474,7 @@ public class GoodsInfo : IdBased
 /// Conditions is indexed like Awards, one threshold for each award.
 /// </summary>
 public class SkinActivityInfo : IdBased
-{//时装活动表
+{// skin activity table
   public int ResidenceId;
   public int[] Awards;
   public int[] Conditions;
@@ -483,8 +483,8 @@ public class SkinActivityInfo : IdBased
 }
 
 public class SkinEvolutionInfo : IdBased
-{//进化点表
-  public int ItemId;//掉落物品ID
+{// evolution point table
+  public int ItemId;// drop item id
 }
 
 /// <summary>
@@ -492,7 +492,7 @@ public class SkinEvolutionInfo : IdBased
 /// the obtain ways by name, for example "Buy|Compose".
 /// </summary>
 public class StoreInfo
-{//时装商店表
+{// skin store table
   public int id;
   public int skinID;
   public int costCoin;

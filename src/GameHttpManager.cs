@@ -63,7 +63,7 @@ public class GameHttpManager : MonoBehaviour
     /// <summary>
     /// Sends the request with the wait indicator shown; on an error code its ErrorInfo text is shown in a message box.
     /// </summary>
-    public GameAsyncCallback Send<T>(IHttpRequest<T> request, Delegates.ObjectCallback<T> handler = null, Delegates.VoidCallback onSuccess = null, Delegates.VoidCallback onFailure = null) where T : HttpResponseBase
+    public GameAsyncCallback Send<T>(HttpRequest<T> request, Delegates.ObjectCallback<T> handler = null, Delegates.VoidCallback onSuccess = null, Delegates.VoidCallback onFailure = null) where T : HttpResponseBase
     {
         return Post(request, handler, onSuccess, onFailure, true);
     }
@@ -71,7 +71,7 @@ public class GameHttpManager : MonoBehaviour
     /// <summary>
     /// Sends the request quietly: no wait indicator and no message box.
     /// </summary>
-    public GameAsyncCallback SendNoWait<T>(IHttpRequest<T> request, Delegates.ObjectCallback<T> handler = null, Delegates.VoidCallback onSuccess = null, Delegates.VoidCallback onFailure = null) where T : HttpResponseBase
+    public GameAsyncCallback SendNoWait<T>(HttpRequest<T> request, Delegates.ObjectCallback<T> handler = null, Delegates.VoidCallback onSuccess = null, Delegates.VoidCallback onFailure = null) where T : HttpResponseBase
     {
         return Post(request, handler, onSuccess, onFailure, false);
     }
@@ -104,7 +104,7 @@ public class GameHttpManager : MonoBehaviour
         return exchange;
     }
 
-    GameAsyncCallback Post<T>(IHttpRequest<T> request, Delegates.ObjectCallback<T> handler, Delegates.VoidCallback onSuccess, Delegates.VoidCallback onFailure, bool wait) where T : HttpResponseBase
+    GameAsyncCallback Post<T>(HttpRequest<T> request, Delegates.ObjectCallback<T> handler, Delegates.VoidCallback onSuccess, Delegates.VoidCallback onFailure, bool wait) where T : HttpResponseBase
     {
         GameAsyncCallback callback = new GameAsyncCallback();
         callback.Then(onSuccess, onFailure);

@@ -30,7 +30,7 @@ public class GamePreloadManager : MonoBehaviour
 
     public bool DisablePreload;
 
-    public void Preload<T>(IHttpRequest<T> request) where T : HttpResponseBase
+    public void Preload<T>(HttpRequest<T> request) where T : HttpResponseBase
     {
         m_Preloads[request.GetType()] = new KeyValuePair<uint, Task<HttpResponseBase>>(RoleID, GameHttpManager.Inst.Request(request));
     }

@@ -10,7 +10,7 @@ using UnityEngine;
 ///   MessageBox.Press(i)     presses button i (0 = OK / Yes, 1 = No): the box closes, then that button's callback runs
 ///   IsWaiting               whether the wait indicator is shown
 ///   LastTip                 the last tip shown, null before the first
-///   CurrentPage(), CurrentPopup(), GoBack() as the game calls them (GoBack closes the top popup first)
+///   CurrentPage(), CurrentPopup(), GoBack() as the game calls them (GoBack closes the top popup)
 /// </summary>
 public class UILobby : MonoBehaviour
 {
@@ -87,30 +87,23 @@ public class UILobby : MonoBehaviour
     #endregion
 
     #region Pages and popups
-    // Page history, the current page last.
-    private readonly List<UIPage> m_Pages = new List<UIPage>();
+    private UIPage m_CurrentPage;
     // Open popups, the top one last.
     private readonly List<UIPopup> m_Popups = new List<UIPopup>();
 
     public void GoToPage(UIPage page)
     {
-        var current = CurrentPage();
-        if (current == page)
+        if (m_CurrentPage != null && m_CurrentPage != page)
         {
-            return;
+            m_CurrentPage.gameObject.SetActive(false);
         }
-        if (current != null)
-        {
-            current.gameObject.SetActive(false);
-        }
-        m_Pages.Remove(page);
-        m_Pages.Add(page);
+        m_CurrentPage = page;
         page.gameObject.SetActive(true);
     }
 
     public UIPage CurrentPage()
     {
-        return m_Pages.Count > 0 ? m_Pages[m_Pages.Count - 1] : null;
+        return m_CurrentPage;
     }
 
     public void Popup(UIPopup popup)
@@ -126,8 +119,7 @@ public class UILobby : MonoBehaviour
     }
 
     /// <summary>
-    /// Closes the top popup, running its OnCloseOnce once; with no popup open, leaves the current page for the
-    /// one before it.
+    /// Closes the top popup, running its OnCloseOnce once.
     /// </summary>
     public void GoBack()
     {
@@ -141,18 +133,6 @@ public class UILobby : MonoBehaviour
             if (onClose != null)
             {
                 onClose();
-            }
-            return;
-        }
-        var page = CurrentPage();
-        if (page != null)
-        {
-            m_Pages.RemoveAt(m_Pages.Count - 1);
-            page.gameObject.SetActive(false);
-            var previous = CurrentPage();
-            if (previous != null)
-            {
-                previous.gameObject.SetActive(true);
             }
         }
     }

@@ -3,20 +3,9 @@ using System;
 namespace GameMessages
 {
     /// <summary>
-    /// Base of every request sent to the server.
+    /// A request whose answer is a TResponse.
     /// </summary>
-    public abstract class HttpRequestBase
-    {
-    }
-
-    /// <summary>
-    /// A request whose answer is a TResponse. Covariant, so a request can be sent as Send&lt;HttpResponseBase&gt;.
-    /// </summary>
-    public interface IHttpRequest<out TResponse> where TResponse : HttpResponseBase
-    {
-    }
-
-    public abstract class HttpRequest<TResponse> : HttpRequestBase, IHttpRequest<TResponse> where TResponse : HttpResponseBase
+    public abstract class HttpRequest<TResponse> where TResponse : HttpResponseBase
     {
     }
 

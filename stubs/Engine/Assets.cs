@@ -49,10 +49,8 @@ namespace UnityEngine
 
     public static class Resources
     {
-        internal static readonly string DefaultFolder = Path.Combine(AppContext.BaseDirectory, "Resources");
-
         /// <summary>Where Load looks: Load("Tables/SkinTable") reads Folder/Tables/SkinTable.(any extension).</summary>
-        public static string Folder { get; set; } = DefaultFolder;
+        public static string Folder { get; } = Path.Combine(AppContext.BaseDirectory, "Resources");
 
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
@@ -157,14 +155,9 @@ namespace UnityEngine
             return new AssetBundleRequest { asset = LoadAsset(name), m_Frame = EngineLoop.s_Frame };
         }
 
-        /// <summary>The bundle is destroyed (compares equal to null) and later loads give null; with
-        /// unloadAllLoadedObjects the assets are destroyed too.</summary>
-        public void Unload(bool unloadAllLoadedObjects)
-        {
-            m_Destroyed = true;
-            if (unloadAllLoadedObjects)
-                foreach (Object asset in m_Assets.Values) DestroyImmediate(asset);
-        }
+        /// <summary>The bundle is destroyed (compares equal to null) and later loads give null; loaded assets are
+        /// kept (the project only unloads with false).</summary>
+        public void Unload(bool unloadAllLoadedObjects) { m_Destroyed = true; }
     }
 
     public class AssetBundleRequest : AsyncOperation

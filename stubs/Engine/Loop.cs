@@ -84,7 +84,7 @@ namespace UnityEngine
         }
 
         /// <summary>Destroys every object (kept ones too), sets Time back to 0 and clears scenes, timers, Input
-        /// and the values the host set on Application, Screen, SystemInfo, Resources and PlayerPrefs.</summary>
+        /// and the values the host set on Application, Screen, SystemInfo and PlayerPrefs.</summary>
         public static void Reset()
         {
             Application.Reset();
@@ -102,7 +102,6 @@ namespace UnityEngine
             Screen.Reset();
             SystemInfo.Reset();
             PlayerPrefs.Reset();
-            Resources.Folder = Resources.DefaultFolder;
         }
 
         static List<MonoBehaviour> Behaviours()
@@ -163,7 +162,6 @@ namespace UnityEngine
         {
             if (m_Done || m_Wait is WaitForEndOfFrame) return false;
             if (m_Wait is AsyncOperation op) return op.isDone;
-            if (m_Wait is Coroutine c) return c.m_Done;
             if (m_Wait is WaitForSeconds) return EngineLoop.s_Frame > m_Frame && Time.time >= m_Until;
             return EngineLoop.s_Frame > m_Frame;
         }

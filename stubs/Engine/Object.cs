@@ -63,17 +63,11 @@ namespace UnityEngine
         }
 
         /// <summary>Clones a GameObject (or a component's GameObject) with its children; references inside the
-        /// copied hierarchy point at the copies. Other objects are copied member by member.</summary>
+        /// copied hierarchy point at the copies.</summary>
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays = false) where T : Object
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
-            if (source == null)
-            {
-                Object copy = (Object)original.MemberwiseClone();
-                copy.name = original.name + "(Clone)";
-                return (T)copy;
-            }
             var map = new Dictionary<Object, Object>();
             GameObject clone = source.CloneHierarchy(map);
             clone.name = source.name + "(Clone)";
@@ -81,7 +75,7 @@ namespace UnityEngine
                 if (c is Component comp) comp.RemapReferences(map);
             clone.transform.SetParentInternal(parent, worldPositionStays);
             EngineLoop.s_GameObjects.AddRange(Collect(clone));
-            clone.SendActivation(false);
+            clone.SendActivation();
             return (T)map[original];
         }
 
@@ -99,8 +93,6 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         internal bool m_DontDestroyOnLoad;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -112,7 +104,6 @@ namespace UnityEngine
         GameObject(bool noTransform) { }
 
         public Transform transform { get { return (Transform)m_Components[0]; } }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return m_ActiveSelf; } }
         public bool activeInHierarchy
         {
@@ -129,7 +120,7 @@ namespace UnityEngine
             if (m_ActiveSelf == value || m_Destroyed) return;
             bool was = activeInHierarchy;
             m_ActiveSelf = value;
-            if (was != activeInHierarchy) SendActivation(was);
+            if (was != activeInHierarchy) SendActivation();
         }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -166,13 +157,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in m_Components)
-                if (type.IsInstanceOfType(c)) return c;
-            return null;
-        }
-
         internal void RemoveComponent(Component c)
         {
             if (!m_Components.Contains(c)) return;
@@ -189,11 +173,9 @@ namespace UnityEngine
         }
 
         /// <summary>Sends Awake/OnEnable or OnDisable to every behaviour below whose active state changed.</summary>
-        internal void SendActivation(bool wasActive)
+        internal void SendActivation()
         {
-            var list = new List<GameObject>();
-            CollectHierarchy(list);
-            foreach (GameObject go in list)
+            foreach (GameObject go in Collect(this))
                 foreach (Component c in go.m_Components.ToArray())
                 {
                     if (!(c is Behaviour b) || c.m_Destroyed) continue;
@@ -205,8 +187,7 @@ namespace UnityEngine
         internal void DestroyHierarchy()
         {
             if (m_Destroyed) return;
-            var list = new List<GameObject>();
-            CollectHierarchy(list);
+            List<GameObject> list = Collect(this);
             foreach (GameObject go in list)
                 foreach (Component c in go.m_Components.ToArray())
                     if (c is Behaviour b) b.Deactivate();
@@ -250,7 +231,6 @@ namespace UnityEngine
         public Transform transform { get { return m_GameObject.transform; } }
         public override string name { get { return m_GameObject.name; } set { m_GameObject.name = value; } }
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
 
         internal virtual Component CloneFor(GameObject owner)
         {
@@ -341,26 +321,23 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Calls the parameterless method of that name, if any; an exception is logged, as the engine does.</summary>
-        internal object Call(MethodInfo m)
+        /// <summary>Calls the parameterless method; an exception is logged, as the engine does.</summary>
+        internal void Call(MethodInfo m)
         {
             try
             {
-                return m.Invoke(this, null);
+                m.Invoke(this, null);
             }
             catch (TargetInvocationException e)
             {
                 Debug.LogException(e.InnerException, this);
-                return null;
             }
         }
 
         internal override void Send(string message)
         {
             MethodInfo m = FindMethod(GetType(), message);
-            if (m == null) return;
-            object result = Call(m);
-            if (message == "Start" && result is IEnumerator routine) StartCoroutine(routine);
+            if (m != null) Call(m);
         }
 
         internal override void OnAwake() { Send("Awake"); }
@@ -433,7 +410,7 @@ namespace UnityEngine
         /// <summary>Set by every change of position or rotation; only the caller clears it.</summary>
         public bool hasChanged { get; set; } = true;
 
-        public Transform parent { get { return m_Parent; } set { SetParent(value); } }
+        public Transform parent { get { return m_Parent; } }
         public int childCount { get { return m_Children.Count; } }
 
         public Vector3 localPosition
@@ -468,7 +445,7 @@ namespace UnityEngine
         {
             bool was = m_GameObject.activeInHierarchy;
             SetParentInternal(parent, worldPositionStays);
-            if (was != m_GameObject.activeInHierarchy) m_GameObject.SendActivation(was);
+            if (was != m_GameObject.activeInHierarchy) m_GameObject.SendActivation();
         }
 
         internal void SetParentInternal(Transform parent, bool worldPositionStays)
@@ -491,15 +468,10 @@ namespace UnityEngine
 
         internal override Component CloneFor(GameObject owner)
         {
-            var copy = (Transform)GetType().GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes).Invoke(null);
+            Transform copy = this is RectTransform rt ? new RectTransform { m_AnchoredPosition = rt.m_AnchoredPosition, m_SizeDelta = rt.m_SizeDelta } : new Transform();
             copy.m_GameObject = owner;
             copy.m_LocalPosition = m_LocalPosition;
             copy.m_LocalRotation = m_LocalRotation;
-            if (this is RectTransform rt)
-            {
-                ((RectTransform)copy).m_AnchoredPosition = rt.m_AnchoredPosition;
-                ((RectTransform)copy).m_SizeDelta = rt.m_SizeDelta;
-            }
             return copy;
         }
     }

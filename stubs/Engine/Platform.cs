@@ -94,7 +94,6 @@ namespace UnityEngine
         public static void LogWarning(object message, Object context) { Write(message, LogType.Warning); }
         public static void LogError(object message) { Write(message, LogType.Error); }
         public static void LogError(object message, Object context) { Write(message, LogType.Error); }
-        public static void LogException(Exception exception) { LogException(exception, null); }
 
         public static void LogException(Exception exception, Object context)
         {
@@ -184,7 +183,7 @@ namespace UnityEngine
             foreach (Type t in types)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsDefined(typeof(NonSerializedAttribute)) || !names.Add(f.Name)) continue;
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || !names.Add(f.Name)) continue;
                     JsonPropertyInfo p = info.CreateJsonPropertyInfo(f.FieldType, f.Name);
                     p.Get = f.GetValue;
                     p.Set = f.SetValue;

@@ -3,7 +3,6 @@
 // (one quad over its rect) and have the mesh effects on its object modify it.
 using System.Collections.Generic;
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
@@ -44,16 +43,10 @@ namespace UnityEngine.UI
         public Texture texture { get; set; }
     }
 
-    /// <summary>A click (OnPointerClick) invokes onClick while the button is active and enabled.</summary>
-    public class Button : MonoBehaviour, IPointerClickHandler
+    public class Button : MonoBehaviour
     {
         public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
-
-        public void OnPointerClick(PointerEventData eventData)
-        {
-            if (isActiveAndEnabled) onClick.Invoke();
-        }
 
         /// <summary>A copy starts with no listeners added at run time.</summary>
         internal override Component CloneFor(GameObject owner)

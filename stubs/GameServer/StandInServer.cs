@@ -116,7 +116,7 @@ namespace GameServer
             string path = context.Request.Url.AbsolutePath.Trim('/');
             if (context.Request.HttpMethod == "GET" && path == "update/config")
             {
-                string config = System.Text.Json.JsonSerializer.Serialize(new
+                string config = JsonUtility.ToJson(new AssetBundleUpdater.UpdateConfig
                 {
                     isRelease = IsRelease,
                     overrideServer = OverrideServer ?? "",

@@ -47,9 +47,8 @@ namespace Facebook.Unity
             }
             else
             {
-                var granted = new List<string>(permissions);
                 AccessToken.CurrentAccessToken = new AccessToken(UserId);
-                result = new Result { RawResult = "{\"user_id\":\"" + UserId + "\",\"granted_permissions\":\"" + string.Join(",", granted) + "\"}" };
+                result = new Result { RawResult = "{\"user_id\":\"" + UserId + "\",\"granted_permissions\":\"" + string.Join(",", permissions) + "\"}" };
             }
             if (callback != null)
                 callback(result);

@@ -7,23 +7,11 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// The engine-hosted components of the first commit, each made as a scene makes it (inactive object, components
-/// added, fields set, then activated) and run by frames of the engine stand-in.
+/// The engine-hosted components of the first commit, each made as a scene makes it (TestHost.Host) and run by
+/// frames of the engine stand-in.
 /// </summary>
 public class ComponentTests
 {
-    static T Host<T>(Action<T> setFields = null, Transform parent = null, params Type[] others) where T : Component
-    {
-        var go = new GameObject(typeof(T).Name);
-        go.SetActive(false);
-        go.transform.SetParent(parent, false);
-        foreach (Type t in others) go.AddComponent(t);
-        T c = go.AddComponent<T>();
-        setFields?.Invoke(c);
-        go.SetActive(true);
-        return c;
-    }
-
     static void Frames(int count, float dt = 0.25f)
     {
         for (int i = 0; i < count; i++) EngineLoop.Frame(dt);
@@ -46,7 +34,7 @@ public class ComponentTests
     public void DestroyOnTime_RemovesItsObjectAfterTheDelayFromStart()
     {
         TestHost.Reset();
-        var c = Host<DestroyOnTime>(d => d.m_Time = 0.5f);
+        var c = TestHost.Host<DestroyOnTime>(d => d.m_Time = 0.5f);
         Frames(2); // Start at 0.25: due at 0.75
         Assert.True(c.gameObject != null);
         Frames(1);
@@ -57,7 +45,7 @@ public class ComponentTests
     public void DestroyOnNoChild_RemovesItsObjectOnceTheLastChildIsGone()
     {
         TestHost.Reset();
-        var c = Host<DestroyOnNoChild>();
+        var c = TestHost.Host<DestroyOnNoChild>();
         var child = new GameObject("child");
         child.transform.SetParent(c.transform);
         Frames(3);
@@ -71,8 +59,8 @@ public class ComponentTests
     public void DestroyCallback_DestroysAtTheEndOfTheFrameOrAtOnce()
     {
         TestHost.Reset();
-        var later = Host<DestroyCallback>();
-        var now = Host<DestroyCallback>();
+        var later = TestHost.Host<DestroyCallback>();
+        var now = TestHost.Host<DestroyCallback>();
         later.DestroyThis();
         now.DestroyThisImmediate();
         Assert.True(later.gameObject != null);
@@ -88,7 +76,7 @@ public class ComponentTests
     {
         TestHost.Reset();
         var parent = new GameObject("parent").transform;
-        var c = Host<FixedRotation>(f => f.m_Rotation = new Vector3(0, 0, 30), parent);
+        var c = TestHost.Host<FixedRotation>(f => f.m_Rotation = new Vector3(0, 0, 30), parent);
         parent.rotation = Quaternion.Euler(new Vector3(0, 0, 90));
         Frames(1);
         Near(Quaternion.Euler(new Vector3(0, 0, 30)) * new Vector3(1, 0, 0), c.transform.rotation * new Vector3(1, 0, 0));
@@ -103,7 +91,7 @@ public class ComponentTests
     {
         TestHost.Reset();
         var parent = new GameObject("parent").transform;
-        var c = Host<FixedPosition>(f => f.m_WorldPosition = new Vector3(1, 2, 3), parent);
+        var c = TestHost.Host<FixedPosition>(f => f.m_WorldPosition = new Vector3(1, 2, 3), parent);
         parent.position = new Vector3(10, 10, 0);
         Frames(1);
         Near(new Vector3(1, 2, 3), c.transform.position);
@@ -115,7 +103,7 @@ public class ComponentTests
     {
         TestHost.Reset();
         var parent = new GameObject("parent").transform;
-        var c = Host<FixedPosY>(f => f.m_PosY = 5, parent);
+        var c = TestHost.Host<FixedPosY>(f => f.m_PosY = 5, parent);
         parent.position = new Vector3(7, 100, 2);
         Frames(1);
         Near(new Vector3(7, 5, 2), c.transform.position);
@@ -125,7 +113,7 @@ public class ComponentTests
     public void FixedCameraAspect_SetsTheCameraAspect()
     {
         TestHost.Reset();
-        var c = Host<FixedCameraAspect>(f => f.m_Aspect = 0.5f, null, typeof(Camera));
+        var c = TestHost.Host<FixedCameraAspect>(f => f.m_Aspect = 0.5f, null, typeof(Camera));
         Frames(1);
         Assert.Equal(0.5f, c.GetComponent<Camera>().aspect);
     }
@@ -136,7 +124,7 @@ public class ComponentTests
     public void FixedBallInCircle_ClampsTheOffsetToTheRadiusLessTheBall(float offset, float expected)
     {
         TestHost.Reset();
-        var c = Host<FixedBallInCircle>(f => { f.m_Center = new Vector3(10, 0, 0); f.m_Radius = 100; f.m_BallRadius = 20; });
+        var c = TestHost.Host<FixedBallInCircle>(f => { f.m_Center = new Vector3(10, 0, 0); f.m_Radius = 100; f.m_BallRadius = 20; });
         c.transform.localPosition = new Vector3(10, offset, 0);
         Frames(1);
         Near(new Vector3(10, expected, 0), c.transform.localPosition);
@@ -147,7 +135,7 @@ public class ComponentTests
     {
         TestHost.Reset();
         var target = new GameObject("target", typeof(RectTransform)).GetComponent<RectTransform>();
-        var c = Host<MatchRectTransform>(m => m.m_Target = target, null, typeof(RectTransform));
+        var c = TestHost.Host<MatchRectTransform>(m => m.m_Target = target, null, typeof(RectTransform));
         var rt = c.GetComponent<RectTransform>();
         target.offsetMin = new Vector2(-10, -20);
         target.offsetMax = new Vector2(30, 40);
@@ -166,7 +154,7 @@ public class ComponentTests
     public void ImageSizeCropper_KeepsTheTextureAspectOnOneAxis(bool horizontal, bool raw, float width, float height)
     {
         TestHost.Reset();
-        var c = Host<ImageSizeCropper>(i => i.m_Horizontal = horizontal, null, raw ? typeof(RawImage) : typeof(Image));
+        var c = TestHost.Host<ImageSizeCropper>(i => i.m_Horizontal = horizontal, null, raw ? typeof(RawImage) : typeof(Image));
         if (raw) c.GetComponent<RawImage>().texture = new Texture2D(200, 100);
         else c.GetComponent<Image>().sprite = NewSprite("s", 200, 100);
         var rt = c.GetComponent<RectTransform>();
@@ -182,7 +170,7 @@ public class ComponentTests
     public void Gradient_ColoursTheMeshFromBottomToTop()
     {
         TestHost.Reset();
-        var g = Host<Gradient>(null, null, typeof(Text));
+        var g = TestHost.Host<Gradient>(null, null, typeof(Text));
         g.GetComponent<RectTransform>().sizeDelta = new Vector2(100, 100);
         VertexHelper quad = g.GetComponent<Text>().Rebuild();
         var v = new UIVertex();
@@ -216,7 +204,7 @@ public class ComponentTests
         GameSettings.Inst.OnHandStatusChanged = () => called++;
         try
         {
-            var c = Host<FixedResolutionAspect>(f => f.GetComponent<CanvasScaler>().matchWidthOrHeight = 0.5f, null, typeof(CanvasScaler));
+            var c = TestHost.Host<FixedResolutionAspect>(f => f.GetComponent<CanvasScaler>().matchWidthOrHeight = 0.5f, null, typeof(CanvasScaler));
             Assert.Equal(match, c.GetComponent<CanvasScaler>().matchWidthOrHeight);
             Frames(1, 0.05f);
             Assert.Equal(0, called);
@@ -306,7 +294,7 @@ public class ComponentTests
         Assert.True(DynamicTextAsset.IsNull(notes));
         try
         {
-            Host<BoxFlyEvent>().StartCoroutine(DynamicResources.Initialize(bundle));
+            TestHost.Host<BoxFlyEvent>().StartCoroutine(DynamicResources.Initialize(bundle));
             Assert.Same(icon, sprite.sprite);
             Assert.Equal("from bundle", notes.text);
             Assert.Null(button.gameObject); // the prefab's request is not done yet
@@ -357,7 +345,7 @@ public class ComponentTests
     {
         TestHost.Reset();
         Font bold = new Font("Bold"), narrow = new Font("Narrow"), other = new Font("Other");
-        var c = Host<DynamicFont>(f => { f.m_Replace_Bold = bold; f.m_Replace_Narrow = narrow; });
+        var c = TestHost.Host<DynamicFont>(f => { f.m_Replace_Bold = bold; f.m_Replace_Narrow = narrow; });
         var text = new GameObject("text").AddComponent<Text>();
         foreach (var (font, expected) in new[] { ("Replace_Bold", bold), ("Replace_Narrow", narrow), ("Other", other) })
         {
@@ -416,7 +404,7 @@ public class ComponentTests
     public void BoxFlyEvent_RunsTheCallbackAtTheAnimationsEnd()
     {
         TestHost.Reset();
-        var c = Host<BoxFlyEvent>();
+        var c = TestHost.Host<BoxFlyEvent>();
         c.PlayEnd(); // nothing set: nothing happens
         int ended = 0;
         c.InitEvent(() => ended++);

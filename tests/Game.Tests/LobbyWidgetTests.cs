@@ -13,35 +13,10 @@ using Xunit;
 /// </summary>
 public class LobbyWidgetTests
 {
-    #region Helpers
-    // A scene object: its fields are set before Awake and OnEnable run, as a scene sets them.
-    static T Make<T>(string name, Action<T> setup = null) where T : Component
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        T component = go.AddComponent<T>();
-        if (setup != null) setup(component);
-        go.SetActive(true);
-        return component;
-    }
-
-    static void Wait(Func<Delegates.VoidCallback, GameAsyncCallback> call)
-    {
-        bool done = false;
-        call(() => done = true);
-        TestHost.RunUntil(() => done);
-    }
-
-    static void Login()
-    {
-        Wait(onSuccess => LocalPlayerDatabase.TouristLogin(onSuccess));
-    }
-    #endregion
-
     #region AccountSafeBtn
     static AccountManageUI MakeAccountManager()
     {
-        var manager = Make<AccountManageUI>("AccountManageUI", m =>
+        var manager = TestHost.Host<AccountManageUI>(m =>
         {
             m.gameObject.AddComponent<UIPage>();
             m.m_Pages = new[] { new GameObject("tab0"), new GameObject("tab1") };
@@ -54,11 +29,11 @@ public class LobbyWidgetTests
     public void AccountSafeBtn_ClickSetsTheGuideAndOpensTab1OfTheAccountPage()
     {
         TestHost.Reset();
-        Login();
-        Wait(onSuccess => LocalPlayerDatabase.RefreshGuide(onSuccess));
+        TestHost.TouristLogin();
+        TestHost.Wait(onSuccess => LocalPlayerDatabase.RefreshGuide(onSuccess));
         LocalPlayerDatabase.Settings.isShowAccountSafeBtn = true;
         var manager = MakeAccountManager();
-        var button = Make<AccountSafeBtn>("AccountSafeBtn", b => b.m_preAccountManager = manager);
+        var button = TestHost.Host<AccountSafeBtn>(b => b.m_preAccountManager = manager);
         Assert.True(button.gameObject.activeSelf);
 
         button.OnClickAccountSafeBtn();
@@ -77,13 +52,13 @@ public class LobbyWidgetTests
     public void AccountSafeBtn_StaysHidden(string why)
     {
         TestHost.Reset();
-        Login();
-        Wait(onSuccess => LocalPlayerDatabase.RefreshGuide(onSuccess));
+        TestHost.TouristLogin();
+        TestHost.Wait(onSuccess => LocalPlayerDatabase.RefreshGuide(onSuccess));
         LocalPlayerDatabase.Settings.isShowAccountSafeBtn = why != "setting off";
-        if (why == "guide complete") Wait(onSuccess => LocalPlayerDatabase.SetGuide(116, onSuccess));
+        if (why == "guide complete") TestHost.Wait(onSuccess => LocalPlayerDatabase.SetGuide(116, onSuccess));
         if (why == "no settings") LocalPlayerDatabase.Settings = null;
 
-        var button = Make<AccountSafeBtn>("AccountSafeBtn", b => b.m_preAccountManager = MakeAccountManager());
+        var button = TestHost.Host<AccountSafeBtn>(b => b.m_preAccountManager = MakeAccountManager());
         Assert.False(button.gameObject.activeSelf);
     }
     #endregion
@@ -103,8 +78,8 @@ public class LobbyWidgetTests
         TestHost.Reset();
         SetLobbyVisits(visit - 1);
         LocalPlayerDatabase.BoxID = 0;
-        Login();
-        Wait(onSuccess => { LocalPlayerDatabase.RefreshBoxList(onSuccess); return null; });
+        TestHost.TouristLogin();
+        TestHost.Wait(onSuccess => LocalPlayerDatabase.RefreshBoxList(onSuccess));
         LocalPlayerDatabase.BoxListInfo.adDataInfos = new[] { new ADdataInfo { type = ADawardType.AD_BOTTLE, adCntTdy = bottles } };
         LocalPlayerDatabase.Settings.adBottleUnlockGrade = 5;
         LocalPlayerDatabase.Settings.BottleAdInterval = 60;
@@ -112,11 +87,11 @@ public class LobbyWidgetTests
         AdSDKManager.Inst.ReadyAds = ads;
         PlayerPrefs.SetInt("AdBottleAnimationShowed", animationShowed ? 1 : 0);
 
-        var boxUI = Make<BoxOpenUI>("BoxOpenUI");
+        var boxUI = TestHost.Host<BoxOpenUI>();
         boxUI.gameObject.SetActive(false);
-        var bottleUI = Make<UIPopup>("BottleAdUI", p => p.gameObject.AddComponent<BottleAdUI>().m_BoxOpenUI = boxUI);
+        var bottleUI = TestHost.Host<UIPopup>(p => p.gameObject.AddComponent<BottleAdUI>().m_BoxOpenUI = boxUI);
         bottleUI.gameObject.SetActive(false);
-        return Make<BottleAdButton>("BottleAdButton", b =>
+        return TestHost.Host<BottleAdButton>(b =>
         {
             b.gameObject.AddComponent<Animation>();
             b.m_BottleUI = bottleUI;
@@ -188,10 +163,10 @@ public class LobbyWidgetTests
     #region ActivityBaseButton
     static ActivityBaseButton MakeActivityButton()
     {
-        Login();
+        TestHost.TouristLogin();
         LocalPlayerDatabase.PlayerInfo.bestGrade = 2;
         LocalPlayerDatabase.PlayerInfo.publicInfo.levelInfo.level = 5;
-        return Make<ActivityBaseButton>("ActivityButton");
+        return TestHost.Host<ActivityBaseButton>();
     }
 
     [Theory]
@@ -234,7 +209,7 @@ public class LobbyWidgetTests
     #region ButtonEffectAppearAndDrop
     static ButtonEffectAppearAndDrop MakeDrop(string key)
     {
-        return Make<ButtonEffectAppearAndDrop>("Drop", d =>
+        return TestHost.Host<ButtonEffectAppearAndDrop>(d =>
         {
             d.gameObject.AddComponent<LayoutElement>().preferredWidth = 100;
             var root = new GameObject("Root", typeof(RectTransform), typeof(CanvasGroup));
@@ -247,7 +222,7 @@ public class LobbyWidgetTests
     static void LoginAtLevel4Grade3()
     {
         TestHost.Reset();
-        Login();
+        TestHost.TouristLogin();
         LocalPlayerDatabase.PlayerInfo.publicInfo.levelInfo.level = 4;
         LocalPlayerDatabase.PlayerInfo.bestGrade = 3;
     }
@@ -316,11 +291,11 @@ public class LobbyWidgetTests
     public void DressLevelAwardsItemTemplate_BindSetsTheItemLevelAndNeedsIt()
     {
         TestHost.Reset();
-        var item = Make<DressLevelAwardItem>("Item", i => i.m_Level = i.gameObject.AddComponent<Text>());
+        var item = TestHost.Host<DressLevelAwardItem>(i => i.m_Level = i.gameObject.AddComponent<Text>());
         // The template class is internal to the game assembly.
         Type type = typeof(DressLevelAwardItem).Assembly.GetType("DressLevelAwardsUI_ItemTemplate");
         object template = Activator.CreateInstance(type, true);
-        type.GetField("m_Host").SetValue(template, Make<LightUI.UIDataBinder>("Host"));
+        type.GetField("m_Host").SetValue(template, TestHost.Host<LightUI.UIDataBinder>());
         type.GetField("m_ItemTemplate").SetValue(template, item);
         Action<LightUI.CommonDataCollection> bind = args => type.GetMethod("Bind").Invoke(template, new object[] { args });
 
@@ -341,13 +316,13 @@ public class LobbyWidgetTests
     public void ErrorLogger_WritesTheLogFileAndReportsEachErrorStackOnce()
     {
         TestHost.Reset();
-        Login();
+        TestHost.TouristLogin();
         var reports = new List<string>();
         Application.logMessageReceived += (log, stack, type) =>
         {
             if (log.StartsWith("ReportEvent eventID = ERROR_QUIT")) reports.Add(log);
         };
-        Make<ErrorLogger>("ErrorLogger");
+        TestHost.Host<ErrorLogger>();
         for (int i = 0; i < 2; i++) Debug.LogError("boom");
         LogErrorElsewhere("boom");
         Debug.LogWarning("careful");
@@ -368,7 +343,7 @@ public class LobbyWidgetTests
         string path = Path.Combine(Application.persistentDataPath, "game_log.txt");
         string older = new string('a', halfKB * 1024), newer = new string('b', halfKB * 1024);
         File.WriteAllText(path, older + newer);
-        Make<ErrorLogger>("ErrorLogger");
+        TestHost.Host<ErrorLogger>();
 
         string text = File.ReadAllText(path);
         Assert.StartsWith(shrunk ? newer : older + newer, text);
@@ -381,7 +356,7 @@ public class LobbyWidgetTests
     static LocalStorageManager MakeStorage(Action<LocalStorageManager> setup = null)
     {
         Application.temporaryCachePath = Path.Combine(Application.persistentDataPath, "cache");
-        return Make<LocalStorageManager>("LocalStorageManager", setup);
+        return TestHost.Host<LocalStorageManager>(setup);
     }
 
     [Fact]
@@ -436,7 +411,7 @@ public class LobbyWidgetTests
     {
         TestHost.Reset();
         Input.location.isEnabledByUser = true;
-        var gps = Make<GetGPS>("GetGPS");
+        var gps = TestHost.Host<GetGPS>();
         var got = new List<LocationInfo>();
         gps.GetGpsInfo(l => got.Add(l));
         EngineLoop.Frame(1.5f);
@@ -460,7 +435,7 @@ public class LobbyWidgetTests
     {
         TestHost.Reset();
         Input.location.isEnabledByUser = enabledByUser;
-        var gps = Make<GetGPS>("GetGPS");
+        var gps = TestHost.Host<GetGPS>();
         bool called = false;
         gps.GetGpsInfo(l => called = true);
         for (int i = 0; i < 62; i++) EngineLoop.Frame(1f);

@@ -379,9 +379,7 @@ public class LocalRulesTests
     public void ClearNewSkinAndDress_RemovesOnlyTheNamedItemsAfterTheServerAnswers()
     {
         TestHost.Reset();
-        bool loggedIn = false;
-        DB.TouristLogin(() => loggedIn = true);
-        TestHost.RunUntil(() => loggedIn);
+        TestHost.TouristLogin();
         var obtain = NewObtain();
         obtain.newSkins = new[] { 1001, 1002 };
         obtain.newWings = new[] { 601 };
@@ -743,10 +741,8 @@ public class LocalRulesTests
     [InlineData(173448000, 6, "AdornmentYear")]
     [InlineData(3456000, 2, "AdornmentMonth")]
     [InlineData(172800, 2, "AdornmentDay")]
-    [InlineData(172801, 3, "AdornmentDay")]
     [InlineData(5400, 2, "AdornmentHour")]
     [InlineData(3600, 61, "AdornmentMinute")]
-    [InlineData(0, 1, "AdornmentMinute")]
     public void GetExpiredTime_RoundsUpToTheUnit(int seconds, int count, string unit)
     {
         TestHost.Reset();

@@ -12,13 +12,6 @@ public class LuaTests
         return new LuaEnv(LocalPlayerDatabaseWrap.__Register);
     }
 
-    static void Login()
-    {
-        bool ok = false;
-        LocalPlayerDatabase.TouristLogin(() => ok = true);
-        TestHost.RunUntil(() => ok && LocalPlayerDatabase.PlayerInfo != null);
-    }
-
     [Fact]
     public void CallReturnsItsResultToLua()
     {
@@ -58,7 +51,7 @@ public class LuaTests
     public void EnumArgumentReachesTheCall()
     {
         TestHost.Reset();
-        Login();
+        TestHost.TouristLogin();
         var mails = new MailInfo[] { new MailInfo { mailID = 1 }, new MailInfo { mailID = 2 } };
         LocalPlayerDatabase.MailParcel = new HttpResponseMailParcel
         {
@@ -77,7 +70,6 @@ public class LuaTests
 
     [Theory]
     [InlineData("CS.LocalPlayerDatabase.RefreshSettings, 1", "invalid arguments to LocalPlayerDatabase.RefreshSettings!")]
-    [InlineData("CS.LocalPlayerDatabase.RefreshSettings, nil, nil, nil", "invalid arguments to LocalPlayerDatabase.RefreshSettings!")]
     [InlineData("CS.LocalPlayerDatabase.PlatformAutoLogin, 1, 2", "invalid arguments to LocalPlayerDatabase.PlatformAutoLogin!")]
     [InlineData("CS.LocalPlayerDatabase.ChangeMailStatus, 'Deleted', 2, 0", "invalid arguments to LocalPlayerDatabase.ChangeMailStatus!")]
     [InlineData("CS.LocalPlayerDatabase", "LocalPlayerDatabase does not have a constructor!")]

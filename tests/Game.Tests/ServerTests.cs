@@ -17,25 +17,9 @@ public class ServerTests
         return success.Value;
     }
 
-    // Runs a call that reports only through its onSuccess callback.
-    static void AwaitSuccess(System.Action<Delegates.VoidCallback> call)
-    {
-        bool done = false;
-        call(() => done = true);
-        TestHost.RunUntil(() => done);
-    }
-
-    static uint TouristLogin()
-    {
-        AwaitSuccess(done => LocalPlayerDatabase.TouristLogin(done));
-        TestHost.RunUntil(() => LocalPlayerDatabase.PlayerInfo != null);
-        return LocalPlayerDatabase.LoginInfo.roleID;
-    }
-
     static uint PlatformLogin(string accountName)
     {
-        AwaitSuccess(done => LocalPlayerDatabase.PlatformPasswordLogin(accountName, "pw", false, done));
-        TestHost.RunUntil(() => LocalPlayerDatabase.PlayerInfo != null);
+        TestHost.Wait(done => LocalPlayerDatabase.PlatformPasswordLogin(accountName, "pw", false, done));
         return LocalPlayerDatabase.LoginInfo.roleID;
     }
 
@@ -59,13 +43,13 @@ public class ServerTests
     public void PlatformLogin_SignsInAnotherPlayer()
     {
         TestHost.Reset();
-        uint tourist = TouristLogin();
+        uint tourist = TestHost.TouristLogin();
         uint platform = PlatformLogin("alice");
         Assert.NotEqual(tourist, platform);
         Assert.Equal(PlatformID.Official, LocalPlayerDatabase.LoginPlatformID);
         Assert.Equal("alice", LocalPlayerDatabase.PlatformLoginInfo.accountName);
         // A password reset keeps the account and its key in the history.
-        AwaitSuccess(done => LocalPlayerDatabase.ChangePassword("pw2", "alice", "1234", done));
+        TestHost.Wait(done => LocalPlayerDatabase.ChangePassword("pw2", "alice", "1234", done));
         Assert.Equal(LocalPlayerDatabase.PlatformLoginInfo.loginKey, LocalPlayerDatabase.FindHistoryAccount("alice").loginKey);
     }
 
@@ -73,7 +57,7 @@ public class ServerTests
     public void PlatformLogin_FailingLogin_RestoresThePreviousLogin()
     {
         TestHost.Reset();
-        TouristLogin();
+        TestHost.TouristLogin();
         HttpResponseLogin before = LocalPlayerDatabase.LoginInfo;
         HttpResponsePlayerInfo playerBefore = LocalPlayerDatabase.PlayerInfo;
         TestHost.Server.Refused.Add("HttpRequestLogin");
@@ -94,7 +78,7 @@ public class ServerTests
     public void PlayerAndAssets_ChangedSkinComesBackInAssets()
     {
         TestHost.Reset();
-        TouristLogin();
+        TestHost.TouristLogin();
         Assert.True(Await(LocalPlayerDatabase.ChangeSkin(1001)));
         Assert.True(Await(LocalPlayerDatabase.RefreshAssetsInfo()));
         Assert.Equal(1001, LocalPlayerDatabase.PlayerInfo.currentSkin.skinID);
@@ -106,7 +90,7 @@ public class ServerTests
     public void StoreAndDress_DressAndBubbleAreKept()
     {
         TestHost.Reset();
-        TouristLogin();
+        TestHost.TouristLogin();
         Assert.True(Await(LocalPlayerDatabase.ChangeDress(1001, 7, LayoutBoxState.Wing)));
         bool bubbleChanged = false;
         LocalPlayerDatabase.OnBubbleChanged = () => bubbleChanged = true;
@@ -127,7 +111,7 @@ public class ServerTests
     public void Profile_ChangesShowAfterRefresh()
     {
         TestHost.Reset();
-        TouristLogin();
+        TestHost.TouristLogin();
         Assert.True(Await(LocalPlayerDatabase.ChangeDescription("hello snakes")));
         Assert.True(Await(LocalPlayerDatabase.ChangeSexAndAge(1, 20)));
         Assert.True(Await(LocalPlayerDatabase.ChangeAccountName("neo")));
@@ -144,26 +128,26 @@ public class ServerTests
     public void Follows_FollowBackMakesFriendAndCancelRemovesBoth()
     {
         TestHost.Reset();
-        uint me = TouristLogin();
+        uint me = TestHost.TouristLogin();
         uint alice = PlatformLogin("alice");
-        AwaitSuccess(done => LocalPlayerDatabase.RefreshFollowList(done));
+        TestHost.Wait(done => LocalPlayerDatabase.RefreshFollowList(done));
         Assert.True(Await(LocalPlayerDatabase.Follow(me)));
 
-        TouristLogin();
-        AwaitSuccess(done => LocalPlayerDatabase.RefreshFollowList(done));
+        TestHost.TouristLogin();
+        TestHost.Wait(done => LocalPlayerDatabase.RefreshFollowList(done));
         Assert.Empty(LocalPlayerDatabase.Follows.followIDs);
         Assert.True(Await(LocalPlayerDatabase.Follow(alice)));
         Assert.Equal(new[] { alice }, LocalPlayerDatabase.Follows.followIDs);
         Assert.Equal(new[] { alice }, LocalPlayerDatabase.Follows.friendIDs);
         Assert.Equal(1, LocalPlayerDatabase.PlayerInfo.friendNum);
         LocalPlayerDatabase.PlayerInfo.followNum = 0;
-        AwaitSuccess(done => LocalPlayerDatabase.RefreshRelationCount(done));
+        TestHost.Wait(done => LocalPlayerDatabase.RefreshRelationCount(done));
         Assert.Equal(1, LocalPlayerDatabase.PlayerInfo.followNum);
 
         Assert.True(Await(LocalPlayerDatabase.CancelFollow(alice)));
         Assert.Empty(LocalPlayerDatabase.Follows.followIDs);
         Assert.Empty(LocalPlayerDatabase.Follows.friendIDs);
-        AwaitSuccess(done => LocalPlayerDatabase.RefreshFollowList(done));
+        TestHost.Wait(done => LocalPlayerDatabase.RefreshFollowList(done));
         Assert.Empty(LocalPlayerDatabase.Follows.followIDs);
     }
 
@@ -171,7 +155,7 @@ public class ServerTests
     public void FlowersAndNotes_PaidFlowerCostsCoinsAndNoteAnswers()
     {
         TestHost.Reset();
-        TouristLogin();
+        TestHost.TouristLogin();
         LocalPlayerDatabase.Settings.flowerCostCoin = 10;
         LocalPlayerDatabase.PlayerInfo.gold = 100;
         Assert.True(Await(LocalPlayerDatabase.SendFlower(5, true)));
@@ -187,7 +171,7 @@ public class ServerTests
     public void Unions_MyUnionAndListsAreKept()
     {
         TestHost.Reset();
-        TouristLogin();
+        TestHost.TouristLogin();
         Assert.True(Await(LocalPlayerDatabase.RefreshPlayerUnionInfo()));
         Assert.NotNull(LocalPlayerDatabase.PlayerUnionInfo);
         Assert.Null(LocalPlayerDatabase.OtherPlayerUnionInfo);
@@ -202,7 +186,7 @@ public class ServerTests
     public void Gifts_OwnedGiftsAndValueAreKept()
     {
         TestHost.Reset();
-        uint me = TouristLogin();
+        uint me = TestHost.TouristLogin();
         int changed = 0;
         LocalPlayerDatabase.OnMyOwnedGiftsChanged = () => changed++;
         Assert.True(Await(LocalPlayerDatabase.RefreshMyOwnedGifts()));
@@ -217,8 +201,8 @@ public class ServerTests
     public void Mail_DeletedMailLeavesItsParcel()
     {
         TestHost.Reset();
-        TouristLogin();
-        AwaitSuccess(done => LocalPlayerDatabase.RefreshMailParcel(done));
+        TestHost.TouristLogin();
+        TestHost.Wait(done => LocalPlayerDatabase.RefreshMailParcel(done));
         LocalPlayerDatabase.MailParcel.systemParcel.mails = new[] { new MailInfo { mailID = 4 }, new MailInfo { mailID = 5 } };
         uint deleted = 0;
         LocalPlayerDatabase.OnMailDeleted = (id, type) => deleted = id;
@@ -232,9 +216,9 @@ public class ServerTests
     public void ActivitiesTasksAndBoxList_AreKept()
     {
         TestHost.Reset();
-        TouristLogin();
-        AwaitSuccess(done => LocalPlayerDatabase.RefreshBoxList(done));
-        AwaitSuccess(done => LocalPlayerDatabase.RefreshSkinActivity(done));
+        TestHost.TouristLogin();
+        TestHost.Wait(done => LocalPlayerDatabase.RefreshBoxList(done));
+        TestHost.Wait(done => LocalPlayerDatabase.RefreshSkinActivity(done));
         Assert.True(Await(LocalPlayerDatabase.RefreshTimeLimitedTaskInfo(1)));
         Assert.True(Await(LocalPlayerDatabase.RefreshBoxActivityInfo()));
         Assert.NotNull(LocalPlayerDatabase.BoxListInfo);
@@ -247,7 +231,7 @@ public class ServerTests
     public void Guides_SetGuideThenRefreshCompletesIt()
     {
         TestHost.Reset();
-        TouristLogin();
+        TestHost.TouristLogin();
         Assert.False(LocalPlayerDatabase.IsGuideComplete(101));
         Assert.True(Await(LocalPlayerDatabase.SetGuide(101)));
         Assert.True(Await(LocalPlayerDatabase.RefreshGuide()));
@@ -309,12 +293,12 @@ public class ServerTests
     public void Preload_NextSendTakesThePreloadedAnswerOnce()
     {
         TestHost.Reset();
-        TouristLogin();
+        TestHost.TouristLogin();
         GamePreloadManager.Inst.Preload(new HttpRequestNotice());
         Assert.True(Await(LocalPlayerDatabase.RefreshPlayerInfo())); // goes out after the preload has been answered
         TestHost.Server.Refused.Add("HttpRequestNotice");
 
-        AwaitSuccess(done => LocalPlayerDatabase.RefreshNotice(done));
+        TestHost.Wait(done => LocalPlayerDatabase.RefreshNotice(done));
         Assert.NotNull(LocalPlayerDatabase.NoticeInfo);
         bool failed = false;
         GameHttpManager.Inst.SendNoWait(new HttpRequestNotice(), null, null, () => failed = true);

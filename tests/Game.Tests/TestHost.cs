@@ -60,6 +60,41 @@ public static class TestHost
     }
 
     /// <summary>
+    /// A scene object as a scene makes it: inactive, the other components and T added, T's fields set, then
+    /// activated, so Awake and OnEnable see the fields.
+    /// </summary>
+    public static T Host<T>(Action<T> setFields = null, Transform parent = null, params Type[] others) where T : Component
+    {
+        var go = new GameObject(typeof(T).Name);
+        go.SetActive(false);
+        go.transform.SetParent(parent, false);
+        foreach (Type t in others) go.AddComponent(t);
+        T c = go.AddComponent<T>();
+        setFields?.Invoke(c);
+        go.SetActive(true);
+        return c;
+    }
+
+    /// <summary>
+    /// Runs a call that reports only through its onSuccess callback, and frames until it has.
+    /// </summary>
+    public static void Wait(Action<Delegates.VoidCallback> call)
+    {
+        bool done = false;
+        call(() => done = true);
+        RunUntil(() => done);
+    }
+
+    /// <summary>
+    /// Logs in as a tourist; PlayerInfo is in before the login's onSuccess. Returns the role id.
+    /// </summary>
+    public static uint TouristLogin()
+    {
+        Wait(done => LocalPlayerDatabase.TouristLogin(done));
+        return LocalPlayerDatabase.LoginInfo.roleID;
+    }
+
+    /// <summary>
     /// Runs frames until done() is true; fails the test when that takes longer than timeoutSeconds.
     /// </summary>
     public static void RunUntil(Func<bool> done, float timeoutSeconds = 10f)
