@@ -1,5 +1,5 @@
 // Stand-in for the Android SDK adapter (channel sign-in, analytics, country code, advertising id, store SKU details).
-// Plain: no device, store or SDK behind it. Billing answers unpaid: no SKU details unless a test sets SkuPrices.
+// Plain: no device, store or SDK behind it. No SKU details unless a test sets SkuPrices.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
