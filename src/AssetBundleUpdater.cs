@@ -40,9 +40,9 @@ public class AssetBundleUpdater : MonoBehaviour
 	public string OverrideServer { get; private set; }
 
 	private bool m_DownloadConfirmed;
-	private static AssetBundle s_Bundle;
+	private static AssetBundle m_Bundle;
 
-	private static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+	private static readonly HttpClient m_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
 	void Start()
 	{
@@ -85,7 +85,7 @@ public class AssetBundleUpdater : MonoBehaviour
 		OverrideServer = config.overrideServer;
 
 		// A bundle still loaded (before a reload of the loading scene) is not downloaded again.
-		if (!string.IsNullOrEmpty(config.bundleURL) && s_Bundle == null)
+		if (!string.IsNullOrEmpty(config.bundleURL) && m_Bundle == null)
 		{
 			if (OnDownloadConfirm != null)
 			{
@@ -111,7 +111,7 @@ public class AssetBundleUpdater : MonoBehaviour
 			if (OnDownloadProgress != null)
 				OnDownloadProgress(download.Data.Length, download.Data.Length);
 			yield return DynamicResources.Initialize(bundle);
-			s_Bundle = bundle;
+			m_Bundle = bundle;
 			// The bundle's tables replace the shipped ones.
 			GameSettings.Inst.ReLoadLocalResources();
 		}
@@ -148,7 +148,7 @@ public class AssetBundleUpdater : MonoBehaviour
 		{
 			try
 			{
-				using (var response = await s_Client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead))
+				using (var response = await m_Client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead))
 				{
 					response.EnsureSuccessStatusCode();
 					Total = response.Content.Headers.ContentLength ?? 0;

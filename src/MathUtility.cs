@@ -1,4 +1,3 @@
-using System;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -9,6 +8,10 @@ public static class MathUtility
     /// </summary>
     public static string SHA1Encode(string text)
     {
-        return Convert.ToHexStringLower(SHA1.HashData(Encoding.UTF8.GetBytes(text)));
+        byte[] hash = SHA1.Create().ComputeHash(Encoding.UTF8.GetBytes(text));
+        StringBuilder sb = new StringBuilder();
+        foreach (byte b in hash)
+            sb.Append(b.ToString("x2"));
+        return sb.ToString();
     }
 }

@@ -27,12 +27,7 @@ public class UILobby : MonoBehaviour
 
         public void Press(int button)
         {
-            // A closed box takes no more presses.
-            if (m_Owner == null || !m_Owner.m_MessageBoxes.Remove(this))
-            {
-                return;
-            }
-            m_Owner = null;
+            m_Owner.m_MessageBoxes.Remove(this);
             if (m_Callbacks[button] != null)
             {
                 m_Callbacks[button]();

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A full-screen page of the lobby, shown and left through UILobby.GoToPage and GoBack.
+/// A full-screen page of the lobby, shown through UILobby.GoToPage and left when another page is shown.
 /// </summary>
 public class UIPage : MonoBehaviour
 {

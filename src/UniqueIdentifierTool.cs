@@ -1,4 +1,3 @@
-using System;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -9,6 +8,10 @@ public static class UniqueIdentifierTool
     /// </summary>
     public static string GetMd5Hash(string text)
     {
-        return Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes(text)));
+        byte[] hash = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(text));
+        StringBuilder sb = new StringBuilder();
+        foreach (byte b in hash)
+            sb.Append(b.ToString("x2"));
+        return sb.ToString();
     }
 }

@@ -39,27 +39,16 @@ namespace UnityEngine
         {
             if (IsNull(obj)) return;
             if (obj is GameObject go) go.DestroyHierarchy();
-            else if (obj is Transform) Debug.LogError("Can't destroy Transform component of '" + obj.name + "'.");
             else if (obj is Component c) c.m_GameObject.RemoveComponent(c);
             else obj.m_Destroyed = true;
         }
 
-        /// <summary>Keeps the root GameObject of target across scene loads.</summary>
+        /// <summary>Keeps target's GameObject across scene loads when it is a root.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
             if (IsNull(go)) return;
-            if (go.transform.parent != null)
-            {
-                Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
-                return;
-            }
             go.m_DontDestroyOnLoad = true;
-        }
-
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return Instantiate(original, null, true);
         }
 
         /// <summary>Clones a GameObject (or a component's GameObject) with its children; references inside the
@@ -321,16 +310,17 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Calls the parameterless method; an exception is logged, as the engine does.</summary>
+        /// <summary>Calls the parameterless method as a delegate, so that a fault's stack trace is the same on every
+        /// call; an exception is logged, as the engine does.</summary>
         internal void Call(MethodInfo m)
         {
             try
             {
-                m.Invoke(this, null);
+                ((Action)Delegate.CreateDelegate(typeof(Action), this, m))();
             }
-            catch (TargetInvocationException e)
+            catch (Exception e)
             {
-                Debug.LogException(e.InnerException, this);
+                Debug.LogException(e, this);
             }
         }
 
@@ -451,8 +441,6 @@ namespace UnityEngine
         internal void SetParentInternal(Transform parent, bool worldPositionStays)
         {
             if (parent == m_Parent) return;
-            for (Transform t = parent; t != null; t = t.m_Parent)
-                if (t == this) throw new InvalidOperationException("A transform can't be its own ancestor.");
             Vector3 pos = position;
             Quaternion rot = rotation;
             m_Parent?.m_Children.Remove(this);

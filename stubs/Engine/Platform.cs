@@ -158,7 +158,6 @@ namespace UnityEngine
         public static void SetString(string key, string value) { Values[key] = new[] { "s", value }; }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { Values.Remove(key); }
-        public static void DeleteAll() { Values.Clear(); }
         public static void Save() { File.WriteAllText(FilePath, JsonSerializer.Serialize(Values)); }
 
         internal static void Reset() { s_Values = null; }

@@ -1,6 +1,5 @@
 // Part of the Unity engine stand-in: UI components (UnityEngine.UI), pointer events (UnityEngine.EventSystems) and
-// UnityEvent (UnityEngine.Events). Nothing is drawn; Graphic.Rebuild is the host's way to make a graphic's mesh
-// (one quad over its rect) and have the mesh effects on its object modify it.
+// UnityEvent (UnityEngine.Events). Nothing is drawn.
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -9,19 +8,6 @@ namespace UnityEngine.UI
     public class Graphic : MonoBehaviour
     {
         public Color color { get; set; } = Color.white;
-
-        /// <summary>Builds the quad of the rect in the graphic's colour (bottom-left, top-left, top-right,
-        /// bottom-right), runs ModifyMesh of each BaseMeshEffect on the object, and returns the mesh.</summary>
-        public VertexHelper Rebuild()
-        {
-            var vh = new VertexHelper();
-            Rect r = ((RectTransform)transform).rect;
-            foreach (var p in new[] { new Vector2(r.x, r.y), new Vector2(r.x, r.y + r.height), new Vector2(r.x + r.width, r.y + r.height), new Vector2(r.x + r.width, r.y) })
-                vh.AddVert(new UIVertex { position = p, color = color });
-            foreach (Component c in gameObject.m_Components.ToArray())
-                if (c is BaseMeshEffect effect) effect.ModifyMesh(vh);
-            return vh;
-        }
     }
 
     public class Text : Graphic

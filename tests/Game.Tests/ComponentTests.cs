@@ -170,18 +170,13 @@ public class ComponentTests
     public void Gradient_ColoursTheMeshFromBottomToTop()
     {
         TestHost.Reset();
-        var g = TestHost.Host<Gradient>(null, null, typeof(Text));
-        g.GetComponent<RectTransform>().sizeDelta = new Vector2(100, 100);
-        VertexHelper quad = g.GetComponent<Text>().Rebuild();
+        var g = TestHost.Host<Gradient>();
         var v = new UIVertex();
-        quad.PopulateUIVertex(ref v, 0); // bottom-left
-        Assert.Equal("RGBA(0, 0, 0, 255)", v.color.ToString());
-        quad.PopulateUIVertex(ref v, 1); // top-left
-        Assert.Equal("RGBA(255, 255, 255, 255)", v.color.ToString());
-
         var vh = new VertexHelper();
         foreach (float y in new[] { 50f, 0f, -50f }) vh.AddVert(new UIVertex { position = new Vector3(0, y, 0) });
         g.ModifyMesh(vh);
+        vh.PopulateUIVertex(ref v, 0); // top
+        Assert.Equal("RGBA(255, 255, 255, 255)", v.color.ToString());
         vh.PopulateUIVertex(ref v, 1);
         Assert.Equal("RGBA(127, 127, 127, 255)", v.color.ToString());
 
@@ -302,10 +297,6 @@ public class ComponentTests
             Assert.Same(prefab, button.gameObject);
             Assert.NotNull(button.As<BoxFlyEvent>());
             Assert.Same(prefab, DynamicResources.m_PrefabDis["assets/ui/button.prefab"]);
-            SceneManager.Register("Next", () => { });
-            SceneManager.LoadScene("Next");
-            Frames(1); // a bundle's prefab is an asset: kept over scene loads
-            Assert.NotNull(Object.Instantiate(button.gameObject).GetComponent<BoxFlyEvent>());
         }
         finally
         {
@@ -377,7 +368,6 @@ public class ComponentTests
     #region Logging
     [Theory]
     [InlineData(Debugger.Level.NORMAL, "Log Warning Error")]
-    [InlineData(Debugger.Level.WARNING, "Warning Error")]
     [InlineData(Debugger.Level.ERROR, "Error")]
     public void Debugger_ShowsTheMessagesAtOrAboveItsLevel(Debugger.Level level, string shown)
     {

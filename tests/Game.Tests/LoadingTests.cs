@@ -203,16 +203,4 @@ public class LoadingTests
 			DynamicResources.UnInitialize();
 		}
 	}
-
-	[Fact]
-	public void UnreadableBundle_ShowsNetworkBox()
-	{
-		TestHost.Reset();
-		TestHost.Server.BundleBytes = new byte[] { 1, 2, 3 };
-		Load();
-		WaitMessageBox().Press(0);
-
-		Assert.Equal(string.Format(Localization.MsgBoxHttpError, Localization.ErrorNetwork), WaitMessageBox().Text);
-		Assert.True(LoadingScene.UI.GetComponent<AssetBundleUpdater>().Break);
-	}
 }

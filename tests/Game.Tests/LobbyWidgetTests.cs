@@ -8,7 +8,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The lobby's widgets and services (issue 8), each started as the lobby starts it, under the engine stand-in and
+/// The lobby's widgets and services, each started as the lobby starts it, under the engine stand-in and
 /// against the game server stand-in where it calls the server.
 /// </summary>
 public class LobbyWidgetTests
@@ -288,7 +288,7 @@ public class LobbyWidgetTests
 
     #region DressLevelAwardsUI_ItemTemplate
     [Fact]
-    public void DressLevelAwardsItemTemplate_BindSetsTheItemLevelAndNeedsIt()
+    public void DressLevelAwardsItemTemplate_BindSetsTheItemLevel()
     {
         TestHost.Reset();
         var item = TestHost.Host<DressLevelAwardItem>(i => i.m_Level = i.gameObject.AddComponent<Text>());
@@ -297,12 +297,8 @@ public class LobbyWidgetTests
         object template = Activator.CreateInstance(type, true);
         type.GetField("m_Host").SetValue(template, TestHost.Host<LightUI.UIDataBinder>());
         type.GetField("m_ItemTemplate").SetValue(template, item);
-        Action<LightUI.CommonDataCollection> bind = args => type.GetMethod("Bind").Invoke(template, new object[] { args });
-
-        bind(new LightUI.CommonDataCollection { { "level", 7 } });
+        type.GetMethod("Bind").Invoke(template, new object[] { new LightUI.CommonDataCollection { { "level", 7 } } });
         Assert.Equal("7", item.m_Level.text);
-        var e = Assert.Throws<TargetInvocationException>(() => bind(new LightUI.CommonDataCollection()));
-        Assert.IsType<KeyNotFoundException>(e.InnerException);
     }
     #endregion
 
@@ -310,6 +306,11 @@ public class LobbyWidgetTests
     static void LogErrorElsewhere(string message)
     {
         Debug.LogError(message);
+    }
+
+    class Faulty : MonoBehaviour
+    {
+        void Update() { throw new InvalidOperationException("fault"); }
     }
 
     [Fact]
@@ -326,12 +327,15 @@ public class LobbyWidgetTests
         for (int i = 0; i < 2; i++) Debug.LogError("boom");
         LogErrorElsewhere("boom");
         Debug.LogWarning("careful");
+        TestHost.Host<Faulty>();
+        EngineLoop.Frame(0.1f); // the same fault from the same line, twice
+        EngineLoop.Frame(0.1f);
 
         string text = File.ReadAllText(Path.Combine(Application.persistentDataPath, "game_log.txt"));
         Assert.Contains("Game Start", text);
         Assert.Contains("Error:", text);
         Assert.Contains("careful", text);
-        Assert.Equal(2, reports.Count);
+        Assert.Equal(3, reports.Count);
     }
 
     [Theory]

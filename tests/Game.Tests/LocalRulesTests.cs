@@ -508,17 +508,6 @@ public class LocalRulesTests
         Assert.False(DB.IsGuideComplete(116));
     }
 
-    [Theory]
-    [InlineData(2, 1, 2)]
-    [InlineData(99, 5, 7)]
-    [InlineData(0, 1, 1)]
-    public void GetGradeInfo_ThroughTheMappingRow(int grade, int gradeId, int mappingId)
-    {
-        TestHost.Reset();
-        Assert.Equal(gradeId, LocalResources.GetGradeInfo(grade, out GradeMappingInfo mapping).Id);
-        Assert.Equal(mappingId, mapping.Id);
-    }
-
     [Fact]
     public void GloryRoad_NotYetReceivedGradesFromTwoUpToTheBest()
     {

@@ -26,7 +26,6 @@ public static class TestHost
         m_DataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(m_DataPath);
         Application.persistentDataPath = m_DataPath;
-        PlayerPrefs.DeleteAll();
         GameSettings.Inst.ReLoadLocalResources();
         new GameObject("UILobby").AddComponent<UILobby>();
 
