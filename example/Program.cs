@@ -105,8 +105,7 @@ public static class Program
 		return progressText.Substring(0, colon + 1) + (percent / 25);
 	}
 
-	// Runs the file with CS.LocalPlayerDatabase reachable, then frames until its callbacks have come back or
-	// every request it made has been answered (a callback not called then never will be).
+	// Runs the file with CS.LocalPlayerDatabase reachable, then frames until every request it made has been answered.
 	static int RunLua(string path)
 	{
 		Console.WriteLine("[lua] " + path);
@@ -115,13 +114,11 @@ public static class Program
 			try
 			{
 				env.DoString(File.ReadAllText(path), path);
-				if (!EngineLoop.RunUntil(() => env.PendingCallbacks == 0 || !GameHttpManager.Inst.Busy, TimeoutSeconds))
+				if (!EngineLoop.RunUntil(() => !GameHttpManager.Inst.Busy, TimeoutSeconds))
 				{
-					Console.WriteLine("[timeout] Lua callbacks still due after " + TimeoutSeconds + " s");
+					Console.WriteLine("[timeout] requests still unanswered after " + TimeoutSeconds + " s");
 					return 1;
 				}
-				if (env.PendingCallbacks > 0)
-					Console.WriteLine("[lua] " + env.PendingCallbacks + " call(s) answered without calling their Lua callback back");
 			}
 			catch (Exception e) when (e is XLua.LuaException || e is IOException)
 			{

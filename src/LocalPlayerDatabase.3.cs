@@ -621,7 +621,7 @@ public static partial class LocalPlayerDatabase
 			delegate(HttpResponseMyOwnedGifts response)
 			{
 				MyOwnedGifts = response;
-				OnMyOwnedGiftsChanged();
+				Invoke(OnMyOwnedGiftsChanged);
 				Debugger.Log("RefreshMyOwnedGifts");
 			}, onSuccess);
 	}

@@ -8,9 +8,11 @@
 // chunk and returns its results (nil as null, integers as long, other numbers as double, strings,
 // booleans, pushed C# objects); an error of the chunk throws LuaException with Lua's message.
 // Lua callbacks handed to C# stay callable until Dispose; an error in one throws LuaException to
-// the C# caller. PendingCallbacks tells whether callbacks are still due (hosts run frames until it
-// is 0). print writes to Console.Out.
+// the C# caller. A pushed C# object reads its public fields and properties by name, a list or array
+// its elements by index from 0. print writes to Console.Out.
 using System;
+using System.Collections;
+using System.Reflection;
 using System.Text;
 using KeraLua;
 
@@ -64,6 +66,8 @@ return marker, wrap";
             m_Lua.SetField(-2, "__gc");
             m_Lua.PushCFunction(s_ObjectToString);
             m_Lua.SetField(-2, "__tostring");
+            Utils.PushCSFunction(L, ObjectIndex);
+            m_Lua.SetField(-2, "__index");
             m_Lua.SetField((int)LuaRegistry.Index, ObjectTranslator.ObjectMeta);
 
             foreach (Action<IntPtr> register in registers)
@@ -96,12 +100,6 @@ return marker, wrap";
             return results;
         }
 
-        /// <summary>
-        /// The calls that handed Lua functions to C# none of which has been called back yet (a call
-        /// given both a success and a failure callback counts until one of them runs).
-        /// </summary>
-        public int PendingCallbacks { get { return m_Translator.PendingCalls; } }
-
         public void Dispose()
         {
             if (m_Lua == null)
@@ -123,6 +121,39 @@ return marker, wrap";
         {
             ObjectTranslatorPool.Instance.Find(L).Free(L, 1);
             return 0;
+        }
+
+        // Reading only: a public field or property by name (enums as their number), a list's element by
+        // index from 0; nil for anything else. A C# exception is raised as a Lua error by the wrapper.
+        static int ObjectIndex(IntPtr L)
+        {
+            KeraLua.Lua lua = LuaDLL.Lua.State(L);
+            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
+            object o = translator.ToObject(L, 1), value = null;
+            try
+            {
+                if (o is IList list && lua.IsInteger(2))
+                {
+                    long i = lua.ToInteger(2);
+                    value = i >= 0 && i < list.Count ? list[(int)i] : null;
+                }
+                else if (o != null && lua.Type(2) == LuaType.String)
+                {
+                    string name = LuaDLL.Lua.lua_tostring(L, 2);
+                    FieldInfo field = o.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance);
+                    PropertyInfo property = o.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
+                    if (field != null)
+                        value = field.GetValue(o);
+                    else if (property != null && property.GetIndexParameters().Length == 0)
+                        value = property.GetValue(o);
+                }
+            }
+            catch (Exception e)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + e.GetBaseException());
+            }
+            translator.Push(L, value is Enum ? Convert.ToInt64(value) : value);
+            return 1;
         }
 
         static int ObjectToString(IntPtr L)

@@ -34,11 +34,6 @@ namespace XLua
         // C# functions that Lua holds: the native side keeps only a pointer to them.
         readonly List<LuaFunction> m_Functions = new List<LuaFunction>();
         internal bool m_Disposed;
-        // Calls into C# counted, and the calls that handed Lua callbacks to C# of which none has run yet.
-        internal int m_CallCount;
-        readonly HashSet<int> m_PendingCalls = new HashSet<int>();
-
-        internal int PendingCalls { get { return m_PendingCalls.Count; } }
 
         internal ObjectTranslator(KeraLua.Lua lua) { m_Lua = lua; m_L = lua.Handle; }
 
@@ -120,8 +115,7 @@ namespace XLua
         {
             KeraLua.Lua lua = LuaDLL.Lua.State(L);
             lua.PushCopy(index);
-            var function = new LuaFunctionRef(this, lua.Ref(LuaRegistry.Index), m_CallCount);
-            m_PendingCalls.Add(m_CallCount);
+            var function = new LuaFunctionRef(this, lua.Ref(LuaRegistry.Index));
             ParameterExpression[] parameters = type.GetMethod("Invoke").GetParameters()
                 .Select(p => Expression.Parameter(p.ParameterType, p.Name)).ToArray();
             Expression call = Expression.Call(Expression.Constant(function), typeof(LuaFunctionRef).GetMethod(nameof(LuaFunctionRef.Call)),
@@ -134,15 +128,13 @@ namespace XLua
         {
             readonly ObjectTranslator m_Translator;
             readonly int m_Ref;
-            readonly int m_CallId;
 
-            public LuaFunctionRef(ObjectTranslator translator, int reference, int callId) { m_Translator = translator; m_Ref = reference; m_CallId = callId; }
+            public LuaFunctionRef(ObjectTranslator translator, int reference) { m_Translator = translator; m_Ref = reference; }
 
             public void Call(object[] args)
             {
                 if (m_Translator.m_Disposed)
                     throw new ObjectDisposedException("LuaEnv");
-                m_Translator.m_PendingCalls.Remove(m_CallId);
                 KeraLua.Lua lua = LuaDLL.Lua.State(m_Translator.m_L);
                 int top = lua.GetTop();
                 lua.RawGetInteger(LuaRegistry.Index, m_Ref);
@@ -229,7 +221,7 @@ namespace XLua
             KeraLua.Lua lua = LuaDLL.Lua.State(L);
             lua.GetField(LuaRegistry.Index, FunctionWrapper);
             ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            lua.PushCFunction(translator.Keep(state => { translator.m_CallCount++; return func(state); }));
+            lua.PushCFunction(translator.Keep(state => func(state)));
             lua.Call(1, 1);
         }
     }

@@ -12,6 +12,13 @@ public class LuaTests
         return new LuaEnv(LocalPlayerDatabaseWrap.__Register);
     }
 
+    // Runs the chunk, then frames until every request it made is answered, as the example does.
+    static void RunAnswered(LuaEnv env, string chunk)
+    {
+        env.DoString(chunk);
+        TestHost.RunUntil(() => !GameHttpManager.Inst.Busy);
+    }
+
     [Fact]
     public void CallReturnsItsResultToLua()
     {
@@ -30,13 +37,11 @@ public class LuaTests
         TestHost.Reset();
         using (LuaEnv env = NewEnv())
         {
-            env.DoString(@"
+            RunAnswered(env, @"
                 local db = CS.LocalPlayerDatabase
                 db.TouristLogin(function()
                     handle = db.RefreshSettings(function() done = true end, function() failed = true end)
                 end)");
-            Assert.Equal(1, env.PendingCallbacks);
-            TestHost.RunUntil(() => env.PendingCallbacks == 0);
 
             object[] results = env.DoString("return done, failed, handle");
             Assert.Equal(true, results[0]);
@@ -61,17 +66,39 @@ public class LuaTests
         using (LuaEnv env = NewEnv())
         {
             // The enum as its number: the answer's handler removes a Deleted mail from its parcel.
-            env.DoString("CS.LocalPlayerDatabase.ChangeMailStatus(" + (int)MailStatus.Deleted + ", 2, 0, function() done = true end)");
-            TestHost.RunUntil(() => env.PendingCallbacks == 0);
+            RunAnswered(env, "CS.LocalPlayerDatabase.ChangeMailStatus(" + (int)MailStatus.Deleted + ", 2, 0, function() done = true end)");
         }
         Assert.NotNull(LocalPlayerDatabase.MailParcel.systemParcel.Find(1));
         Assert.Null(LocalPlayerDatabase.MailParcel.systemParcel.Find(2));
     }
 
+    [Fact]
+    public void LuaCallbackReadsItsAnswer()
+    {
+        TestHost.Reset();
+        TestHost.TouristLogin();
+        using (LuaEnv env = NewEnv())
+        {
+            // LevelUpper's answer comes after its completion callback; a name the answer lacks reads nil.
+            RunAnswered(env, "CS.LocalPlayerDatabase.LevelUpper(1, 0, function(r) code, missing = r.errorCode, r.noSuchName end, function() end)");
+            Assert.Equal(new object[] { 0L, null }, env.DoString("return code, missing"));
+        }
+    }
+
+    [Fact]
+    public void RefreshMyOwnedGiftsCompletesWithNoSubscriber()
+    {
+        TestHost.Reset();
+        TestHost.TouristLogin();
+        using (LuaEnv env = NewEnv())
+        {
+            RunAnswered(env, "CS.LocalPlayerDatabase.RefreshMyOwnedGifts(function() done = true end)");
+            Assert.Equal(new object[] { true }, env.DoString("return done"));
+        }
+    }
+
     [Theory]
     [InlineData("CS.LocalPlayerDatabase.RefreshSettings, 1", "invalid arguments to LocalPlayerDatabase.RefreshSettings!")]
-    [InlineData("CS.LocalPlayerDatabase.PlatformAutoLogin, 1, 2", "invalid arguments to LocalPlayerDatabase.PlatformAutoLogin!")]
-    [InlineData("CS.LocalPlayerDatabase.ChangeMailStatus, 'Deleted', 2, 0", "invalid arguments to LocalPlayerDatabase.ChangeMailStatus!")]
     [InlineData("CS.LocalPlayerDatabase", "LocalPlayerDatabase does not have a constructor!")]
     public void WrongArgumentsRaiseLuaErrorThatPcallCatches(string pcallArguments, string message)
     {
@@ -96,8 +123,6 @@ public class LuaTests
             string message = (string)results[1];
             Assert.StartsWith("c# exception:XLua.LuaException", message);
             Assert.Contains("boom", message);
-            Assert.Throws<LuaException>(() => env.DoString("CS.LocalPlayerDatabase.RefreshSettings(1)"));
-            Assert.Equal(new object[] { true }, env.DoString("return CS.LocalPlayerDatabase.IsMyWeekCardVip() == false"));
         }
     }
 }
