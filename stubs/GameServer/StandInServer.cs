@@ -1,6 +1,7 @@
 // Stand-in for the game's server (not rebuilt): answers the client's GameMessages requests over HTTP on
 // 127.0.0.1, keeps one record per player made at login, stores what requests change where later responses
-// read it back, and serves the update config (and bundle) that the loading screen downloads. No game rules.
+// read it back, and serves the update config (and bundle) that the loading screen downloads. What only a
+// server makes (random store, mails, draws' awards, settings, box list) comes from PlayerData.json. No game rules.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,6 +10,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Text.Json;
 using System.Threading;
 using GameMessages;
 using UnityEngine;
@@ -34,6 +36,8 @@ namespace GameServer
             public HttpResponsePlayerInfo Info;
             public Dictionary<string, string> Storage = new Dictionary<string, string>();
             public List<uint> Follows = new List<uint>();
+            // The server-made answers, by response type name, copied from PlayerData.json at login.
+            public Dictionary<string, HttpResponseBase> Data;
         }
 
         readonly Dictionary<uint, Player> m_Players = new Dictionary<uint, Player>();
@@ -251,11 +255,73 @@ namespace GameServer
                     player.Follows.Remove(r.followRoleID);
                     break;
                 case HttpRequestRelationCount _:
-                    return new HttpResponseRelationCount { followNum = player.Follows.Count, friendNum = Friends(player).Length };
+                    return new HttpResponseRelationCount { followNum = player.Follows.Count, friendNum = Friends(player).Length, flowerTotalNum = player.Info.flowerTotalNum };
                 case HttpRequestFollowList _:
                     return new HttpResponseFollowList { followIDs = player.Follows.ToArray(), friendIDs = Friends(player) };
+                case HttpRequestSendFlower r:
+                    Player receiver;
+                    if (m_Players.TryGetValue(r.receiverRoleID, out receiver))
+                        receiver.Info.flowerTotalNum += r.count;
+                    break;
+                case HttpRequestJionUnion r:
+                    player.Info.curUnionID = r.unionID;
+                    break;
+                case HttpRequestBuyRandomGoods r:
+                    RandomStoreItemInfo good = Data<HttpResponseRandomStore>(player).items[r.pos];
+                    good.sold = true;
+                    return new HttpResponseBuyRandomGoods { id = good.id };
+                case HttpRequestMailContent r:
+                    MailInfo mail = Parcel(player, r.typeID).Find(r.mailID) ?? new MailInfo();
+                    return new HttpResponseMailContent { mailID = r.mailID, typeID = r.typeID, status = mail.status, content = mail.content, url = mail.url };
+                case HttpRequestChangeMailStatus r:
+                    MailParcelInfo parcel = Parcel(player, r.typeID);
+                    MailInfo changed = parcel.Find(r.mailID);
+                    if (r.status == (int)MailStatus.Deleted)
+                        parcel.Remove(r.mailID);
+                    else if (changed != null)
+                        changed.status = (MailStatus)r.status;
+                    break;
+                case HttpRequestReceiveResidenceAward r:
+                    HttpResponseResidenceAwardStatus awards = Data<HttpResponseResidenceAwardStatus>(player);
+                    if (!awards.receiveID.Contains(r.receiveID))
+                        awards.receiveID = awards.receiveID.Append(r.receiveID).ToArray();
+                    return awards;
             }
+            // What the server made for this player, else an empty answer.
+            HttpResponseBase kept;
+            if (player.Data.TryGetValue(responseType.Name, out kept))
+                return kept;
             return (HttpResponseBase)Activator.CreateInstance(responseType);
+        }
+
+        // The player's server-made answer of this type (made empty when it has none), well-formed.
+        static T Data<T>(Player player) where T : HttpResponseBase, new()
+        {
+            HttpResponseBase kept;
+            if (!player.Data.TryGetValue(typeof(T).Name, out kept))
+                player.Data[typeof(T).Name] = kept = new T();
+            WellFormed(kept, 0);
+            return (T)kept;
+        }
+
+        // The parcel of a mail type as the client reads it: 0 system, 1 private; no mail is of another type.
+        static MailParcelInfo Parcel(Player player, int typeID)
+        {
+            HttpResponseMailParcel mails = Data<HttpResponseMailParcel>(player);
+            return typeID == 0 ? mails.systemParcel : typeID == 1 ? mails.privateParcel : new MailParcelInfo();
+        }
+
+        // A new player's server-made answers: PlayerData.json beside the program, keyed by response type name.
+        static Dictionary<string, HttpResponseBase> NewPlayerData()
+        {
+            var data = new Dictionary<string, HttpResponseBase>();
+            string json = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "PlayerData.json"));
+            foreach (JsonProperty entry in JsonDocument.Parse(json).RootElement.EnumerateObject())
+            {
+                Type type = typeof(HttpResponseBase).Assembly.GetType("GameMessages." + entry.Name, true);
+                data[entry.Name] = (HttpResponseBase)JsonUtility.FromJson(entry.Value.GetRawText(), type);
+            }
+            return data;
         }
 
         // The skin's relation (what it is dressed in), added when it has none.
@@ -296,9 +362,9 @@ namespace GameServer
             uint roleID;
             if (!m_RoleByOpenID.TryGetValue(openID, out roleID))
             {
+                Player created = new Player { Data = NewPlayerData() };
                 roleID = m_NextRoleID++;
                 m_RoleByOpenID[openID] = roleID;
-                Player created = new Player();
                 created.Login = new HttpResponseLogin { roleID = roleID, accountName = "Player" + roleID };
                 created.Info = new HttpResponsePlayerInfo();
                 WellFormed(created.Info, 0);

@@ -87,7 +87,7 @@ public class ServerTests
     }
 
     [Fact]
-    public void StoreAndDress_DressAndBubbleAreKept()
+    public void StoreAndDress_DressBubbleAndResidenceAwardAreKept()
     {
         TestHost.Reset();
         TestHost.TouristLogin();
@@ -97,14 +97,34 @@ public class ServerTests
         Assert.True(Await(LocalPlayerDatabase.ChangeBubble(3)));
         Assert.True(bubbleChanged);
         Assert.Equal(Localization.ChangeSuccess, UILobby.Current.LastTip);
-        // The stand-in's store has no items, and a store answer without items is ignored.
-        Assert.True(Await(LocalPlayerDatabase.RefreshRandomStore()));
-        Assert.Null(LocalPlayerDatabase.RandomStoreInfo);
+        TestHost.Wait(done => LocalPlayerDatabase.ReceiveResidenceAward(11, null, done));
+        LocalPlayerDatabase.ResidenceAwardStatus = null;
+        TestHost.Wait(done => LocalPlayerDatabase.RefreshResidenceAwardStatus(done));
+        Assert.True(LocalPlayerDatabase.IsReceiveResidenceAward(11));
+        Assert.False(LocalPlayerDatabase.IsReceiveResidenceAward(12));
 
         Assert.True(Await(LocalPlayerDatabase.RefreshPlayerInfo()));
         Assert.Equal(3, LocalPlayerDatabase.PlayerInfo.currentBubbleBox);
         SkinRelation relation = Assert.Single(LocalPlayerDatabase.PlayerInfo.skinRelation);
         Assert.Equal(new[] { 1001, 7, 0 }, new[] { relation.skinID, relation.wingsID, relation.ornamentID });
+    }
+
+    [Fact]
+    public void RandomStore_BoughtGoodStaysSold()
+    {
+        TestHost.Reset();
+        TestHost.TouristLogin();
+        TestHost.Wait(done => LocalPlayerDatabase.RequestRandomStore(done));
+        HttpResponseRandomStore store = LocalPlayerDatabase.RandomStoreInfo;
+        // A store answer without items is ignored.
+        LocalPlayerDatabase.OnHttpRandomStoreInfo(new HttpResponseRandomStore { items = new RandomStoreItemInfo[0] });
+        Assert.Same(store, LocalPlayerDatabase.RandomStoreInfo);
+
+        Assert.True(Await(LocalPlayerDatabase.BuyRandomGoods(1, store.items[1].id)));
+        Assert.True(store.items[1].sold);
+        Assert.True(Await(LocalPlayerDatabase.RefreshRandomStore()));
+        Assert.NotSame(store, LocalPlayerDatabase.RandomStoreInfo);
+        Assert.Equal(store.items.Select(i => i.sold), LocalPlayerDatabase.RandomStoreInfo.items.Select(i => i.sold));
     }
 
     [Fact]
@@ -152,15 +172,17 @@ public class ServerTests
     }
 
     [Fact]
-    public void FlowersAndNotes_PaidFlowerCostsCoinsAndNoteAnswers()
+    public void FlowersAndNotes_FlowersAreCountedPaidOneCostsCoinsAndNoteAnswers()
     {
         TestHost.Reset();
-        TestHost.TouristLogin();
+        uint me = TestHost.TouristLogin();
         LocalPlayerDatabase.Settings.flowerCostCoin = 10;
         LocalPlayerDatabase.PlayerInfo.gold = 100;
-        Assert.True(Await(LocalPlayerDatabase.SendFlower(5, true)));
-        Assert.True(Await(LocalPlayerDatabase.SendFlower(5, false, null, 3)));
+        Assert.True(Await(LocalPlayerDatabase.SendFlower(me, true)));
+        Assert.True(Await(LocalPlayerDatabase.SendFlower(me, false, null, 3)));
         Assert.Equal(90, LocalPlayerDatabase.PlayerInfo.gold);
+        TestHost.Wait(done => LocalPlayerDatabase.RefreshRelationCount(done));
+        Assert.Equal(4, LocalPlayerDatabase.PlayerInfo.flowerTotalNum);
 
         HttpResponseWriteNote note = null;
         Assert.True(Await(LocalPlayerDatabase.WriteNote(5, 0, 0, "hi", response => note = response)));
@@ -168,7 +190,7 @@ public class ServerTests
     }
 
     [Fact]
-    public void Unions_MyUnionAndListsAreKept()
+    public void Unions_MyUnionListsAndJoinedUnionAreKept()
     {
         TestHost.Reset();
         TestHost.TouristLogin();
@@ -180,6 +202,9 @@ public class ServerTests
         HttpResponseSearchUnion found = null;
         Assert.True(Await(LocalPlayerDatabase.SendSearchUnion(default(SearchType), "x", response => found = response)));
         Assert.NotNull(found);
+        Assert.True(Await(LocalPlayerDatabase.SendJoinUnion(7)));
+        Assert.True(Await(LocalPlayerDatabase.RefreshPlayerInfo()));
+        Assert.Equal(7, LocalPlayerDatabase.PlayerInfo.curUnionID);
     }
 
     [Fact]
@@ -198,18 +223,28 @@ public class ServerTests
     }
 
     [Fact]
-    public void Mail_DeletedMailLeavesItsParcel()
+    public void Mail_ContentStatusAndDeletionAreKept()
     {
         TestHost.Reset();
         TestHost.TouristLogin();
         TestHost.Wait(done => LocalPlayerDatabase.RefreshMailParcel(done));
-        LocalPlayerDatabase.MailParcel.systemParcel.mails = new[] { new MailInfo { mailID = 4 }, new MailInfo { mailID = 5 } };
-        uint deleted = 0;
-        LocalPlayerDatabase.OnMailDeleted = (id, type) => deleted = id;
+        MailParcelInfo system = LocalPlayerDatabase.MailParcel.systemParcel, mine = LocalPlayerDatabase.MailParcel.privateParcel;
+        // The content answer finds its mail by the ids it carries.
+        MailInfo mail = mine.mails[0];
+        string content = mail.content;
+        mail.content = null;
+        Assert.True(Await(LocalPlayerDatabase.RequestMailContent(mail.mailID, 1)));
+        Assert.Equal(content, mail.content);
 
-        Assert.True(Await(LocalPlayerDatabase.ChangeMailStatus(MailStatus.Deleted, 4, 0)));
-        Assert.Equal(4u, deleted);
-        Assert.Equal(new uint[] { 5 }, LocalPlayerDatabase.MailParcel.systemParcel.mails.Select(m => m.mailID));
+        Assert.True(Await(LocalPlayerDatabase.ChangeMailStatus(MailStatus.ReadClaimed, mail.mailID, 1)));
+        uint deleted = 0, gone = system.mails[0].mailID;
+        LocalPlayerDatabase.OnMailDeleted = (id, type) => deleted = id;
+        Assert.True(Await(LocalPlayerDatabase.ChangeMailStatus(MailStatus.Deleted, gone, 0)));
+        Assert.Equal(gone, deleted);
+        Assert.Null(system.Find(gone));
+        TestHost.Wait(done => LocalPlayerDatabase.RefreshMailParcel(done));
+        Assert.Equal(MailStatus.ReadClaimed, mine.Find(mail.mailID).status);
+        Assert.Null(system.Find(gone));
     }
 
     [Fact]
