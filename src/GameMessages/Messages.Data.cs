@@ -95,6 +95,7 @@ namespace GameMessages
     [System.Serializable]
     public class ItemInfo
     {
+        public int itemID;
         public int itemCount;
     }
 

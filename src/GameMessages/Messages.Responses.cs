@@ -421,7 +421,10 @@ namespace GameMessages
 
     public class HttpResponseJackpotWheelInfo : HttpResponseBase { }
     public class HttpResponseDiamondShootInfo : HttpResponseBase { }
-    public class HttpResponseDiamondShootAward : HttpResponseBase { }
+    public class HttpResponseDiamondShootAward : HttpResponseBase
+    {
+        public ItemInfo[] items;
+    }
     public class HttpResponseSingleArenaInfo : HttpResponseBase { }
     public class HttpResponseSpringActivity : HttpResponseBase { }
     public class HttpResponseWheelInfo : HttpResponseBase { }

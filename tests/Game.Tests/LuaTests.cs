@@ -79,9 +79,11 @@ public class LuaTests
         TestHost.TouristLogin();
         using (LuaEnv env = NewEnv())
         {
-            // LevelUpper's answer comes after its completion callback; a name the answer lacks reads nil.
-            RunAnswered(env, "CS.LocalPlayerDatabase.LevelUpper(1, 0, function(r) code, missing = r.errorCode, r.noSuchName end, function() end)");
-            Assert.Equal(new object[] { 0L, null }, env.DoString("return code, missing"));
+            // The award's fields by name, its items by index from 0; a name the answer lacks reads nil.
+            RunAnswered(env, "CS.LocalPlayerDatabase.RockGoldTree(1, function(r) award = r end)");
+            object[] results = env.DoString("return award, award.items.Length, award.items[0].itemCount, award.noSuchName");
+            var award = Assert.IsType<HttpResponseRockGoldTree>(results[0]);
+            Assert.Equal(new object[] { (long)award.items.Length, (long)award.items[0].itemCount, null }, results[1..]);
         }
     }
 

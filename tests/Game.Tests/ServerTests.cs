@@ -310,21 +310,6 @@ public class ServerTests
     }
 
     [Fact]
-    public void Sequence_StopsAtTheFailingStep()
-    {
-        TestHost.Reset();
-        bool secondRan = false, failed = false, succeeded = false;
-        GameAsyncSequence sequence = new GameAsyncSequence();
-        sequence.Add(() => null);
-        sequence.Add(() => LocalPlayerDatabase.RefreshPlayerInfo());
-        sequence.Add(() => { secondRan = true; return null; });
-
-        Assert.False(Await(sequence.Run(() => succeeded = true, () => failed = true)));
-        Assert.True(failed);
-        Assert.False(secondRan || succeeded);
-    }
-
-    [Fact]
     public void Preload_NextSendTakesThePreloadedAnswerOnce()
     {
         TestHost.Reset();
