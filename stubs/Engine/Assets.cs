@@ -97,7 +97,6 @@ namespace UnityEngine
                 using (var zip = new ZipArchive(new MemoryStream(binary), ZipArchiveMode.Read))
                     foreach (ZipArchiveEntry entry in zip.Entries)
                     {
-                        if (entry.FullName.EndsWith("/")) continue;
                         var data = new MemoryStream();
                         using (Stream s = entry.Open()) s.CopyTo(data);
                         assets[entry.FullName] = FromBytes(entry.FullName, data.ToArray());

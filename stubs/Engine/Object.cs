@@ -55,7 +55,6 @@ namespace UnityEngine
         /// copied hierarchy point at the copies.</summary>
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays = false) where T : Object
         {
-            if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
             var map = new Dictionary<Object, Object>();
             GameObject clone = source.CloneHierarchy(map);
@@ -148,7 +147,6 @@ namespace UnityEngine
 
         internal void RemoveComponent(Component c)
         {
-            if (!m_Components.Contains(c)) return;
             if (c is Behaviour b) b.Deactivate();
             if (c is MonoBehaviour mb) mb.SendDestroy();
             m_Components.Remove(c);
@@ -353,11 +351,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             MethodInfo m = FindMethod(GetType(), methodName);
-            if (m == null)
-            {
-                Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
-                return;
-            }
             EngineLoop.s_Invokes.Add(new EngineLoop.InvokeTimer { m_Owner = this, m_Method = m, m_Due = Time.time + time, m_Repeat = repeatRate });
         }
 
@@ -371,7 +364,6 @@ namespace UnityEngine
         /// <summary>Runs the routine at once up to its first yield; null when the object is inactive, as the engine does.</summary>
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            if (routine == null) throw new NullReferenceException("routine is null");
             if (m_Destroyed || !m_GameObject.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");

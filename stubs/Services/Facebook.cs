@@ -31,7 +31,7 @@ namespace Facebook.Unity
 
         public static bool IsInitialized { get; private set; }
 
-        public static void Init(Action onInitComplete, Action<bool> onHideUnity = null, string authResponse = null)
+        public static void Init(Action onInitComplete, Action<bool> onHideUnity, string authResponse)
         {
             IsInitialized = true;
             if (onInitComplete != null)
@@ -48,7 +48,7 @@ namespace Facebook.Unity
             else
             {
                 AccessToken.CurrentAccessToken = new AccessToken(UserId);
-                result = new Result { RawResult = "{\"user_id\":\"" + UserId + "\",\"granted_permissions\":\"" + string.Join(",", permissions) + "\"}" };
+                result = new Result { RawResult = "{\"user_id\":\"" + UserId + "\"}" };
             }
             if (callback != null)
                 callback(result);
