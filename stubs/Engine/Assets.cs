@@ -73,8 +73,7 @@ namespace UnityEngine
     {
         readonly Dictionary<string, Object> m_Assets = new Dictionary<string, Object>();
 
-        /// <summary>Names are kept lower-case, as the engine gives them. A GameObject becomes an asset: it leaves
-        /// the scene (no more messages, kept over scene loads); Instantiate puts copies in the scene.</summary>
+        /// <summary>Names are kept lower-case. A GameObject leaves the scene; Instantiate puts copies in it.</summary>
         public static AssetBundle Create(IDictionary<string, Object> assets)
         {
             var bundle = new AssetBundle();
@@ -136,8 +135,7 @@ namespace UnityEngine
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
 
-        /// <summary>By full asset name, or by file name without folder and extension; null when none is of the
-        /// type.</summary>
+        // By full asset name, or by file name without folder and extension.
         public Object LoadAsset(string name, Type type)
         {
             if (m_Destroyed) return null;
@@ -154,8 +152,7 @@ namespace UnityEngine
             return new AssetBundleRequest { asset = LoadAsset(name), m_Frame = EngineLoop.s_Frame };
         }
 
-        /// <summary>The bundle is destroyed (compares equal to null) and later loads give null; loaded assets are
-        /// kept (the project only unloads with false).</summary>
+        // Loaded assets are kept (the project only unloads with false).
         public void Unload(bool unloadAllLoadedObjects) { m_Destroyed = true; }
     }
 

@@ -1,13 +1,5 @@
 // Part of the Unity engine stand-in: Input (mouse, touches, location service) with state the host or a test sets.
-// Setters:
-//   Input.mousePosition = v;            the pointer's position.
-//   Input.SetMouseButton(0, true/false) presses or releases a button; GetMouseButtonDown/Up are true until the
-//                                       end of the next frame the loop runs.
-//   Input.touches = new[] { new Touch { position = p, phase = TouchPhase.Began } };   the touches of this frame;
-//                                       at its end Began and Moved turn Stationary, Ended and Canceled go.
-//   Input.location.isEnabledByUser = true;  Input.location.status = LocationServiceStatus.Running;
-//   Input.location.lastData = new LocationInfo { latitude = .., longitude = .. };    the device's fix.
-// EngineLoop.Reset clears all of it.
+// At a frame's end Began and Moved touches turn Stationary, Ended and Canceled ones go.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -29,8 +21,7 @@ namespace UnityEngine
         public float longitude { get; set; }
     }
 
-    /// <summary>Start moves a stopped service to Initializing when the user allows it (Failed when not); the host
-    /// sets Running (or Failed) and lastData as the device would.</summary>
+    // The host sets Running (or Failed) and lastData as the device would.
     public class LocationService
     {
         public bool isEnabledByUser { get; set; }

@@ -10,11 +10,7 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// The host's side of the engine (example program, tests).
-    /// A scene-like object: make the GameObject, SetActive(false), AddComponent, set the fields, SetActive(true)
-    /// (Awake and OnEnable run then); Start runs before its first Update in the next Frame.
-    /// </summary>
+    /// <summary>The host's side of the engine (example program, tests).</summary>
     public static class EngineLoop
     {
         internal static readonly List<GameObject> s_GameObjects = new List<GameObject>();
@@ -30,8 +26,6 @@ namespace UnityEngine
             internal float m_Due, m_Repeat;
         }
 
-        /// <summary>One frame: pending scene load, Start of new behaviours, Update, coroutines, Invoke timers,
-        /// LateUpdate, then the end of the frame (WaitForEndOfFrame resumes, Destroy).</summary>
         public static void Frame(float deltaTime)
         {
             s_Frame++;
@@ -69,8 +63,7 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        /// <summary>Runs frames of 1/60 s, sleeping 1 ms of real time between them, until done() or
-        /// timeoutSeconds of real time; returns done().</summary>
+        /// <summary>Runs frames until done() or timeoutSeconds of real time; returns done().</summary>
         public static bool RunUntil(Func<bool> done, float timeoutSeconds = 10f)
         {
             var watch = Stopwatch.StartNew();
@@ -83,8 +76,7 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>Destroys every object (kept ones too), sets Time back to 0 and clears scenes, timers, Input
-        /// and the values the host set on Application, Screen, SystemInfo and PlayerPrefs.</summary>
+        /// <summary>Destroys every object and clears what the host set.</summary>
         public static void Reset()
         {
             Application.Reset();
@@ -136,11 +128,10 @@ namespace UnityEngine
     {
         public virtual bool isDone { get; internal set; }
         public float progress { get; internal set; }
-        /// <summary>A scene load completes only while this is true.</summary>
         public bool allowSceneActivation { get; set; } = true;
     }
 
-    /// <summary>A running routine: nested IEnumerators run in place; null and other values wait a frame.</summary>
+    // Nested IEnumerators run in place; null and other values wait a frame.
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour m_Owner;
@@ -218,8 +209,7 @@ namespace UnityEngine.SceneManagement
         public string name { get; internal set; }
     }
 
-    /// <summary>Scenes are builders the host registers by name; a load destroys the root objects not kept
-    /// with DontDestroyOnLoad, then runs the builder, at the start of a frame.</summary>
+    // Scenes are builders the host registers by name.
     public static class SceneManager
     {
         static readonly Dictionary<string, Action> s_Builders = new Dictionary<string, Action>();
@@ -235,11 +225,9 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() { return new Scene { name = s_Active }; }
 
-        /// <summary>Loads at the start of the next frame.</summary>
         public static void LoadScene(string sceneName) { Queue(sceneName, 0.9f); }
 
-        /// <summary>Progress goes to 0.9 over three frames; the load then completes once allowSceneActivation
-        /// is true. Null for a scene not registered.</summary>
+        /// <summary>Null for a scene not registered.</summary>
         public static AsyncOperation LoadSceneAsync(string sceneName) { return Queue(sceneName, 0f); }
 
         static AsyncOperation Queue(string sceneName, float progress)

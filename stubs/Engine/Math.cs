@@ -40,7 +40,7 @@ namespace UnityEngine
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
         public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
-        /// <summary>Rotation of z degrees around z, then x around x, then y around y (the engine's order).</summary>
+        // z, then x, then y (the engine's order).
         public static Quaternion Euler(Vector3 euler)
         {
             return Axis(euler.y, 0, 1, 0) * Axis(euler.x, 1, 0, 0) * Axis(euler.z, 0, 0, 1);
@@ -89,7 +89,6 @@ namespace UnityEngine
         public byte r, g, b, a;
         public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
-        /// <summary>t is clamped to [0, 1].</summary>
         public static Color32 Lerp(Color32 a, Color32 b, float t)
         {
             t = Mathf.Clamp01(t);
@@ -119,7 +118,6 @@ namespace UnityEngine
     {
         static System.Random s_Random = new System.Random();
 
-        /// <summary>A float in [min, max].</summary>
         public static float Range(float min, float max) { return min + (float)s_Random.NextDouble() * (max - min); }
     }
 }

@@ -43,7 +43,6 @@ namespace UnityEngine
             else obj.m_Destroyed = true;
         }
 
-        /// <summary>Keeps target's GameObject across scene loads when it is a root.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -51,8 +50,7 @@ namespace UnityEngine
             go.m_DontDestroyOnLoad = true;
         }
 
-        /// <summary>Clones a GameObject (or a component's GameObject) with its children; references inside the
-        /// copied hierarchy point at the copies.</summary>
+        /// <summary>References inside the copied hierarchy point at the copies.</summary>
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays = false) where T : Object
         {
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
@@ -226,7 +224,7 @@ namespace UnityEngine
             return copy;
         }
 
-        /// <summary>Points fields (declared outside the engine) that hold an object of the copied hierarchy at its copy.</summary>
+        // Fields declared outside the engine.
         internal void RemapReferences(Dictionary<Object, Object> map)
         {
             for (Type t = GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
@@ -270,7 +268,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>OnDisable if OnEnable was sent; coroutines stop when the object goes inactive.</summary>
+        // Coroutines stop when the object goes inactive.
         internal void Deactivate()
         {
             if (m_EnableSent)
@@ -308,8 +306,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Calls the parameterless method as a delegate, so that a fault's stack trace is the same on every
-        /// call; an exception is logged, as the engine does.</summary>
+        // As a delegate, so that a fault's stack trace is the same on every call.
         internal void Call(MethodInfo m)
         {
             try
@@ -346,8 +343,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
 
-        /// <summary>Calls the method by name after time seconds, then every repeatRate seconds, on the loop's clock;
-        /// it goes on while the object is inactive, until cancelled or destroyed.</summary>
+        /// <summary>Goes on while the object is inactive, until cancelled or destroyed.</summary>
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             MethodInfo m = FindMethod(GetType(), methodName);
@@ -361,7 +357,7 @@ namespace UnityEngine
             EngineLoop.s_Invokes.RemoveAll(i => i.m_Owner == (object)this && i.m_Method.Name == methodName);
         }
 
-        /// <summary>Runs the routine at once up to its first yield; null when the object is inactive, as the engine does.</summary>
+        /// <summary>Runs the routine at once up to its first yield; null when the object is inactive.</summary>
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (m_Destroyed || !m_GameObject.activeInHierarchy)
@@ -389,7 +385,7 @@ namespace UnityEngine
         internal Vector3 m_LocalPosition;
         internal Quaternion m_LocalRotation = Quaternion.identity;
 
-        /// <summary>Set by every change of position or rotation; only the caller clears it.</summary>
+        // Only the caller clears it.
         public bool hasChanged { get; set; } = true;
 
         public Transform parent { get { return m_Parent; } }
@@ -421,8 +417,7 @@ namespace UnityEngine
 
         public void SetParent(Transform parent) { SetParent(parent, true); }
 
-        /// <summary>Reparents; with worldPositionStays the world position and rotation are kept. Activation follows
-        /// the new parent.</summary>
+        // Activation follows the new parent.
         public void SetParent(Transform parent, bool worldPositionStays)
         {
             bool was = m_GameObject.activeInHierarchy;
@@ -456,8 +451,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A rect anchored and pivoted at its parent's centre: rect size = sizeDelta, offsets around
-    /// anchoredPosition.</summary>
+    // Anchored and pivoted at its parent's centre.
     public class RectTransform : Transform
     {
         public enum Axis { Horizontal = 0, Vertical = 1 }
@@ -508,7 +502,6 @@ namespace UnityEngine
     {
         float? m_Aspect;
 
-        /// <summary>The screen's aspect until set.</summary>
         public float aspect
         {
             get { return m_Aspect ?? (float)Screen.width / Screen.height; }

@@ -84,7 +84,6 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Prints to the console (warnings and errors to stderr) and raises Application.logMessageReceived.</summary>
     public static class Debug
     {
         public static void Log(object message) { Write(message, LogType.Log); }
@@ -110,8 +109,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Kept in memory and written to PlayerPrefs.json under Application.persistentDataPath by Save; read
-    /// again from there when that path changes.</summary>
+    // Written by Save; read again when persistentDataPath changes.
     public static class PlayerPrefs
     {
         static Dictionary<string, string[]> s_Values;
@@ -163,8 +161,7 @@ namespace UnityEngine
         internal static void Reset() { s_Values = null; }
     }
 
-    /// <summary>Public and [SerializeField] instance fields (base class first), nested objects, arrays and lists;
-    /// enums as numbers; properties are left out.</summary>
+    // Public and [SerializeField] fields, base class first; enums as numbers.
     public static class JsonUtility
     {
         static readonly JsonSerializerOptions s_Options = new JsonSerializerOptions

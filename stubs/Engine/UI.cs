@@ -20,7 +20,6 @@ namespace UnityEngine.UI
     {
         float m_FillAmount = 1f;
         public Sprite sprite { get; set; }
-        /// <summary>Clamped to [0, 1].</summary>
         public float fillAmount { get { return m_FillAmount; } set { m_FillAmount = Mathf.Clamp01(value); } }
     }
 
@@ -102,6 +101,6 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.Assertions
 {
-    // Named by a using of LocalPlayerDatabase.cs; nothing in it is called, but a namespace needs a type to be seen.
+    // Named by a using of LocalPlayerDatabase.cs.
     public static class Assert { }
 }

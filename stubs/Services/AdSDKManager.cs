@@ -5,7 +5,6 @@ public class AdSDKManager
 {
     public static readonly AdSDKManager Inst = new AdSDKManager();
 
-    // Ads loaded and ready to play.
     public int ReadyAds;
 
     public void CheckHasAd(Action onHasAd, Action onNoAd)
@@ -15,7 +14,7 @@ public class AdSDKManager
             callback();
     }
 
-    // Plays an ad when one is ready; onFinished runs when it has been watched. Without an ad nothing happens.
+    // Without an ad nothing happens.
     public void ShowAd(Enum scene, Action onFinished)
     {
         if (ReadyAds <= 0)

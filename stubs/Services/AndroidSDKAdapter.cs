@@ -16,7 +16,6 @@ public class AndroidSDKAdapter
     public static Action<string> OnCountryCodeResult;
     public static Action<string> OnAdvertisingIDResult;
 
-    // The device's settings that the adapter reads.
     public static string CountryCode = RegionInfo.CurrentRegion.TwoLetterISORegionName;
     public static string AdvertisingID = Guid.NewGuid().ToString();
     // Store prices by SKU key; empty, so nothing is priced unless a test's own call sets one.
@@ -26,7 +25,6 @@ public class AndroidSDKAdapter
     {
     }
 
-    // No analytics service: the event goes nowhere.
     public void TrackEvent(string eventId)
     {
     }

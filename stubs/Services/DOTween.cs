@@ -30,7 +30,7 @@ namespace DG.Tweening
             return this;
         }
 
-        // Advances the tween by dt; true when it is over (done, or its target destroyed).
+        // True when it is over (done, or its target destroyed).
         internal bool Step(float dt)
         {
             if (!ReferenceEquals(m_Target, null) && m_Target == null)
@@ -40,7 +40,6 @@ namespace DG.Tweening
                 return false;
             if (!m_Started)
             {
-                // The start value is read when the delay is over.
                 m_From = m_Getter();
                 m_Started = true;
             }
@@ -98,7 +97,6 @@ namespace DG.Tweening
 
         void Update()
         {
-            // Tweens added during a step start next frame.
             var tweens = m_Tweens.ToArray();
             foreach (var tween in tweens)
             {

@@ -14,7 +14,6 @@ namespace Facebook.Unity
 
     public class AccessToken
     {
-        // The token of the signed-in user; a host or test may set one kept from an earlier session.
         public static AccessToken CurrentAccessToken { get; set; }
 
         public string UserId { get; private set; }
@@ -26,7 +25,6 @@ namespace Facebook.Unity
 
     public static class FB
     {
-        // The user id that signs in when a login is asked; null or empty answers cancelled.
         public static string UserId = Environment.GetEnvironmentVariable("FB_USER_ID");
 
         public static bool IsInitialized { get; private set; }

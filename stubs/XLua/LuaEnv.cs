@@ -1,15 +1,5 @@
 // XLua replacement: a Lua 5.4 state (KeraLua) with the global CS table the wraps register into.
-// Usage:
-//     using (var env = new LuaEnv(XLua.CSObjectWrap.LocalPlayerDatabaseWrap.__Register))
-//     {
-//         object[] results = env.DoString(File.ReadAllText(path), path);
-//     }
-// Each register function given puts its class under CS (CS.LocalPlayerDatabase). DoString runs a
-// chunk and returns its results (nil as null, integers as long, other numbers as double, strings,
-// booleans, pushed C# objects); an error of the chunk throws LuaException with Lua's message.
-// Lua callbacks handed to C# stay callable until Dispose; an error in one throws LuaException to
-// the C# caller. A pushed C# object reads its public fields and properties by name, a list or array
-// its elements by index from 0. print writes to Console.Out.
+// A Lua error throws LuaException to the C# caller.
 using System;
 using System.Collections;
 using System.Reflection;
@@ -20,8 +10,7 @@ namespace XLua
 {
     public class LuaEnv : IDisposable
     {
-        // Registry values: the error marker, the wrapper raising the errors that C# functions
-        // return with it, and the metatable of pushed C# objects; print writes through C#.
+        // Registry values: the error marker and the wrapper raising the errors returned with it.
         const string Init = @"
 local marker, write = {}, ...
 local error, pack, unpack, tostring = error, table.pack, table.unpack, tostring
@@ -123,8 +112,7 @@ return marker, wrap";
             return 0;
         }
 
-        // Reading only: a public field or property by name (enums as their number), a list's element by
-        // index from 0; nil for anything else. A C# exception is raised as a Lua error by the wrapper.
+        // A public field or property by name, a list's element by index from 0; nil for anything else.
         static int ObjectIndex(IntPtr L)
         {
             KeraLua.Lua lua = LuaDLL.Lua.State(L);

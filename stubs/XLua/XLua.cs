@@ -1,8 +1,6 @@
 // XLua replacement over KeraLua (Lua 5.4): the LuaDLL calls the wraps make, the translator between
 // Lua values and C# objects and delegates, and the class registration the wraps' __Register uses.
-// A C# function never raises a Lua error itself (a longjmp would cross C# frames): luaL_error
-// returns a marker and the message, and the Lua-side wrapper that Utils puts around every
-// registered function raises the error.
+// luaL_error returns a marker that a Lua-side wrapper raises, so no longjmp crosses C# frames.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,17 +19,15 @@ namespace XLua
 
     public class LuaException : Exception { public LuaException(string message) : base(message) { } }
 
-    /// <summary>Converts values between one Lua state and C#.</summary>
     public class ObjectTranslator
     {
         internal const string ObjectMeta = "xlua_object";
-        // The state stays open while a delegate that calls into it is alive.
         readonly KeraLua.Lua m_Lua;
         readonly IntPtr m_L;
-        // C# objects held by Lua userdata, by slot; freed slots are reused.
+        // By userdata slot; freed slots are reused.
         readonly List<object> m_Objects = new List<object>();
         readonly Stack<int> m_FreeSlots = new Stack<int>();
-        // C# functions that Lua holds: the native side keeps only a pointer to them.
+        // The native side keeps only a pointer to these.
         readonly List<LuaFunction> m_Functions = new List<LuaFunction>();
         internal bool m_Disposed;
 
@@ -63,7 +59,6 @@ namespace XLua
             lua.SetMetaTable(-2);
         }
 
-        /// <summary>The C# object of a userdata that Push made, else null.</summary>
         internal object ToObject(IntPtr L, int index)
         {
             IntPtr p = LuaDLL.Lua.State(L).TestUserData(index, ObjectMeta);
@@ -103,7 +98,6 @@ namespace XLua
             throw new InvalidCastException("can not convert " + LuaDLL.Lua.lua_type(L, index) + " to " + type);
         }
 
-        /// <summary>A Lua function as a delegate of type T that calls it back; nil gives null.</summary>
         public T GetDelegate<T>(IntPtr L, int index) where T : class
         {
             T v;
@@ -123,7 +117,6 @@ namespace XLua
             return Expression.Lambda(type, call, parameters).Compile();
         }
 
-        /// <summary>A Lua function kept in the registry, called with C# arguments.</summary>
         class LuaFunctionRef
         {
             readonly ObjectTranslator m_Translator;
@@ -140,7 +133,6 @@ namespace XLua
                 lua.RawGetInteger(LuaRegistry.Index, m_Ref);
                 foreach (object arg in args)
                     m_Translator.Push(m_Translator.m_L, arg);
-                // A protected call: an error in the Lua callback comes back here as a status.
                 if (lua.PCall(args.Length, 0, 0) != LuaStatus.OK)
                 {
                     string message = LuaDLL.Lua.lua_tostring(m_Translator.m_L, -1);
@@ -162,7 +154,7 @@ namespace XLua
 
         internal void Remove(IntPtr L) { m_Translators.Remove(L); }
 
-        /// <summary>The translator of L's main state (L may be a coroutine of it).</summary>
+        // By L's main state (L may be a coroutine of it).
         public ObjectTranslator Find(IntPtr L)
         {
             ObjectTranslator translator;
@@ -171,10 +163,9 @@ namespace XLua
         }
     }
 
-    /// <summary>Registration of a wrapped class as CS.[Namespace.]Name.</summary>
+    // Registers a wrapped class as CS.[Namespace.]Name.
     public static class Utils
     {
-        // The class table is on the top of the stack between Begin- and EndClassRegister.
         public const int CLS_IDX = -1;
         internal const string ErrorMarker = "xlua_error";
         internal const string FunctionWrapper = "xlua_wrap";
@@ -215,7 +206,6 @@ namespace XLua
             lua.Pop(2);
         }
 
-        /// <summary>Pushes func wrapped in the Lua function that raises the errors it returns.</summary>
         internal static void PushCSFunction(IntPtr L, lua_CSFunction func)
         {
             KeraLua.Lua lua = LuaDLL.Lua.State(L);
@@ -231,7 +221,6 @@ namespace XLua.LuaDLL
 {
     public delegate int lua_CSFunction(IntPtr L);
 
-    /// <summary>The Lua C API calls the wraps make.</summary>
     public static class Lua
     {
         internal static KeraLua.Lua State(IntPtr L)
@@ -263,10 +252,7 @@ namespace XLua.LuaDLL
 
         public static uint xlua_touint(IntPtr L, int index) { return (uint)ToLong(L, index); }
 
-        /// <summary>
-        /// Leaves the error marker and the message as the function's two results; the Lua wrapper
-        /// around the function raises the message as an error once the C# frames have returned.
-        /// </summary>
+        // The Lua wrapper raises the message once the C# frames have returned.
         public static int luaL_error(IntPtr L, string message)
         {
             KeraLua.Lua lua = State(L);
