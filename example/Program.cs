@@ -1,7 +1,5 @@
-// The host's part: plays the engine's player for the loading screen. It registers the scenes, loads the loading
-// scene, runs frames and prints what the screen shows: progress, message boxes (answered in the order the
-// --ok/--yes/--no options give), the Facebook buttons (--fb tourist|facebook turns LocalPlayerDatabase.FbDisplay on
-// and presses that button), and the scene finally loaded; with --lua FILE it then runs the file through the XLua wrap.
+// The host's part: plays the engine's player for the loading screen and prints what the screen shows; message
+// boxes are answered in the order the --ok/--yes/--no options give; --lua FILE then runs the file through the wrap.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -7,9 +7,8 @@ using System.Threading.Tasks;
 using UnityEngine;
 
 /// <summary>
-/// The asset update of the loading scene: downloads the update config (environment, override server, bundle), then,
-/// once the download is confirmed, the bundle, which goes to DynamicResources. Starts itself; LoadingUI sets the
-/// callbacks in Awake.
+/// The asset update of the loading scene: downloads the update config, then, once the download is confirmed, the
+/// bundle, which goes to DynamicResources.
 /// </summary>
 public class AssetBundleUpdater : MonoBehaviour
 {

@@ -5,10 +5,7 @@ using UnityEngine;
 /// </summary>
 public class BoxOpenUI : MonoBehaviour
 {
-    /// <summary>
-    /// Opens a box of the given type id: the server grants it as the bottle ad's award (the one box type its callers
-    /// open), the window (when given) shows it, then onComplete runs; nothing runs when the server refuses.
-    /// </summary>
+    // The server grants the box as the bottle ad's award (the one box type its callers open).
     public static void OpenBoxByTypeID(BoxOpenUI ui, int typeID, GameMessages.BoxType boxType, Delegates.VoidCallback onComplete)
     {
         LocalPlayerDatabase.ReceiveAdAward((int)GameMessages.ADawardType.AD_BOTTLE, delegate

@@ -4,11 +4,7 @@
 /// </summary>
 public static class CustomNotificationManager
 {
-    /// <summary>
-    /// At each login, every reminder row is registered again to fire RepeatInterval seconds from
-    /// now and then every RepeatInterval; the same id replaces the earlier one, so the reminders
-    /// count from the latest login. Rows without an interval are skipped.
-    /// </summary>
+    // The same id replaces the earlier one, so the reminders count from the latest login.
     public static void TryRegisterNotificationForLogin()
     {
         foreach (var row in LocalResources.NotificationLocalTable)

@@ -8,21 +8,14 @@ using GameMessages;
 using UnityEngine;
 
 /// <summary>
-/// Sends GameMessages requests to the game server: POST URL + the request's type name, the body the request's
-/// JSON, the logged-in player's roleID in the X-Role-ID header. Requests go out one at a time, in the order they
-/// were sent, on worker tasks; the answers are handled in the same order in Update (the game's thread): each is
-/// read into the response type, its handler runs, then onSuccess. An HTTP error or a non-zero errorCode runs
-/// onFailure instead.
+/// POSTs each request's JSON to URL + its type name, one at a time; the answers are handled in order in Update.
 /// </summary>
 public class GameHttpManager : MonoBehaviour
 {
     static GameHttpManager m_Inst;
     static readonly HttpClient m_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
-    // Sends that show the wait indicator and have not been answered; it hides when the last one is.
     int m_WaitCount;
-    // The last exchange started; the next one starts after it.
     Task m_LastExchange = Task.CompletedTask;
-    // Sends not yet handled, oldest first: the answer's task and what handles it.
     Queue<KeyValuePair<Task<HttpResponseBase>, Action>> m_Pending = new Queue<KeyValuePair<Task<HttpResponseBase>, Action>>();
 
     public static GameHttpManager Inst
@@ -39,19 +32,10 @@ public class GameHttpManager : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// The game server's base URL, e.g. http://127.0.0.1:5000/
-    /// </summary>
     public string URL { get; set; }
 
-    /// <summary>
-    /// Whether a request sent is still waiting for its answer to be handled.
-    /// </summary>
     public bool Busy { get { return m_Pending.Count > 0; } }
 
-    /// <summary>
-    /// Fills the message routes from URL (again when force is set), then calls onComplete. Yielded on by the loading screen.
-    /// </summary>
     public IEnumerator InitializeRoute(bool force, Delegates.VoidCallback onComplete)
     {
         GameMessageRoute.Inst.Initialize(URL, force);
@@ -60,26 +44,19 @@ public class GameHttpManager : MonoBehaviour
         yield break;
     }
 
-    /// <summary>
-    /// Sends the request with the wait indicator shown; on an error code its ErrorInfo text is shown in a message box.
-    /// </summary>
+    // On an error code its ErrorInfo text is shown in a message box.
     public GameAsyncCallback Send<T>(HttpRequest<T> request, Delegates.ObjectCallback<T> handler = null, Delegates.VoidCallback onSuccess = null, Delegates.VoidCallback onFailure = null) where T : HttpResponseBase
     {
         return Post(request, handler, onSuccess, onFailure, true);
     }
 
-    /// <summary>
-    /// Sends the request quietly: no wait indicator and no message box.
-    /// </summary>
+    // No wait indicator and no message box.
     public GameAsyncCallback SendNoWait<T>(HttpRequest<T> request, Delegates.ObjectCallback<T> handler = null, Delegates.VoidCallback onSuccess = null, Delegates.VoidCallback onFailure = null) where T : HttpResponseBase
     {
         return Post(request, handler, onSuccess, onFailure, false);
     }
 
-    /// <summary>
-    /// Starts the HTTP exchange on a worker task once the previous one has ended; the task's result is the
-    /// response, and it faults on an HTTP error.
-    /// </summary>
+    // Starts once the previous exchange has ended; faults on an HTTP error.
     internal Task<HttpResponseBase> Request(object request)
     {
         string baseURL = URL;
@@ -89,7 +66,7 @@ public class GameHttpManager : MonoBehaviour
         uint roleID = LocalPlayerDatabase.LoginInfo != null ? LocalPlayerDatabase.LoginInfo.roleID : 0;
         Task<HttpResponseBase> exchange = m_LastExchange.ContinueWith(async previous =>
         {
-            // Inside the task, so that a missing URL fails the call like an unreachable server.
+            // In the task, so that a missing URL fails like an unreachable server.
             HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Post, baseURL.TrimEnd('/') + "/" + name);
             message.Content = new StringContent(body, Encoding.UTF8, "application/json");
             if (roleID != 0)

@@ -5,8 +5,7 @@ using GameMessages;
 using UnityEngine;
 
 /// <summary>
-/// Sends requests ahead of time (while the loading screen runs); the next Send of the same request type takes
-/// the preloaded answer, waiting for it if it is still on its way, instead of asking the server again.
+/// Sends requests ahead of time; the next Send of the same request type takes the preloaded answer.
 /// </summary>
 public class GamePreloadManager : MonoBehaviour
 {
@@ -35,10 +34,7 @@ public class GamePreloadManager : MonoBehaviour
         m_Preloads[request.GetType()] = new KeyValuePair<uint, Task<HttpResponseBase>>(RoleID, GameHttpManager.Inst.Request(request));
     }
 
-    /// <summary>
-    /// The preloaded answer for this request's type, removed from the store; null when there is none, or when it
-    /// was preloaded for another login.
-    /// </summary>
+    // Null when there is none, or when it was preloaded for another login.
     public Task<HttpResponseBase> Take(object request)
     {
         KeyValuePair<uint, Task<HttpResponseBase>> preload;

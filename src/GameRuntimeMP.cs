@@ -10,10 +10,7 @@ public static class GameRuntimeMP
     // Run by the loaded scene once it is set up; null for nothing.
     public static Delegates.VoidCallback SceneInitialize;
 
-    /// <summary>
-    /// Drops the state of an earlier match. Matches run in the battle scenes, which this client
-    /// doesn't hold, so no such state is kept here; the fields above are the caller's and stay.
-    /// </summary>
+    // Matches run in battle scenes, which this client doesn't hold: no match state to drop.
     public static void Reset(bool full)
     {
     }

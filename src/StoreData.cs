@@ -8,10 +8,7 @@ public static class StoreData
     // The expiredTime of a store entry that is bought forever (-1 means no end, as elsewhere).
     public const int BuyForeverSec = -1;
 
-    /// <summary>
-    /// Runs on every login change. StoreData keeps no state of its own in this client, so there is
-    /// nothing of the previous login to drop.
-    /// </summary>
+    // StoreData keeps no state of its own: nothing to drop.
     public static void Reset()
     {
     }

@@ -3,14 +3,6 @@ using UnityEngine;
 
 /// <summary>
 /// The UI root of a scene: pages, popups, message boxes, the wait indicator and tips, as a plain view (no art).
-/// A host (example, tests) reads and drives it through UILobby.Current:
-///   CurrentMessageBox       the open message box on top (a later box covers an earlier one), null when none
-///   MessageBox.Title, .Text the box's title and text
-///   MessageBox.Buttons      the button labels: { ok } for ShowMessageBoxOK, { yes, no } for ShowMessageBoxYesNo
-///   MessageBox.Press(i)     presses button i (0 = OK / Yes, 1 = No): the box closes, then that button's callback runs
-///   IsWaiting               whether the wait indicator is shown
-///   LastTip                 the last tip shown, null before the first
-///   CurrentPage(), CurrentPopup(), GoBack() as the game calls them (GoBack closes the top popup)
 /// </summary>
 public class UILobby : MonoBehaviour
 {
@@ -39,7 +31,6 @@ public class UILobby : MonoBehaviour
 
     public MessageBox CurrentMessageBox { get { return m_MessageBoxes.Count > 0 ? m_MessageBoxes[m_MessageBoxes.Count - 1] : null; } }
 
-    // modal: the box blocks the input under it; the plain view has none to block.
     public void ShowMessageBoxOK(string text, string okLabel, string title, Delegates.VoidCallback onOK = null, bool modal = true)
     {
         AddMessageBox(title, text, new[] { okLabel }, new[] { onOK });
@@ -63,7 +54,6 @@ public class UILobby : MonoBehaviour
 
     public string LastTip { get; private set; }
 
-    // withMask: a dimmed backdrop behind the indicator, which is art; the plain view shows the indicator either way.
     public void ShowWait(bool withMask)
     {
         IsWaiting = true;
@@ -113,9 +103,7 @@ public class UILobby : MonoBehaviour
         return m_Popups.Count > 0 ? m_Popups[m_Popups.Count - 1] : null;
     }
 
-    /// <summary>
-    /// Closes the top popup, running its OnCloseOnce once.
-    /// </summary>
+    // Runs the top popup's OnCloseOnce once.
     public void GoBack()
     {
         var popup = CurrentPopup();
