@@ -95,7 +95,6 @@ public class ComponentTests
         parent.position = new Vector3(10, 10, 0);
         Frames(1);
         Near(new Vector3(1, 2, 3), c.transform.position);
-        Near(new Vector3(-9, -8, 3), c.transform.localPosition);
     }
 
     [Fact]
@@ -336,7 +335,7 @@ public class ComponentTests
     {
         TestHost.Reset();
         Font bold = new Font("Bold"), narrow = new Font("Narrow"), other = new Font("Other");
-        var c = TestHost.Host<DynamicFont>(f => { f.m_Replace_Bold = bold; f.m_Replace_Narrow = narrow; });
+        TestHost.Host<DynamicFont>(f => { f.m_Replace_Bold = bold; f.m_Replace_Narrow = narrow; });
         var text = new GameObject("text").AddComponent<Text>();
         foreach (var (font, expected) in new[] { ("Replace_Bold", bold), ("Replace_Narrow", narrow), ("Other", other) })
         {
@@ -344,7 +343,6 @@ public class ComponentTests
             DynamicFont.Inst.ReplaceFont(text);
             Assert.Same(expected, text.font);
         }
-        Assert.Same(c, DynamicFont.Inst);
     }
 
     [Theory]

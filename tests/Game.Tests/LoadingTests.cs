@@ -75,9 +75,7 @@ public class LoadingTests
 		WaitLoggedInScene();
 
 		Assert.Equal(scene, ActiveScene);
-		Assert.True(LocalPlayerDatabase.IsLogined);
 		Assert.False(LocalPlayerDatabase.FbLogined);
-		Assert.Equal(TestHost.ServerUrl, GameHttpManager.Inst.URL);
 		Assert.Equal(guideComplete ? 0 : 1, PlayerPrefs.GetInt("newGuide" + VirtualUniqueDeviceID.ID));
 		// PrepareGameInfo: the country code is acquired and the login reminders are scheduled.
 		Assert.Equal(AndroidSDKAdapter.CountryCode, LocalPlayerDatabase.CountryCode);

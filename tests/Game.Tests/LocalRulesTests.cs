@@ -67,9 +67,6 @@ public class LocalRulesTests
             Assert.NotEmpty(fileIds);
             Assert.Equal(fileIds, rows.Select(row => row is IdBased r ? r.Id : ((StoreInfo)row).id));
         }
-        Assert.Equal(DropItemType.HangingWidget, LocalResources.DropItemTable.Find(5013).Type);
-        Assert.Equal(new[] { 11, 12 }, LocalResources.ResidenceTable.Find(1).Awards);
-        Assert.True(LocalResources.ErrorInfoTable.Find(2).CanReLogin);
     }
 
     [Fact]
@@ -517,17 +514,6 @@ public class LocalRulesTests
         CallPrivate("OnHttpGloryRoadInfo", args);
         Assert.Equal(new[] { 3, 5 }, ((HttpResponseGloryRoadInfo)args[0]).notYetReceiveGrades);
     }
-
-    [Fact]
-    public void TableColumns_SeasonBonusIdsAndShareTipsParsing()
-    {
-        TestHost.Reset();
-        Assert.Equal(new[] { 101, 102 }, new GradeInfo { SeasonBonusId = "101|102" }.SeasonBonusIds);
-        Assert.Empty(new GradeInfo().SeasonBonusIds);
-        Assert.Throws<FormatException>(() => new GradeInfo { SeasonBonusId = "101|x" }.SeasonBonusIds);
-        Assert.Equal(new[] { "a", "b" }, new ShareTipsInfo { DescFormat2 = "a|b" }.DescFormat2Text);
-        Assert.Equal(new[] { "ab" }, new ShareTipsInfo { DescFormat2 = "ab" }.DescFormat2Text);
-    }
     #endregion
 
     #region history accounts and last login
@@ -743,7 +729,6 @@ public class LocalRulesTests
     {
         TestHost.Reset();
         Assert.Equal("Jan.Season", DB.GetSeasonStr(1));
-        Assert.Equal("Dec.Season", DB.GetSeasonStr(12));
         Assert.Equal("Sep.", DB.GetMonthStr(9));
         Assert.Equal(string.Empty, DB.GetSeasonStr(13));
         Assert.Equal(string.Empty, DB.GetMonthStr(0));

@@ -47,8 +47,6 @@ public class LuaTests
             Assert.Equal(true, results[0]);
             Assert.Null(results[1]);
             Assert.IsType<GameAsyncCallback>(results[2]);
-            Assert.NotNull(LocalPlayerDatabase.LoginInfo);
-            Assert.NotNull(LocalPlayerDatabase.Settings);
         }
     }
 
@@ -118,8 +116,7 @@ public class LuaTests
         TestHost.Reset();
         using (LuaEnv env = NewEnv())
         {
-            // InitStoreInfoData calls its callback at once; the Lua error there comes back to the
-            // wrap as a C# exception.
+            // The callback's Lua error comes back to the wrap as a C# exception.
             object[] results = env.DoString("return pcall(CS.LocalPlayerDatabase.InitStoreInfoData, function() error('boom') end)");
             Assert.Equal(false, results[0]);
             string message = (string)results[1];

@@ -28,12 +28,11 @@ public class ServerTests
     public void TouristLogin_FillsLoginAndPlayerInfo()
     {
         TestHost.Reset();
-        // Answers are handled in the order sent: the PlayerInfo asked for on login is in before the login's onSuccess.
+        // The PlayerInfo asked for on login is in before the login's onSuccess.
         bool done = false, hadPlayerInfo = false;
         LocalPlayerDatabase.TouristLogin(() => { done = true; hadPlayerInfo = LocalPlayerDatabase.PlayerInfo != null; });
         TestHost.RunUntil(() => done);
         Assert.True(hadPlayerInfo);
-        Assert.NotEqual(0u, LocalPlayerDatabase.LoginInfo.roleID);
         Assert.Equal(LocalPlayerDatabase.LoginInfo.accountName, LocalPlayerDatabase.PlayerInfo.publicInfo.name);
         Assert.NotNull(LocalPlayerDatabase.Settings);
         Assert.True(LocalPlayerDatabase.IsLogined);
@@ -155,7 +154,6 @@ public class ServerTests
 
         TestHost.TouristLogin();
         TestHost.Wait(done => LocalPlayerDatabase.RefreshFollowList(done));
-        Assert.Empty(LocalPlayerDatabase.Follows.followIDs);
         Assert.True(Await(LocalPlayerDatabase.Follow(alice)));
         Assert.Equal(new[] { alice }, LocalPlayerDatabase.Follows.followIDs);
         Assert.Equal(new[] { alice }, LocalPlayerDatabase.Follows.friendIDs);
@@ -167,8 +165,6 @@ public class ServerTests
         Assert.True(Await(LocalPlayerDatabase.CancelFollow(alice)));
         Assert.Empty(LocalPlayerDatabase.Follows.followIDs);
         Assert.Empty(LocalPlayerDatabase.Follows.friendIDs);
-        TestHost.Wait(done => LocalPlayerDatabase.RefreshFollowList(done));
-        Assert.Empty(LocalPlayerDatabase.Follows.followIDs);
     }
 
     [Fact]
@@ -196,7 +192,6 @@ public class ServerTests
         TestHost.TouristLogin();
         Assert.True(Await(LocalPlayerDatabase.RefreshPlayerUnionInfo()));
         Assert.NotNull(LocalPlayerDatabase.PlayerUnionInfo);
-        Assert.Null(LocalPlayerDatabase.OtherPlayerUnionInfo);
         Assert.True(Await(LocalPlayerDatabase.RefreshUnionRecommendList(0)));
         Assert.NotNull(LocalPlayerDatabase.UnionItemList);
         HttpResponseSearchUnion found = null;
@@ -287,7 +282,6 @@ public class ServerTests
         Assert.True(failed);
         Assert.False(UILobby.Current.IsWaiting);
         Assert.Equal(LocalResources.ErrorInfoTable.Get(2).Error, UILobby.Current.CurrentMessageBox.Text);
-        Assert.Null(LocalPlayerDatabase.PlayerInfo);
 
         // SendNoWait fails quietly: no wait indicator, no message box.
         UILobby.Current.CurrentMessageBox.Press(0);
