@@ -129,7 +129,7 @@ namespace UnityEngine
 
         public string[] GetAllAssetNames()
         {
-            return m_Destroyed ? new string[0] : new List<string>(m_Assets.Keys).ToArray();
+            return new List<string>(m_Assets.Keys).ToArray();
         }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
@@ -138,10 +138,9 @@ namespace UnityEngine
         // By full asset name, or by file name without folder and extension.
         public Object LoadAsset(string name, Type type)
         {
-            if (m_Destroyed) return null;
             foreach (var pair in m_Assets)
                 if ((pair.Key == name.ToLowerInvariant() || string.Equals(Path.GetFileNameWithoutExtension(pair.Key), name, StringComparison.OrdinalIgnoreCase))
-                    && type.IsInstanceOfType(pair.Value) && pair.Value != null)
+                    && type.IsInstanceOfType(pair.Value))
                     return pair.Value;
             return null;
         }

@@ -21,7 +21,7 @@ namespace UnityEngine
         public float longitude { get; set; }
     }
 
-    // The host sets Running (or Failed) and lastData as the device would.
+    // The host sets Running and lastData as the device would.
     public class LocationService
     {
         public bool isEnabledByUser { get; set; }
@@ -30,8 +30,7 @@ namespace UnityEngine
 
         public void Start(float desiredAccuracyInMeters, float updateDistanceInMeters)
         {
-            if (status == LocationServiceStatus.Stopped || status == LocationServiceStatus.Failed)
-                status = isEnabledByUser ? LocationServiceStatus.Initializing : LocationServiceStatus.Failed;
+            status = LocationServiceStatus.Initializing;
         }
 
         public void Stop() { status = LocationServiceStatus.Stopped; }

@@ -152,7 +152,6 @@ namespace UnityEngine
         internal bool Ready()
         {
             if (m_Done || m_Wait is WaitForEndOfFrame) return false;
-            if (m_Wait is AsyncOperation op) return op.isDone;
             if (m_Wait is WaitForSeconds) return EngineLoop.s_Frame > m_Frame && Time.time >= m_Until;
             return EngineLoop.s_Frame > m_Frame;
         }

@@ -50,15 +50,12 @@ namespace UnityEngine
             go.m_DontDestroyOnLoad = true;
         }
 
-        /// <summary>References inside the copied hierarchy point at the copies.</summary>
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays = false) where T : Object
         {
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
             var map = new Dictionary<Object, Object>();
             GameObject clone = source.CloneHierarchy(map);
             clone.name = source.name + "(Clone)";
-            foreach (Object c in map.Values)
-                if (c is Component comp) comp.RemapReferences(map);
             clone.transform.SetParentInternal(parent, worldPositionStays);
             EngineLoop.s_GameObjects.AddRange(Collect(clone));
             clone.SendActivation();
@@ -223,15 +220,6 @@ namespace UnityEngine
             copy.m_GameObject = owner;
             return copy;
         }
-
-        // Fields declared outside the engine.
-        internal void RemapReferences(Dictionary<Object, Object> map)
-        {
-            for (Type t = GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (f.GetValue(this) is Object o && map.TryGetValue(o, out Object copy))
-                        f.SetValue(this, copy);
-        }
     }
 
     public class Behaviour : Component
@@ -297,13 +285,10 @@ namespace UnityEngine
 
         internal static MethodInfo FindMethod(Type type, string name)
         {
-            lock (s_Methods)
-            {
-                if (s_Methods.TryGetValue((type, name), out MethodInfo m)) return m;
-                for (Type t = type; t != null && m == null; t = t.BaseType)
-                    m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                return s_Methods[(type, name)] = m;
-            }
+            if (s_Methods.TryGetValue((type, name), out MethodInfo m)) return m;
+            for (Type t = type; t != null && m == null; t = t.BaseType)
+                m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+            return s_Methods[(type, name)] = m;
         }
 
         // As a delegate, so that a fault's stack trace is the same on every call.
@@ -500,13 +485,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        float? m_Aspect;
-
-        public float aspect
-        {
-            get { return m_Aspect ?? (float)Screen.width / Screen.height; }
-            set { m_Aspect = value; }
-        }
+        public float aspect { get; set; }
     }
 
     public class Animation : Behaviour { }

@@ -32,14 +32,6 @@ namespace UnityEngine.UI
     {
         public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
-
-        /// <summary>A copy starts with no listeners added at run time.</summary>
-        internal override Component CloneFor(GameObject owner)
-        {
-            var copy = (Button)base.CloneFor(owner);
-            copy.onClick = new ButtonClickedEvent();
-            return copy;
-        }
     }
 
     public class CanvasScaler : MonoBehaviour

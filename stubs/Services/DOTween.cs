@@ -78,7 +78,7 @@ namespace DG.Tweening
         }
     }
 
-    // Kept, hidden object whose Update steps every tween once a frame.
+    // A scene object named [DOTween], kept across scene loads, whose Update steps every tween once a frame.
     class TweenRunner : MonoBehaviour
     {
         static TweenRunner s_Inst;
