@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Text.Json;
 using UnityEngine;
 
 /// <summary>
@@ -23,8 +22,6 @@ public class GameSettings
     /// Raised when the screen layout changes (FixedResolutionAspect).
     /// </summary>
     public Delegates.VoidCallback OnHandStatusChanged;
-
-    static readonly JsonSerializerOptions m_JsonOptions = new JsonSerializerOptions { IncludeFields = true };
 
     /// <summary>
     /// Reads every table from its JSON file Tables/&lt;name&gt; through DynamicResources, so a loaded
@@ -65,6 +62,6 @@ public class GameSettings
             Debugger.LogError("GameSettings: table not found: " + name);
             return new List<T>();
         }
-        return JsonSerializer.Deserialize<List<T>>(asset.text, m_JsonOptions);
+        return JsonUtility.FromJson<List<T>>(asset.text);
     }
 }

@@ -1,8 +1,8 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The red-point values of the lobby's modules (a value above 0 shows the module's red point).
+/// The lobby modules' red points (a value above 0 shows the module's red point); they are art, which the plain
+/// view does not draw, so the values are not kept.
 /// </summary>
 public class ModuleStatusTip : MonoBehaviour
 {
@@ -23,10 +23,7 @@ public class ModuleStatusTip : MonoBehaviour
         }
     }
 
-    private readonly Dictionary<GameMessages.ModuleType, int> m_Values = new Dictionary<GameMessages.ModuleType, int>();
-
     public void SetValue(GameMessages.ModuleType type, int value)
     {
-        m_Values[type] = value;
     }
 }

@@ -9,23 +9,14 @@ namespace GameMessages
     /// </summary>
     public class GameAsyncCallback
     {
-        bool m_IsDone;
-        bool m_IsSuccess;
         List<Delegates.VoidCallback> m_OnSuccess = new List<Delegates.VoidCallback>();
         List<Delegates.VoidCallback> m_OnFailure = new List<Delegates.VoidCallback>();
 
         /// <summary>
-        /// Registers callbacks for the completion; if the call has already completed, the matching one runs at once.
+        /// Registers callbacks for the completion.
         /// </summary>
         public void Then(Delegates.VoidCallback onSuccess, Delegates.VoidCallback onFailure)
         {
-            if (m_IsDone)
-            {
-                Delegates.VoidCallback callback = m_IsSuccess ? onSuccess : onFailure;
-                if (callback != null)
-                    callback();
-                return;
-            }
             if (onSuccess != null)
                 m_OnSuccess.Add(onSuccess);
             if (onFailure != null)
@@ -34,14 +25,8 @@ namespace GameMessages
 
         public void Complete(bool success)
         {
-            if (m_IsDone)
-                return;
-            m_IsDone = true;
-            m_IsSuccess = success;
             foreach (var callback in success ? m_OnSuccess : m_OnFailure)
                 callback();
-            m_OnSuccess.Clear();
-            m_OnFailure.Clear();
         }
     }
 

@@ -283,20 +283,13 @@ namespace GameMessages
         /// </summary>
         public void Update(MailParcelInfo parcel)
         {
-            if (parcel == null)
-                return;
-            if (mails == null)
-                mails = new MailInfo[0];
-            if (parcel.mails != null)
+            foreach (var mail in parcel.mails)
             {
-                foreach (var mail in parcel.mails)
-                {
-                    int index = System.Array.FindIndex(mails, m => m.mailID == mail.mailID);
-                    if (index >= 0)
-                        mails[index] = mail;
-                    else
-                        ArrayUtility.Add(ref mails, mail);
-                }
+                int index = System.Array.FindIndex(mails, m => m.mailID == mail.mailID);
+                if (index >= 0)
+                    mails[index] = mail;
+                else
+                    ArrayUtility.Add(ref mails, mail);
             }
             if (parcel.maxID > maxID)
                 maxID = parcel.maxID;

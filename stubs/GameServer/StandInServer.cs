@@ -150,18 +150,10 @@ namespace GameServer
             }
             else
             {
-                // Unreadable JSON, or a request the handler can't take (a field it needs is missing), is refused.
-                try
-                {
-                    object request = JsonUtility.FromJson(string.IsNullOrEmpty(body) ? "{}" : body, requestType);
-                    lock (m_Players)
-                        response = Handle(request, roleID);
-                }
-                catch (Exception)
-                {
-                    response = new HttpResponseBase { errorCode = ErrorUnknownRequest };
-                }
-                WellFormed(response, 0);
+                object request = JsonUtility.FromJson(body, requestType);
+                lock (m_Players)
+                    response = Handle(request, roleID);
+                WellFormed(response);
             }
             Write(context, Encoding.UTF8.GetBytes(JsonUtility.ToJson(response)), "application/json");
         }
@@ -300,7 +292,7 @@ namespace GameServer
             HttpResponseBase kept;
             if (!player.Data.TryGetValue(typeof(T).Name, out kept))
                 player.Data[typeof(T).Name] = kept = new T();
-            WellFormed(kept, 0);
+            WellFormed(kept);
             return (T)kept;
         }
 
@@ -367,7 +359,7 @@ namespace GameServer
                 m_RoleByOpenID[openID] = roleID;
                 created.Login = new HttpResponseLogin { roleID = roleID, accountName = "Player" + roleID };
                 created.Info = new HttpResponsePlayerInfo();
-                WellFormed(created.Info, 0);
+                WellFormed(created.Info);
                 created.Info.publicInfo.name = created.Login.accountName;
                 m_Players[roleID] = created;
             }
@@ -391,9 +383,9 @@ namespace GameServer
         /// Fills every null string, array, list and message object in the answer, as the engine's JsonUtility
         /// would when it reads the answer (it has no nulls for them).
         /// </summary>
-        static void WellFormed(object message, int depth)
+        static void WellFormed(object message)
         {
-            if (message == null || depth > 6)
+            if (message == null)
                 return;
             foreach (FieldInfo field in message.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
@@ -413,7 +405,7 @@ namespace GameServer
                         field.SetValue(message, value);
                 }
                 if (value != null && type.IsClass && type.Assembly == typeof(HttpResponseBase).Assembly)
-                    WellFormed(value, depth + 1);
+                    WellFormed(value);
             }
         }
     }

@@ -12,8 +12,8 @@ namespace XLua
     {
         // Registry values: the error marker and the wrapper raising the errors returned with it.
         const string Init = @"
-local marker, write = {}, ...
-local error, pack, unpack, tostring = error, table.pack, table.unpack, tostring
+local marker = {}
+local error, pack, unpack = error, table.pack, table.unpack
 local function wrap(f)
     return function(...)
         local r = pack(f(...))
@@ -21,17 +21,10 @@ local function wrap(f)
         return unpack(r, 1, r.n)
     end
 end
-function print(...)
-    local t = pack(...)
-    for i = 1, t.n do t[i] = tostring(t[i]) end
-    write(table.concat(t, '\t', 1, t.n))
-end
 CS = {}
 return marker, wrap";
 
-        static readonly LuaFunction s_Write = Write;
         static readonly LuaFunction s_ObjectGc = ObjectGc;
-        static readonly LuaFunction s_ObjectToString = ObjectToString;
 
         KeraLua.Lua m_Lua;
         ObjectTranslator m_Translator;
@@ -45,16 +38,13 @@ return marker, wrap";
             ObjectTranslatorPool.Instance.Add(L, m_Translator);
 
             m_Lua.LoadString(Init, "xlua_init");
-            m_Lua.PushCFunction(s_Write);
-            m_Lua.Call(1, 2);
+            m_Lua.Call(0, 2);
             m_Lua.SetField((int)LuaRegistry.Index, Utils.FunctionWrapper);
             m_Lua.SetField((int)LuaRegistry.Index, Utils.ErrorMarker);
 
             m_Lua.NewTable();
             m_Lua.PushCFunction(s_ObjectGc);
             m_Lua.SetField(-2, "__gc");
-            m_Lua.PushCFunction(s_ObjectToString);
-            m_Lua.SetField(-2, "__tostring");
             Utils.PushCSFunction(L, ObjectIndex);
             m_Lua.SetField(-2, "__index");
             m_Lua.SetField((int)LuaRegistry.Index, ObjectTranslator.ObjectMeta);
@@ -100,12 +90,6 @@ return marker, wrap";
             m_Lua = null;
         }
 
-        static int Write(IntPtr L)
-        {
-            Console.Out.WriteLine(LuaDLL.Lua.lua_tostring(L, 1));
-            return 0;
-        }
-
         static int ObjectGc(IntPtr L)
         {
             ObjectTranslatorPool.Instance.Find(L).Free(L, 1);
@@ -141,13 +125,6 @@ return marker, wrap";
                 return LuaDLL.Lua.luaL_error(L, "c# exception:" + e.GetBaseException());
             }
             translator.Push(L, value is Enum ? Convert.ToInt64(value) : value);
-            return 1;
-        }
-
-        static int ObjectToString(IntPtr L)
-        {
-            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            translator.Push(L, translator.ToObject(L, 1)?.ToString() ?? "null");
             return 1;
         }
     }

@@ -15,14 +15,13 @@ namespace XLua
     [AttributeUsage(AttributeTargets.Method)]
     public class MonoPInvokeCallbackAttribute : Attribute { public MonoPInvokeCallbackAttribute(Type t) { } }
 
-    public enum LuaTypes { LUA_TNIL = 0, LUA_TBOOLEAN = 1, LUA_TNUMBER = 3, LUA_TSTRING = 4, LUA_TFUNCTION = 6, LUA_TUSERDATA = 7 }
+    public enum LuaTypes { LUA_TNIL = 0, LUA_TBOOLEAN = 1, LUA_TNUMBER = 3, LUA_TSTRING = 4, LUA_TFUNCTION = 6 }
 
     public class LuaException : Exception { public LuaException(string message) : base(message) { } }
 
     public class ObjectTranslator
     {
         internal const string ObjectMeta = "xlua_object";
-        readonly KeraLua.Lua m_Lua;
         readonly IntPtr m_L;
         // By userdata slot; freed slots are reused.
         readonly List<object> m_Objects = new List<object>();
@@ -31,7 +30,7 @@ namespace XLua
         readonly List<LuaFunction> m_Functions = new List<LuaFunction>();
         internal bool m_Disposed;
 
-        internal ObjectTranslator(KeraLua.Lua lua) { m_Lua = lua; m_L = lua.Handle; }
+        internal ObjectTranslator(KeraLua.Lua lua) { m_L = lua.Handle; }
 
         internal LuaFunction Keep(LuaFunction function)
         {
@@ -47,7 +46,6 @@ namespace XLua
                 case null: lua.PushNil(); return;
                 case bool b: lua.PushBoolean(b); return;
                 case string s: lua.PushBuffer(Encoding.UTF8.GetBytes(s)); return;
-                case Enum _: break;
                 case float _: case double _: case decimal _: lua.PushNumber(Convert.ToDouble(o)); return;
                 case IConvertible c when o.GetType().IsPrimitive: lua.PushInteger(Convert.ToInt64(c)); return;
             }
@@ -80,7 +78,6 @@ namespace XLua
                 case LuaTypes.LUA_TNIL: return !type.IsValueType;
                 case LuaTypes.LUA_TNUMBER: return type.IsEnum;
                 case LuaTypes.LUA_TFUNCTION: return typeof(Delegate).IsAssignableFrom(type);
-                case LuaTypes.LUA_TUSERDATA: return ToObject(L, index) is T;
                 default: return false;
             }
         }
@@ -93,7 +90,6 @@ namespace XLua
                 case LuaTypes.LUA_TNIL: v = default(T); return;
                 case LuaTypes.LUA_TNUMBER when type.IsEnum: v = (T)Enum.ToObject(type, LuaDLL.Lua.ToLong(L, index)); return;
                 case LuaTypes.LUA_TFUNCTION when typeof(Delegate).IsAssignableFrom(type): v = (T)(object)MakeDelegate(type, L, index); return;
-                case LuaTypes.LUA_TUSERDATA when ToObject(L, index) is T o: v = o; return;
             }
             throw new InvalidCastException("can not convert " + LuaDLL.Lua.lua_type(L, index) + " to " + type);
         }
@@ -163,7 +159,7 @@ namespace XLua
         }
     }
 
-    // Registers a wrapped class as CS.[Namespace.]Name.
+    // Registers a wrapped class as CS.Name.
     public static class Utils
     {
         public const int CLS_IDX = -1;
@@ -190,17 +186,6 @@ namespace XLua
         {
             KeraLua.Lua lua = LuaDLL.Lua.State(L);
             lua.GetGlobal("CS");
-            foreach (string name in (type.Namespace ?? "").Split('.', StringSplitOptions.RemoveEmptyEntries))
-            {
-                if (lua.GetField(-1, name) != LuaType.Table)
-                {
-                    lua.Pop(1);
-                    lua.NewTable();
-                    lua.PushCopy(-1);
-                    lua.SetField(-3, name);
-                }
-                lua.Remove(-2);
-            }
             lua.PushCopy(-2);
             lua.SetField(-2, type.Name);
             lua.Pop(2);
