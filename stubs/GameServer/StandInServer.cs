@@ -150,9 +150,17 @@ namespace GameServer
             }
             else
             {
-                object request = JsonUtility.FromJson(body, requestType);
-                lock (m_Players)
-                    response = Handle(request, roleID);
+                // Unreadable JSON, or a request the handler can't take (a field it needs is missing), is refused.
+                try
+                {
+                    object request = JsonUtility.FromJson(body, requestType);
+                    lock (m_Players)
+                        response = Handle(request, roleID);
+                }
+                catch (Exception)
+                {
+                    response = new HttpResponseBase { errorCode = ErrorUnknownRequest };
+                }
                 WellFormed(response);
             }
             Write(context, Encoding.UTF8.GetBytes(JsonUtility.ToJson(response)), "application/json");
