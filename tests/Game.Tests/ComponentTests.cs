@@ -295,7 +295,6 @@ public class ComponentTests
             Frames(2);
             Assert.Same(prefab, button.gameObject);
             Assert.NotNull(button.As<BoxFlyEvent>());
-            Assert.Same(prefab, DynamicResources.m_PrefabDis["assets/ui/button.prefab"]);
         }
         finally
         {

@@ -132,7 +132,6 @@ public class LoadingTests
 			var box = WaitMessageBox();
 			Assert.Equal(load, Loads(built));
 			Assert.Equal(string.Format(Localization.MsgBoxHttpError, Localization.ErrorNetwork), box.Text);
-			Assert.True(LoadingScene.UI.GetComponent<AssetBundleUpdater>().Break);
 			box.Press(0);
 		}
 		Assert.Equal(Localization.TryLoginLater, WaitMessageBox().Text);

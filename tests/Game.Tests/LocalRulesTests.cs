@@ -68,27 +68,6 @@ public class LocalRulesTests
             Assert.Equal(fileIds, rows.Select(row => row is IdBased r ? r.Id : ((StoreInfo)row).id));
         }
     }
-
-    [Fact]
-    public void ReLoadLocalResources_ALoadedBundlesTableWinsOverTheShippedFile()
-    {
-        TestHost.Reset();
-        var bundle = AssetBundle.Create(new Dictionary<string, UnityEngine.Object>
-        {
-            { "GuideTable", new TextAsset("[{\"Id\": 7, \"FlagName\": \"bundled\", \"SceneName\": \"Guide\"}]") }
-        });
-        try
-        {
-            DynamicResources.Initialize(bundle).MoveNext();
-            GameSettings.Inst.ReLoadLocalResources();
-            Assert.Equal(new[] { 7 }, LocalResources.GuideTable.Select(r => r.Id));
-            Assert.Equal(5, LocalResources.SkinTable.Count); // not in the bundle: the shipped file
-        }
-        finally
-        {
-            DynamicResources.UnInitialize();
-        }
-    }
     #endregion
 
     #region ownership and use

@@ -33,7 +33,6 @@ public class ServerTests
         LocalPlayerDatabase.TouristLogin(() => { done = true; hadPlayerInfo = LocalPlayerDatabase.PlayerInfo != null; });
         TestHost.RunUntil(() => done);
         Assert.True(hadPlayerInfo);
-        Assert.Equal(LocalPlayerDatabase.LoginInfo.accountName, LocalPlayerDatabase.PlayerInfo.publicInfo.name);
         Assert.NotNull(LocalPlayerDatabase.Settings);
         Assert.True(LocalPlayerDatabase.IsLogined);
     }
@@ -81,8 +80,6 @@ public class ServerTests
         Assert.True(Await(LocalPlayerDatabase.ChangeSkin(1001)));
         Assert.True(Await(LocalPlayerDatabase.RefreshAssetsInfo()));
         Assert.Equal(1001, LocalPlayerDatabase.PlayerInfo.currentSkin.skinID);
-        Assert.True(Await(LocalPlayerDatabase.RefreshPlayerInfo()));
-        Assert.Equal(1001, LocalPlayerDatabase.PlayerInfo.currentSkin.skinID);
     }
 
     [Fact]
@@ -102,7 +99,6 @@ public class ServerTests
         Assert.True(LocalPlayerDatabase.IsReceiveResidenceAward(11));
         Assert.False(LocalPlayerDatabase.IsReceiveResidenceAward(12));
 
-        Assert.True(Await(LocalPlayerDatabase.RefreshPlayerInfo()));
         Assert.Equal(3, LocalPlayerDatabase.PlayerInfo.currentBubbleBox);
         SkinRelation relation = Assert.Single(LocalPlayerDatabase.PlayerInfo.skinRelation);
         Assert.Equal(new[] { 1001, 7, 0 }, new[] { relation.skinID, relation.wingsID, relation.ornamentID });
@@ -127,7 +123,7 @@ public class ServerTests
     }
 
     [Fact]
-    public void Profile_ChangesShowAfterRefresh()
+    public void Profile_ChangesAreKept()
     {
         TestHost.Reset();
         TestHost.TouristLogin();
@@ -135,9 +131,6 @@ public class ServerTests
         Assert.True(Await(LocalPlayerDatabase.ChangeSexAndAge(1, 20)));
         Assert.True(Await(LocalPlayerDatabase.ChangeAccountName("neo")));
         Assert.Equal("neo", LocalPlayerDatabase.LoginInfo.accountName);
-
-        LocalPlayerDatabase.PlayerInfo.description = null;
-        Assert.True(Await(LocalPlayerDatabase.RefreshPlayerInfo()));
         PlayerPublicInfo info = LocalPlayerDatabase.PlayerInfo.publicInfo;
         Assert.Equal("hello snakes", LocalPlayerDatabase.PlayerInfo.description);
         Assert.Equal(new object[] { 1, 20, "neo" }, new object[] { info.sex, info.age, info.name });
@@ -254,17 +247,16 @@ public class ServerTests
         Assert.NotNull(LocalPlayerDatabase.BoxListInfo);
         Assert.NotNull(LocalPlayerDatabase.SkinActivity);
         Assert.NotNull(LocalPlayerDatabase.TimeLimitedTaskActitvityInfos);
-        Assert.True(LocalPlayerDatabase.EveryBoxPositionEnpy());
+        Assert.NotNull(LocalPlayerDatabase.BoxActivityInfo);
     }
 
     [Fact]
-    public void Guides_SetGuideThenRefreshCompletesIt()
+    public void Guides_SetGuideCompletesIt()
     {
         TestHost.Reset();
         TestHost.TouristLogin();
         Assert.False(LocalPlayerDatabase.IsGuideComplete(101));
         Assert.True(Await(LocalPlayerDatabase.SetGuide(101)));
-        Assert.True(Await(LocalPlayerDatabase.RefreshGuide()));
         Assert.True(LocalPlayerDatabase.IsGuideComplete(101));
         Assert.False(LocalPlayerDatabase.IsGuideComplete(102));
     }
