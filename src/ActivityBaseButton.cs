@@ -15,8 +15,9 @@ public class ActivityBaseButton : MonoBehaviour
 	/// </summary>
 	public void TryShowButton(int startTime, int endTime, int unlockGrade = 0, int unlockLevel = 0)
 	{
-		// Hiding first also covers a player below the unlock grade or level, and an event that has
-		// already ended.
+		// Timers from an earlier call are dropped. Hiding first also covers a player below the
+		// unlock grade or level, and an event that has already ended.
+		CancelInvoke();
 		Hide();
 		var playerInfo = LocalPlayerDatabase.PlayerInfo;
 		if (playerInfo == null || playerInfo.bestGrade < unlockGrade || playerInfo.publicInfo.levelInfo.level < unlockLevel)

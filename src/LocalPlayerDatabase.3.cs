@@ -270,9 +270,9 @@ public static partial class LocalPlayerDatabase
 			{
 				if (!isFree)
 				{
-					// The local charge is a single flowerCostCoin whatever count is; for count 3
-					// with a cost of 10 the local balance drops by 10, not 30.
-					ChangeLocalCurrency(-Settings.flowerCostCoin);
+					// Each paid flower costs flowerCostCoin; for count 3 with a cost of 10 the local
+					// balance drops by 30.
+					ChangeLocalCurrency(-Settings.flowerCostCoin * count);
 				}
 
 				Debugger.Log("SendFlower:" + id);
@@ -623,7 +623,7 @@ public static partial class LocalPlayerDatabase
 				MyOwnedGifts = response;
 				Invoke(OnMyOwnedGiftsChanged);
 				Debugger.Log("RefreshMyOwnedGifts");
-			}, onSuccess);
+			}, onSuccess, onFailure);
 	}
 	#endregion
 

@@ -434,9 +434,8 @@ public static partial class LocalPlayerDatabase
 
     public static void ReportClickEvent(string param1 = "", string param2 = "")
     {
-        // If no second parameter is given, the app version is sent in its place. Any non-empty
-        // param2 is replaced with an empty string and is never sent.
-        ReportEvent(GameMessages.Event.CLICK_COUNT, param1, (string.IsNullOrEmpty(param2)) ? Application.version : string.Empty);
+        // If no second parameter is given, the app version is sent in its place.
+        ReportEvent(GameMessages.Event.CLICK_COUNT, param1, (string.IsNullOrEmpty(param2)) ? Application.version : param2);
     }
 
     public static void ReportEvent(GameMessages.Event e, string param1 = "", string param2 = "")

@@ -163,8 +163,8 @@ public static partial class LocalPlayerDatabase
 
     public static List<int> GetNewArrivalPendants(int count = 2)
     {
-        var list = LocalResources.HangWidgetTable;
-        // Sorts by StartTimeStamp descending so that the first matches taken are the most recent.
+        var list = new List<HangWidgetInfo>(LocalResources.HangWidgetTable);
+        // Sorts a copy by StartTimeStamp descending so that the first matches taken are the most recent.
         list.Sort((x, y) => y.StartTimeStamp.CompareTo(x.StartTimeStamp));
 
         List<int> pendantIDs = new List<int>();
@@ -293,13 +293,13 @@ public static partial class LocalPlayerDatabase
             switch (dropItem.Type)
             {
                 case DropItemType.Decoration:
-                    became = LocalPlayerDatabase.IsOrnamentOwned(dropItem.Id);
+                    became = LocalPlayerDatabase.IsOrnamentOwned(dropItem.TypeId);
                     break;
                 case DropItemType.Wings:
-                    became = LocalPlayerDatabase.IsWingsOwned(dropItem.Id);
+                    became = LocalPlayerDatabase.IsWingsOwned(dropItem.TypeId);
                     break;
                 case DropItemType.TailPipe:
-                    became = LocalPlayerDatabase.IsTailPipeOwned(dropItem.Id);
+                    became = LocalPlayerDatabase.IsTailPipeOwned(dropItem.TypeId);
                     break;
             }
 
@@ -841,9 +841,11 @@ public static partial class LocalPlayerDatabase
     public static void AcquireLocalArea(Delegates.VoidCallback onSuccess = null)
     {
         // The handler is attached before GetCountryCode is called, so the result is handled even
-        // if it arrives during that call. Each call attaches another handler.
-        AndroidSDKAdapter.OnCountryCodeResult += (arg) =>
+        // if it arrives during that call. It detaches itself when the result arrives.
+        Action<string> onResult = null;
+        onResult = (arg) =>
         {
+            AndroidSDKAdapter.OnCountryCodeResult -= onResult;
             var req = new HttpRequestSaveIpAndArea();
             req.IP = PlayerInfo.publicInfo.ip;
             req.area = arg;
@@ -854,6 +856,7 @@ public static partial class LocalPlayerDatabase
             if (onSuccess != null)
                 onSuccess();
         };
+        AndroidSDKAdapter.OnCountryCodeResult += onResult;
         AndroidSDKAdapter.Instance.GetCountryCode();
     }
 

@@ -277,7 +277,7 @@ public static partial class LocalPlayerDatabase
         seasonStr = "June.Season";
         break;
       case 7:
-        seasonStr = " July.Season";
+        seasonStr = "July.Season";
         break;
       case 8:
         seasonStr = "Aug.Season";
@@ -333,7 +333,7 @@ public static partial class LocalPlayerDatabase
         monthStr = "June.";
         break;
       case 7:
-        monthStr = " July.";
+        monthStr = "July.";
         break;
       case 8:
         monthStr = "Aug.";
@@ -651,7 +651,7 @@ public static partial class LocalPlayerDatabase
         if (skuSP[i].Trim() != string.Empty && skuSP[i].Trim().IndexOf('=') != -1)
         {
           string[] sp = skuSP[i].Trim().Split('=');
-          SkuDetails.Add(sp[0], sp[1]);
+          SkuDetails[sp[0]] = sp[1];
         }
       }
     });

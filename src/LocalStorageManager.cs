@@ -124,6 +124,7 @@ public class LocalStorageManager : MonoBehaviour {
 
             File.WriteAllBytes(path,bytes);
             FileSystemInfo fileInfo = new FileInfo(path);
+            m_CacheFileInfoList.RemoveAll(info => info.FullName == fileInfo.FullName);
             m_CacheFileInfoList.Add(fileInfo);
             m_Dirty = true;
         }

@@ -118,8 +118,8 @@ public class ComponentTests
     }
 
     [Theory]
-    [InlineData(150f, 80f)] // outside the radius 100: pulled back to 100 - 20
-    [InlineData(90f, 90f)]  // inside: left alone
+    [InlineData(90f, 80f)] // the ball's edge past the radius 100: pulled back to 100 - 20
+    [InlineData(70f, 70f)] // inside: left alone
     public void FixedBallInCircle_ClampsTheOffsetToTheRadiusLessTheBall(float offset, float expected)
     {
         TestHost.Reset();

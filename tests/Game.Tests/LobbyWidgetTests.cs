@@ -363,6 +363,10 @@ public class LobbyWidgetTests
     public void LocalStorageManager_CachesFindsAndDeletesFiles()
     {
         TestHost.Reset();
+        string stale = Path.Combine(Application.persistentDataPath, "cache", "cachetexs", "stale");
+        Directory.CreateDirectory(Path.GetDirectoryName(stale));
+        File.WriteAllBytes(stale, new byte[1]);
+        File.SetLastWriteTime(stale, DateTime.Now.AddHours(-400));
         var storage = MakeStorage();
         string path = storage.GetCachePath("http://host/head.png");
         Assert.False(storage.ExistFile(path));
@@ -372,6 +376,11 @@ public class LobbyWidgetTests
         Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(path));
         storage.Delete(path);
         Assert.False(storage.ExistFile(path));
+
+        // A file cached again is listed once, with its new time, so the age check keeps it.
+        storage.Cache(stale, new byte[] { 4 });
+        EngineLoop.Frame(0.1f);
+        Assert.True(storage.ExistFile(stale));
     }
 
     [Theory]

@@ -134,6 +134,7 @@ public class LocalRulesTests
         me.tailPipes = new[] { new TailPipeMsgInfo { tailPipeID = 401 } };
         me.skinRelation = new[] { new SkinRelation { skinID = 1001, ornamentID = 301, tailPipeID = 401 } };
         Assert.True(DB.IsOrnamentOwned(301) && DB.IsWingsOwned(601) && DB.IsTailPipeOwned(401));
+        Assert.True(DB.CheckEvolutionPointActiveStatus(1) && DB.CheckEvolutionPointActiveStatus(2) && DB.CheckEvolutionPointActiveStatus(3));
         Assert.True(DB.IsOrnamentUsing(301) && DB.IsTailPipeUsing(401));
         Assert.False(DB.IsWingsUsing(601));
         Assert.False(DB.IsOrnamentOwned(301, other) || DB.IsTailPipeUsing(401, other));

@@ -161,7 +161,7 @@ public class ServerTests
     }
 
     [Fact]
-    public void FlowersAndNotes_FlowersAreCountedPaidOneCostsCoinsAndNoteAnswers()
+    public void FlowersAndNotes_FlowersAreCountedPaidOnesCostCoinsEachAndNoteAnswers()
     {
         TestHost.Reset();
         uint me = TestHost.TouristLogin();
@@ -169,13 +169,24 @@ public class ServerTests
         LocalPlayerDatabase.PlayerInfo.gold = 100;
         Assert.True(Await(LocalPlayerDatabase.SendFlower(me, true)));
         Assert.True(Await(LocalPlayerDatabase.SendFlower(me, false, null, 3)));
-        Assert.Equal(90, LocalPlayerDatabase.PlayerInfo.gold);
+        Assert.Equal(70, LocalPlayerDatabase.PlayerInfo.gold);
         TestHost.Wait(done => LocalPlayerDatabase.RefreshRelationCount(done));
         Assert.Equal(4, LocalPlayerDatabase.PlayerInfo.flowerTotalNum);
 
         HttpResponseWriteNote note = null;
         Assert.True(Await(LocalPlayerDatabase.WriteNote(5, 0, 0, "hi", response => note = response)));
         Assert.NotNull(note);
+    }
+
+    [Fact]
+    public void ReportClickEvent_SendsTheGivenSecondParameter()
+    {
+        TestHost.Reset();
+        TestHost.TouristLogin();
+        string sent = null;
+        Application.logMessageReceived += (log, stack, type) => { if (log.StartsWith("ReportEvent eventID = CLICK_COUNT")) sent = log; };
+        LocalPlayerDatabase.ReportClickEvent("a", "b");
+        Assert.EndsWith("param2 = b", sent);
     }
 
     [Fact]
@@ -205,6 +216,10 @@ public class ServerTests
         Assert.True(Await(LocalPlayerDatabase.RefreshMyOwnedGifts()));
         Assert.Equal(1, changed);
         Assert.NotNull(LocalPlayerDatabase.MyOwnedGifts);
+        TestHost.Server.Refused.Add("HttpRequestMyOwnedGifts");
+        bool failed = false;
+        LocalPlayerDatabase.RefreshMyOwnedGifts(null, () => failed = true);
+        TestHost.RunUntil(() => failed);
         LocalPlayerDatabase.MyGiftScore = 7;
         Assert.True(Await(LocalPlayerDatabase.RefreshMyGiftValueInfo(me, 0)));
         Assert.Equal(0, LocalPlayerDatabase.MyGiftScore);
