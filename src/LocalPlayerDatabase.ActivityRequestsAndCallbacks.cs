@@ -218,7 +218,7 @@ public static partial class LocalPlayerDatabase
     }
 
     //请求留言
-    public static GameMessages.GameAsyncCallback WriteNote(uint masterID, int refMsgID, uint refRoleID, string content, System.Action<GameMessages.HttpResponseWriteNote> OnMoreNote = null, Delegates.VoidCallback onSuccess = null, Delegates.VoidCallback onFailure = null)
+    public static GameMessages.GameAsyncCallback WriteNote(uint masterID, int refMsgID, uint refRoleID, string content, System.Action<GameMessages.HttpResponseWriteNote> OnWriteNote = null, Delegates.VoidCallback onSuccess = null, Delegates.VoidCallback onFailure = null)
     {
         GameMessages.HttpRequestWriteNote request = new GameMessages.HttpRequestWriteNote();
         request.masterID = masterID;
@@ -229,9 +229,9 @@ public static partial class LocalPlayerDatabase
         return GameHttpManager.Inst.Send<GameMessages.HttpResponseWriteNote>(request,
             delegate (GameMessages.HttpResponseWriteNote response)
             {
-                if (OnMoreNote != null)
+                if (OnWriteNote != null)
                 {
-                    OnMoreNote(response);
+                    OnWriteNote(response);
                 }
             },
             onSuccess, onFailure);
@@ -642,7 +642,7 @@ public static partial class LocalPlayerDatabase
         }
         return true;
     }
-    #region mesh callback
+    #region msg callback
     // 这些过程执行后会收到游戏的消息，服务器消息一般将数据分为两部分：
     // 账号信息/LoginInfo  角色信息/PlayerInfo
     static void OnPlatformLogin(GameMessages.PlatformResponseLogin msg)
@@ -681,9 +681,9 @@ public static partial class LocalPlayerDatabase
         // GradeActivityInfo is cleared only when the grade goes up.
         if (PlayerInfo != null && msg.publicInfo.grade != PlayerInfo.publicInfo.grade)
         {
-            GradeMappingInfo vipInfo;
-            GradeInfo oldGradeInfo = LocalResources.GetGradeInfo(PlayerInfo.publicInfo.grade, out vipInfo);
-            GradeInfo currGradeInfo = LocalResources.GetGradeInfo(msg.publicInfo.grade, out vipInfo);
+            GradeMappingInfo gradeMappingInfo;
+            GradeInfo oldGradeInfo = LocalResources.GetGradeInfo(PlayerInfo.publicInfo.grade, out gradeMappingInfo);
+            GradeInfo currGradeInfo = LocalResources.GetGradeInfo(msg.publicInfo.grade, out gradeMappingInfo);
             if (currGradeInfo.Id != oldGradeInfo.Id)
             {
                 GloryRoadInfo = null;
@@ -799,7 +799,7 @@ public static partial class LocalPlayerDatabase
             string v = msg.values[i];
             // The response values line up with guideIds by index. An empty or null value marks the
             // guide as not complete, and any other value marks it complete.
-            GuideValues[guideIds[i]] = (string.IsNullOrEmpty(v)) ? false : true;
+            GuideValues[guideIds[i]] = !string.IsNullOrEmpty(v);
         }
         Invoke(OnGuideInfoChanged);
         Debugger.Log("OnHttpGuide");

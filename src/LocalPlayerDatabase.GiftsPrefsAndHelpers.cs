@@ -69,14 +69,14 @@ public static partial class LocalPlayerDatabase
     /// <summary>
     /// Both Invoke helpers skip the call when no handler is attached.
     /// </summary>
-    private static void Invoke(Delegates.VoidCallback t)
+    private static void Invoke(Delegates.VoidCallback callback)
   {
-    if (t != null) t();
+    if (callback != null) callback();
   }
 
-  private static void Invoke(Delegates.UIntCallback t, uint par)
+  private static void Invoke(Delegates.UIntCallback callback, uint value)
   {
-    if (t != null) t(par);
+    if (callback != null) callback(value);
   }
 
   /// <summary>
@@ -106,14 +106,14 @@ public static partial class LocalPlayerDatabase
   public static bool HasRecentTeammates()
   {
     // The key carries the current roleID, so each role on the device keeps its own list.
-    return PlayerPrefs.HasKey(RECENT_TEAMMATES_PERF_KEY + LoginInfo.roleID);
+    return PlayerPrefs.HasKey(RECENT_TEAMMATES_PREF_KEY + LoginInfo.roleID);
   }
 
     public static uint[] LoadRecentTeammatesLocal()
   {
     if (HasRecentTeammates())
     {
-      string str = PlayerPrefs.GetString(RECENT_TEAMMATES_PERF_KEY + LoginInfo.roleID);
+      string str = PlayerPrefs.GetString(RECENT_TEAMMATES_PREF_KEY + LoginInfo.roleID);
       RecentTeammatesLocalCache teammates = JsonUtility.FromJson<RecentTeammatesLocalCache>(str);
       return teammates.roleID;
     }
@@ -132,26 +132,26 @@ public static partial class LocalPlayerDatabase
     // Stored ids that appear again are dropped, the new batch is appended, then the oldest are
     // trimmed from the front. With a limit of 3, stored [1,2,3] plus [2,4] becomes [1,3,2,4], then
     // [3,2,4].
-    List<uint> uintList = new List<uint>(LoadRecentTeammatesLocal());
+    List<uint> teammateIDs = new List<uint>(LoadRecentTeammatesLocal());
 
     for (int i = 0; i < roleID.Length; i++)
     {
-      if (uintList.Contains(roleID[i]))
+      if (teammateIDs.Contains(roleID[i]))
       {
-        uintList.Remove(roleID[i]);
+        teammateIDs.Remove(roleID[i]);
       }
     }
 
-    uintList.AddRange(roleID);
-    if (uintList.Count > RECENT_TEAMMATES_RECORD_LENGTH)
+    teammateIDs.AddRange(roleID);
+    if (teammateIDs.Count > RECENT_TEAMMATES_RECORD_LENGTH)
     {
-      uintList.RemoveRange(0, uintList.Count - RECENT_TEAMMATES_RECORD_LENGTH);
+      teammateIDs.RemoveRange(0, teammateIDs.Count - RECENT_TEAMMATES_RECORD_LENGTH);
     }
 
-    cachedRecentTeammates.roleID = uintList.ToArray();
+    cachedRecentTeammates.roleID = teammateIDs.ToArray();
     string teammatesStr = JsonUtility.ToJson(cachedRecentTeammates);
 
-    PlayerPrefs.SetString(RECENT_TEAMMATES_PERF_KEY + LoginInfo.roleID, teammatesStr);
+    PlayerPrefs.SetString(RECENT_TEAMMATES_PREF_KEY + LoginInfo.roleID, teammatesStr);
   }
 
   /// <summary>
@@ -249,14 +249,14 @@ public static partial class LocalPlayerDatabase
   /// <summary>
   /// 通话方式赛季转换
   /// </summary>
-  /// <param name="num"></param>
+  /// <param name="month"></param>
   /// <returns></returns>
-  public static string GetSeasonStr(int num)
+  public static string GetSeasonStr(int month)
   {
     string seasonStr = string.Empty;
 
     // Numbers outside 1 to 12 return an empty string.
-    switch (num)
+    switch (month)
     {
       case 1:
         seasonStr = "Jan.Season";
@@ -306,13 +306,13 @@ public static partial class LocalPlayerDatabase
   /// <summary>
   /// 主页面月份数转换
   /// </summary>
-  /// <param name="num"></param>
+  /// <param name="month"></param>
   /// <returns></returns>
-  public static string GetMonthStr(int num)
+  public static string GetMonthStr(int month)
   {
     string monthStr = string.Empty;
     // As in GetSeasonStr, numbers outside 1 to 12 return an empty string.
-    switch (num)
+    switch (month)
     {
       case 1:
         monthStr = "Jan.";
@@ -662,15 +662,15 @@ public static partial class LocalPlayerDatabase
   /// </summary>
   /// <param name="key"></param>
   /// <returns></returns>
-  public static string GetSkuDetails(string key, string defultStr = "")
+  public static string GetSkuDetails(string key, string defaultStr = "")
   {
     string price = string.Empty;
     SkuDetails.TryGetValue(key, out price);
-    // An empty stored price falls back to defultStr, the same as a missing key.
+    // An empty stored price falls back to defaultStr, the same as a missing key.
     if (price != null && price != string.Empty)
       return price;
 
-    return defultStr;
+    return defaultStr;
   }
 
   /// <summary>

@@ -131,14 +131,14 @@ public static partial class LocalPlayerDatabase
         }, onSuccess, onFailure);
     }
 
-    public static GameMessages.GameAsyncCallback GetJackpotBenefit(Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit> response = null, Delegates.VoidCallback onSuccess = null, Delegates.VoidCallback onFailure = null)
+    public static GameMessages.GameAsyncCallback GetJackpotBenefit(Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit> onResponse = null, Delegates.VoidCallback onSuccess = null, Delegates.VoidCallback onFailure = null)
     {
         var request = new GameMessages.HttpRequestJackpotBenefit();
         return GameHttpManager.Inst.Send(request, (GameMessages.HttpResponseJackpotBenefit res) =>
         {
             JackpotInfo.benefitUsedCnt = res.benefitUsedCnt;
-            if (response != null)
-                response(res);
+            if (onResponse != null)
+                onResponse(res);
         }, onSuccess, onFailure);
     }
 

@@ -205,16 +205,16 @@ public static partial class LocalPlayerDatabase
     /// <summary>
     /// 检查是否是新尾喷
     /// </summary>
-    /// <param name="pailPipeID"></param>
+    /// <param name="tailPipeID"></param>
     /// <returns></returns>
-    public static bool CheckNewPailPipe(int pailPipeID)
+    public static bool CheckNewPailPipe(int tailPipeID)
     {
         if (GarderobeNewObtain == null) return false;
         if (GarderobeNewObtain.newTailPipes.Length > 0)
         {
             for (int i = 0; i < GarderobeNewObtain.newTailPipes.Length; i++)
             {
-                if (GarderobeNewObtain.newTailPipes[i] == pailPipeID)
+                if (GarderobeNewObtain.newTailPipes[i] == tailPipeID)
                     return true;
             }
         }
@@ -285,7 +285,7 @@ public static partial class LocalPlayerDatabase
     /// </summary>
     public static bool CheckEvolutionPointActiveStatus(int evolutionPointID)
     {
-        bool became = false;
+        bool isActive = false;
         var info = LocalResources.m_SkinEvolutionTable.Find(evolutionPointID);
         if (info != null)
         {
@@ -293,13 +293,13 @@ public static partial class LocalPlayerDatabase
             switch (dropItem.Type)
             {
                 case DropItemType.Decoration:
-                    became = LocalPlayerDatabase.IsOrnamentOwned(dropItem.TypeId);
+                    isActive = LocalPlayerDatabase.IsOrnamentOwned(dropItem.TypeId);
                     break;
                 case DropItemType.Wings:
-                    became = LocalPlayerDatabase.IsWingsOwned(dropItem.TypeId);
+                    isActive = LocalPlayerDatabase.IsWingsOwned(dropItem.TypeId);
                     break;
                 case DropItemType.TailPipe:
-                    became = LocalPlayerDatabase.IsTailPipeOwned(dropItem.TypeId);
+                    isActive = LocalPlayerDatabase.IsTailPipeOwned(dropItem.TypeId);
                     break;
             }
 
@@ -308,7 +308,7 @@ public static partial class LocalPlayerDatabase
         {
             Debug.LogError("找不到该进化点:" + evolutionPointID);
         }
-        return became;
+        return isActive;
     }
 
     /// <summary>
@@ -338,8 +338,8 @@ public static partial class LocalPlayerDatabase
     {
         if (GarderobeNewObtain == null) return false;
 
-        var oridecrationIds = CollectDecorationOfSkin(skinID);
-        foreach(var decorationID in oridecrationIds)
+        var decorationIDs = CollectDecorationOfSkin(skinID);
+        foreach(var decorationID in decorationIDs)
         {
             // newOrnaments holds drop item IDs, so each decoration ID is mapped to its drop item
             // before the lookup. Tail pipes and wings below are compared by their own IDs.
@@ -388,17 +388,17 @@ public static partial class LocalPlayerDatabase
 
     public static bool CheckNewOrnamentForResidence(int residenceID)
     {
-        var skinIDList = LocalResources.SkinTable;
-        for (int i = 0; i < skinIDList.Count; i++)
+        var skinTable = LocalResources.SkinTable;
+        for (int i = 0; i < skinTable.Count; i++)
         {
-            if (skinIDList[i].ResidenceID == residenceID)
+            if (skinTable[i].ResidenceID == residenceID)
             {
                 //不管处于哪个状态，只要有new外观就算new
-                if (CheckNewWingsForSkin(skinIDList[i].Id))
+                if (CheckNewWingsForSkin(skinTable[i].Id))
                     return true;
-                if (CheckNewTailPipeForSkin(skinIDList[i].Id))
+                if (CheckNewTailPipeForSkin(skinTable[i].Id))
                     return true;
-                if (CheckNewOrnamentForSkin(skinIDList[i].Id))
+                if (CheckNewOrnamentForSkin(skinTable[i].Id))
                     return true;
             }
         }
@@ -434,10 +434,10 @@ public static partial class LocalPlayerDatabase
             return LocalPlayerDatabase.PlayerInfo.currentSkin.skinID;
         else if (LocalPlayerDatabase.CheckHasNewOrnament())//检查上新装扮
         {
-            foreach (var rdence in LocalResources.ResidenceTable)
+            foreach (var residence in LocalResources.ResidenceTable)
             {
                 List<int> skinIdList = new List<int>();
-                CollectSkinsOfResidence(rdence.Id, skinIdList);
+                CollectSkinsOfResidence(residence.Id, skinIdList);
                 foreach (var skinId in skinIdList)
                 {
                     if (CheckNewOrnamentForSkin(skinId))
@@ -455,30 +455,30 @@ public static partial class LocalPlayerDatabase
     {
         //1.有可激活
         List<int> skinIdList = new List<int>();
-        foreach (var rdence in LocalResources.ResidenceTable)
+        foreach (var residence in LocalResources.ResidenceTable)
         {
             // The first pass prefers a residence that has both a claimable award and a new skin.
             // The second pass falls back to the first owned skin of any residence with a claimable
             // award.
-            if (LocalPlayerDatabase.HasCanActivationForResidence(rdence.Id) && LocalPlayerDatabase.GetNewSkinIDOfResidence(rdence.Id) > 0)
+            if (LocalPlayerDatabase.HasCanActivationForResidence(residence.Id) && LocalPlayerDatabase.GetNewSkinIDOfResidence(residence.Id) > 0)
             {
-                return LocalPlayerDatabase.GetNewSkinIDOfResidence(rdence.Id);
+                return LocalPlayerDatabase.GetNewSkinIDOfResidence(residence.Id);
             }
         }
 
-        foreach (var rdence in LocalResources.ResidenceTable)
+        foreach (var residence in LocalResources.ResidenceTable)
         {
-            if (LocalPlayerDatabase.HasCanActivationForResidence(rdence.Id))
+            if (LocalPlayerDatabase.HasCanActivationForResidence(residence.Id))
             {
-                CollectSkinsOwnedOfResidence(rdence.Id, skinIdList);
+                CollectSkinsOwnedOfResidence(residence.Id, skinIdList);
                 return skinIdList[0];
             }
         }
 
         //2.没拥有的可合成
-        foreach (var rdence in LocalResources.ResidenceTable)
+        foreach (var residence in LocalResources.ResidenceTable)
         {
-            CollectSkinsOfResidence(rdence.Id, skinIdList);
+            CollectSkinsOfResidence(residence.Id, skinIdList);
             foreach (var skinId in skinIdList)
             {
                 if (!LocalPlayerDatabase.IsSkinOwned(skinId) && LocalPlayerDatabase.HasCanComposeForSkin(skinId))
@@ -523,18 +523,18 @@ public static partial class LocalPlayerDatabase
     /// </summary>
     public static int CheckNewWardrobe()
     {
-        foreach (var rdence in LocalResources.ResidenceTable)
+        foreach (var residence in LocalResources.ResidenceTable)
         {
-            if (LocalPlayerDatabase.HasCanActivationForResidence(rdence.Id))
+            if (LocalPlayerDatabase.HasCanActivationForResidence(residence.Id))
                 return 1;//有可领取的
         }
         if (LocalPlayerDatabase.GarderobeNewObtain == null)
             return 0;
         if (LocalPlayerDatabase.GarderobeNewObtain.newSkins.Length > 0)
             return 2;//有new内容
-        foreach (var rdence in LocalResources.ResidenceTable)
+        foreach (var residence in LocalResources.ResidenceTable)
         {
-            if (LocalPlayerDatabase.HasCanComposeForSkinResidence(rdence.Id))
+            if (LocalPlayerDatabase.HasCanComposeForSkinResidence(residence.Id))
                 return 3;//有可合成
         }
         return 0;
@@ -551,10 +551,10 @@ public static partial class LocalPlayerDatabase
     /// <returns></returns>
     public static bool IsNewPendant(int pendantID)
     {
-        HangWidgetInfo heightlight = LocalResources.HangWidgetTable.Get(pendantID);
+        HangWidgetInfo pendant = LocalResources.HangWidgetTable.Get(pendantID);
         // Uses the same 14-day window as GetNewArrivalPendants, but without the lower bound. A
         // StartTimeStamp in the future gives a negative difference and also counts as new.
-        return UtcTimeStamp.Now - heightlight.StartTimeStamp < 1209600;
+        return UtcTimeStamp.Now - pendant.StartTimeStamp < 1209600;
     }
 
     /// <summary>
@@ -756,10 +756,10 @@ public static partial class LocalPlayerDatabase
         sequence.Add(() => 
         {
             // 每月1号去请求等级榜最近三周的情况
-            var recieveTimeStamp = GetPrefValueInt(LAST_RECEIVE_GRADE_SUMMARY_TIME_KEY, 0);
+            var receiveTimeStamp = GetPrefValueInt(LAST_RECEIVE_GRADE_SUMMARY_TIME_KEY, 0);
             // The grade summary is requested when it has never been received (0) or when the month
             // has changed since the last time it was received.
-            if (recieveTimeStamp == 0 || UtcTimeStamp.IsCrossMonth(recieveTimeStamp, UtcTimeStamp.Now))
+            if (receiveTimeStamp == 0 || UtcTimeStamp.IsCrossMonth(receiveTimeStamp, UtcTimeStamp.Now))
             {
                 return LocalPlayerDatabase.RefreshGradeSummary();
             }
@@ -1156,7 +1156,7 @@ public static partial class LocalPlayerDatabase
         return true;
     }
 
-    public static void AddBoxListInfo(BoxItemInfo boxiItemInfo)
+    public static void AddBoxListInfo(BoxItemInfo boxItemInfo)
     {
         // Creates an empty box list on first use so the append below has an array to grow.
         if(BoxListInfo==null)
@@ -1165,7 +1165,7 @@ public static partial class LocalPlayerDatabase
             BoxListInfo.boxList = new BoxItemInfo[0];
         }
 
-        ArrayUtility.Add(ref BoxListInfo.boxList, boxiItemInfo);
+        ArrayUtility.Add(ref BoxListInfo.boxList, boxItemInfo);
         Invoke(OnBoxInfoChanged);
 
     }

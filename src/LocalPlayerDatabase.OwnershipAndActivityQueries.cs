@@ -183,8 +183,7 @@ public static partial class LocalPlayerDatabase
 
         for (int i = 0; i < awardCount; i++)
         {
-            uint[] uintAwards = upframe.receivedCollectActivityAwards;
-            List<uint> awards = new List<uint>(uintAwards);
+            List<uint> awards = new List<uint>(upframe.receivedCollectActivityAwards);
             // Received awards are stored as award indices. Award i can be claimed when i is absent
             // and Conditions[i] is at most the owned count. With Conditions {3, 5, 8}, 5 owned
             // skins and received {0}, index 1 qualifies and the method returns true.
@@ -218,8 +217,7 @@ public static partial class LocalPlayerDatabase
         int awardCount = activityInfo.Awards.Length;
         for (int i = 0; i < awardCount; i++)
         {
-            uint[] uintAwards = upframe.ReceivedluckyToyRestoreActivityAwards;
-            List<uint> awards = new List<uint>(uintAwards);
+            List<uint> awards = new List<uint>(upframe.ReceivedluckyToyRestoreActivityAwards);
             if (!awards.Contains((uint)i))
             {
                 long condition = activityInfo.Conditions[i];
@@ -355,8 +353,7 @@ public static partial class LocalPlayerDatabase
         int awardCount = activityInfo.Awards.Length;
         for (int i = 0; i < awardCount; i++)
         {
-            uint[] uintAwards = downframe.ReceivedPieceRestoreActivityAwards;
-            List<uint> awards = new List<uint>(uintAwards);
+            List<uint> awards = new List<uint>(downframe.ReceivedPieceRestoreActivityAwards);
             if (!awards.Contains((uint)i))
             {
                 long condition = activityInfo.Conditions[i];
@@ -543,12 +540,12 @@ public static partial class LocalPlayerDatabase
             return false;
         }
 
-        foreach (HangWidgetGiftInfo keydata in HangWidgetGiftsInfo.gifts)
+        foreach (HangWidgetGiftInfo gift in HangWidgetGiftsInfo.gifts)
         {
-            DropItem itemInfo = LocalResources.DropItemTable.Find(keydata.itemID);
+            DropItem itemInfo = LocalResources.DropItemTable.Find(gift.itemID);
             // Every gift's itemID must resolve to a DropItem row. Gifts already purchased do not
             // count as on sale.
-            if (itemInfo.TypeId == PendantID && !keydata.purchased)
+            if (itemInfo.TypeId == PendantID && !gift.purchased)
             {
                 return true;
             }
@@ -746,12 +743,12 @@ public static partial class LocalPlayerDatabase
     /// <summary>
     /// 挂件的ownedid和expireTime
     /// </summary>
-    public static bool IsPendantOwnedAndCanUse(int pendanID)
+    public static bool IsPendantOwnedAndCanUse(int pendantID)
     {
         PendantInfo[] pendantInfos = PlayerInfo.pendants;
         foreach (PendantInfo pendant in pendantInfos)
         {
-            if (pendant.pendantID == pendanID)
+            if (pendant.pendantID == pendantID)
             {
                 // An expiredTimeLeft of -1 or any positive value counts as usable. 0 and other
                 // negative values do not.
@@ -763,12 +760,12 @@ public static partial class LocalPlayerDatabase
     }
 
     //是否拥有这个饰品（即使时间过期了也返回true)
-    public static bool IsPendantOwned(int pendanID)
+    public static bool IsPendantOwned(int pendantID)
     {
         PendantInfo[] pendantInfos = PlayerInfo.pendants;
         foreach (PendantInfo pendant in pendantInfos)
         {
-            if (pendant.pendantID == pendanID)
+            if (pendant.pendantID == pendantID)
             {
                 return true;
             }
@@ -777,12 +774,12 @@ public static partial class LocalPlayerDatabase
     }
 
     //判断过期的是否有可续费(可以续费，且已过期返回true）
-    public static bool IsCanRenewPendant(int pendanID)
+    public static bool IsCanRenewPendant(int pendantID)
     {
-        HangWidgetInfo hangWidget = LocalResources.HangWidgetTable.Find(pendanID);
+        HangWidgetInfo hangWidget = LocalResources.HangWidgetTable.Find(pendantID);
         // Renewal needs a non-zero CanRenew, a start time already passed, and an owned entry whose
         // expiredTimeLeft is exactly 0.
-        if (hangWidget.CanRenew == 0 || ThePendantIsOpenUp(pendanID) == false)
+        if (hangWidget.CanRenew == 0 || ThePendantIsOpenUp(pendantID) == false)
         {
             return false;
         }
@@ -790,7 +787,7 @@ public static partial class LocalPlayerDatabase
         PendantInfo[] pendantInfos = PlayerInfo.pendants;
         foreach (PendantInfo pendant in pendantInfos)
         {
-            if (pendant.pendantID == pendanID && pendant.expiredTimeLeft == 0)
+            if (pendant.pendantID == pendantID && pendant.expiredTimeLeft == 0)
             {
                 return true;
             }
@@ -801,22 +798,22 @@ public static partial class LocalPlayerDatabase
     /// <summary>
     /// 挂件是否在使用期间
     /// </summary>
-    public static bool IsPendantCanUse(int pendanID)
+    public static bool IsPendantCanUse(int pendantID)
     {
         PendantInfo[] pendantInfos = PlayerInfo.pendants;
         foreach (PendantInfo pendant in pendantInfos)
         {
             // Unlike IsPendantOwnedAndCanUse, any non-zero expiredTimeLeft counts as usable here.
-            if (pendant.pendantID == pendanID && pendant.expiredTimeLeft != 0)
+            if (pendant.pendantID == pendantID && pendant.expiredTimeLeft != 0)
                 return true;
         }
         return false;
     }
 
-    public static bool IsCanRenewPendantShow(int pendanID)
+    public static bool IsCanRenewPendantShow(int pendantID)
     {
-        HangWidgetInfo hangWidget = LocalResources.HangWidgetTable.Find(pendanID);
-        if (hangWidget.CanRenew == 0 || ThePendantIsOpenUp(pendanID) == false)
+        HangWidgetInfo hangWidget = LocalResources.HangWidgetTable.Find(pendantID);
+        if (hangWidget.CanRenew == 0 || ThePendantIsOpenUp(pendantID) == false)
         {
             return false;
         }
@@ -825,9 +822,9 @@ public static partial class LocalPlayerDatabase
     }
 
     //判断过期的是否没有续费(不可以续费，且已过期返回true）
-    public static bool IsOverduePendant(int pendanID)
+    public static bool IsOverduePendant(int pendantID)
     {
-        HangWidgetInfo hangWidget = LocalResources.HangWidgetTable.Find(pendanID);
+        HangWidgetInfo hangWidget = LocalResources.HangWidgetTable.Find(pendantID);
         // Only CanRenew == 1 excludes the pendant. Other non-zero values still fall through to the
         // expiry check.
         if (hangWidget.CanRenew == 1)
@@ -838,7 +835,7 @@ public static partial class LocalPlayerDatabase
         PendantInfo[] pendantInfos = PlayerInfo.pendants;
         foreach (PendantInfo pendant in pendantInfos)
         {
-            if (pendant.pendantID == pendanID && pendant.expiredTimeLeft == 0)
+            if (pendant.pendantID == pendantID && pendant.expiredTimeLeft == 0)
             {
                 return true;
             }
@@ -849,9 +846,9 @@ public static partial class LocalPlayerDatabase
     /// <summary>
     /// 判断下架的物品，在上架期间还有可续费的物品（这个是判断主界面右下角）
     /// </summary>
-    public static bool ThePendantIsOpenUp(int pendanID)
+    public static bool ThePendantIsOpenUp(int pendantID)
     {
-        HangWidgetInfo hangWidgetInfo = LocalResources.HangWidgetTable.Find(pendanID);
+        HangWidgetInfo hangWidgetInfo = LocalResources.HangWidgetTable.Find(pendantID);
         if (hangWidgetInfo != null)
         {
             // The start time must be strictly in the past, and there is no end-time check.
@@ -870,7 +867,7 @@ public static partial class LocalPlayerDatabase
         return null;
     }
 
-    public static bool IsPendantUsing(int pendanID, int skinID)
+    public static bool IsPendantUsing(int pendantID, int skinID)
     {
         SkinRelation[] skinRelations = PlayerInfo.skinRelation;
         for (int i = 0; i < skinRelations.Length; i++)
@@ -878,7 +875,7 @@ public static partial class LocalPlayerDatabase
             // The pendant on the skin must also still be owned and usable, so an expired pendant
             // left in the relation does not count as worn.
             if (skinRelations[i].skinID == skinID && IsPendantOwnedAndCanUse(skinRelations[i].pendantID) 
-                && skinRelations[i].pendantID == pendanID)
+                && skinRelations[i].pendantID == pendantID)
             {
                 return true;
             }
@@ -919,9 +916,9 @@ public static partial class LocalPlayerDatabase
         if (skillInfo != null)
         {
             SkillInfo bestSkillInfo = null;
-            foreach (var keydata in pendantInfos)
+            foreach (var pendant in pendantInfos)
             {
-                var checkSkillInfo = LocalResources.SkillTable.Find(keydata.skillID);
+                var checkSkillInfo = LocalResources.SkillTable.Find(pendant.skillID);
                 if (checkSkillInfo!=null&&checkSkillInfo.TypeId == skillInfo.TypeId)
                 {
                     if (bestSkillInfo == null)
@@ -1139,12 +1136,12 @@ public static partial class LocalPlayerDatabase
         if(cacheSkinDecorations == null)
         {
             cacheSkinDecorations = new Dictionary<int, List<int>>();
-            foreach (DecorationInfo hangingWidget in LocalResources.DecorationTable)
+            foreach (DecorationInfo decoration in LocalResources.DecorationTable)
             {
-                if (!cacheSkinDecorations.ContainsKey(hangingWidget.SkinID))
-                    cacheSkinDecorations[hangingWidget.SkinID] = new List<int>();
+                if (!cacheSkinDecorations.ContainsKey(decoration.SkinID))
+                    cacheSkinDecorations[decoration.SkinID] = new List<int>();
 
-                cacheSkinDecorations[hangingWidget.SkinID].Add(hangingWidget.Id);
+                cacheSkinDecorations[decoration.SkinID].Add(decoration.Id);
             }
         }
 
@@ -1177,7 +1174,7 @@ public static partial class LocalPlayerDatabase
     }
 
     //根据时装id和时长可以找到时装的信息
-    public static GameMessages.SkinStoreItemInfo FindSkinStoreItemInfo(int skinID, int timeSce)
+    public static GameMessages.SkinStoreItemInfo FindSkinStoreItemInfo(int skinID, int timeSec)
     {
         if (SkinStoreInfo == null)
         {
@@ -1189,7 +1186,7 @@ public static partial class LocalPlayerDatabase
         {
             // Both skin id and duration must match, so each duration of one skin is its own store
             // entry.
-            if (SkinStoreInfo.skins[i].skinID == skinID && SkinStoreInfo.skins[i].expiredTime == timeSce)
+            if (SkinStoreInfo.skins[i].skinID == skinID && SkinStoreInfo.skins[i].expiredTime == timeSec)
             {
                 return SkinStoreInfo.skins[i];
             }

@@ -369,7 +369,7 @@ public static partial class LocalPlayerDatabase
 
     public static void QueryRechargeRecordsNoWait(ModuleType moduleType, Delegates.IntCallback onSuccess = null, Delegates.VoidCallback onFailure = null)
     {
-        var module = (int)(ModuleType)moduleType;
+        var module = (int)moduleType;
         // Captured by both delegates: the response handler writes it and the completion callback
         // reads it, so it stays 0 when the module is absent or the response handler never runs.
         int status = 0;

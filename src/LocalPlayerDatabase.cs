@@ -13,7 +13,7 @@ using SytaLia;
 
 public static partial class LocalPlayerDatabase
 {
-	private const string RECENT_TEAMMATES_PERF_KEY = "RecentTeammates";
+	private const string RECENT_TEAMMATES_PREF_KEY = "RecentTeammates";
 	private const int RECENT_TEAMMATES_RECORD_LENGTH = 28;
 
 	public static Delegates.VoidCallback OnNoticeChanged;
