@@ -5,10 +5,10 @@ public class BottleAdUI : MonoBehaviour
 {
 	public BoxOpenUI m_BoxOpenUI;
 	bool m_AdShowed;
-	private Delegates.VoidCallback m_BottleOpenCompelete;
+	private Delegates.VoidCallback m_BottleOpenComplete;
 	public void SetInfo(Delegates.VoidCallback bottleOpenComplete)
 	{
-		m_BottleOpenCompelete = bottleOpenComplete;
+		m_BottleOpenComplete = bottleOpenComplete;
 	}
 
 	/// <summary>
@@ -38,9 +38,9 @@ public class BottleAdUI : MonoBehaviour
 			info.adCntTdy--;
 		}
 		LocalPlayerDatabase.RefreshAssetsInfo();
-		if (m_BottleOpenCompelete != null)
+		if (m_BottleOpenComplete != null)
 		{
-			m_BottleOpenCompelete();
+			m_BottleOpenComplete();
 		}
 	}
 

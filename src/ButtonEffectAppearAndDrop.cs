@@ -17,7 +17,7 @@ public class ButtonEffectAppearAndDrop : MonoBehaviour
 
     private int m_UnLockLevel;
 
-    private float m_PreferedWidth;
+    private float m_PreferredWidth;
 
     private GameObject m_EffectFxInst;
 
@@ -36,7 +36,7 @@ public class ButtonEffectAppearAndDrop : MonoBehaviour
         if (level == LocalPlayerDatabase.PlayerInfo.publicInfo.levelInfo.level && m_Initialized == false)
         {
 
-            Intialize();
+            Initialize();
 
             // The pref key records that the drop has already played, so it plays once per key; an
             // empty key replays every time.
@@ -73,7 +73,7 @@ public class ButtonEffectAppearAndDrop : MonoBehaviour
         if (grade == LocalPlayerDatabase.PlayerInfo.bestGrade && m_Initialized == false)
         {
 
-            Intialize();
+            Initialize();
 
             bool hasEffect = string.IsNullOrEmpty(m_Key) == false && LocalPlayerDatabase.GetPrefValue(m_Key);
             if (hasEffect == false)
@@ -130,7 +130,7 @@ public class ButtonEffectAppearAndDrop : MonoBehaviour
         {
             // Width grows in 60% of the duration and fade in 50%, so the slot opens before the
             // bounce lands.
-            DOTween.To(() => { return m_LayoutElement.preferredWidth; }, x => { m_LayoutElement.preferredWidth = x; }, m_PreferedWidth, m_TweenDuration * 0.6f);
+            DOTween.To(() => { return m_LayoutElement.preferredWidth; }, x => { m_LayoutElement.preferredWidth = x; }, m_PreferredWidth, m_TweenDuration * 0.6f);
         }
 
         if (m_Alpha != null)
@@ -150,7 +150,7 @@ public class ButtonEffectAppearAndDrop : MonoBehaviour
         m_Root.SetActive(true);
     }
 
-    private void Intialize()
+    private void Initialize()
     {
         if (m_Initialized == false)
         {
@@ -161,8 +161,8 @@ public class ButtonEffectAppearAndDrop : MonoBehaviour
             m_LayoutElement = GetComponent<LayoutElement>();
             if (m_LayoutElement != null)
             {
-                // Width is captured before it is set to zero, so Intialize must run first.
-                m_PreferedWidth = m_LayoutElement.preferredWidth;
+                // Width is captured before it is set to zero, so Initialize must run first.
+                m_PreferredWidth = m_LayoutElement.preferredWidth;
             }
 
             m_Initialized = true;
@@ -173,7 +173,7 @@ public class ButtonEffectAppearAndDrop : MonoBehaviour
     {
         if (m_EffectFX != null)
         {
-            m_EffectFxInst = GameObject.Instantiate(m_EffectFX, transform, false) as GameObject;
+            m_EffectFxInst = GameObject.Instantiate(m_EffectFX, transform, false);
 
             m_EffectFxInst.transform.localPosition = m_EffectOffset;
 

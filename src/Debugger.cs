@@ -35,21 +35,21 @@ public class Debugger
         }
     }
 
-    public static void Log(object messsage, Object context = null)
+    public static void Log(object message, Object context = null)
     {
         if(DebugLevel <= Level.NORMAL)
-            Debug.Log(messsage, context);
+            Debug.Log(message, context);
     }
 
-    public static void LogWarning(object messsage, Object context = null)
+    public static void LogWarning(object message, Object context = null)
     {
         if (DebugLevel <= Level.WARNING)
-            Debug.LogWarning(messsage, context);
+            Debug.LogWarning(message, context);
     }
 
-    public static void LogError(object messsage, Object context = null)
+    public static void LogError(object message, Object context = null)
     {
         if (DebugLevel <= Level.ERROR)
-            Debug.LogError(messsage, context);
+            Debug.LogError(message, context);
     }
 }

@@ -43,10 +43,10 @@ public class DynamicTextAsset : DynamicResources {
             if (RuntimeBundle != null)
             {
                 string pathStr = Path.GetFileNameWithoutExtension(m_Name);
-                TextAsset djs = RuntimeBundle.LoadAsset<TextAsset>(pathStr);
-                if (djs != null)
+                TextAsset textAsset = RuntimeBundle.LoadAsset<TextAsset>(pathStr);
+                if (textAsset != null)
                 {
-                    return djs;
+                    return textAsset;
                 }
 
                 return m_Initial;

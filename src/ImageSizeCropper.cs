@@ -8,15 +8,15 @@ public class ImageSizeCropper : MonoBehaviour
 
     void LateUpdate()
     {
-        Texture sprite = GetTexture();
+        Texture texture = GetTexture();
 
-        if (sprite == null)
+        if (texture == null)
         {
             return;
         }
 
-        float width = sprite.width;
-        float height = sprite.height;
+        float width = texture.width;
+        float height = texture.height;
 
         // Keeps the texture's aspect. For a 200×100 texture with height 50, width becomes 100;
         // otherwise height follows width.

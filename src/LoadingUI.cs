@@ -349,13 +349,13 @@ public class LoadingUI : MonoBehaviour
 		Facebook.Unity.FB.LogInWithReadPermissions(new System.Collections.Generic.List<string>() { "public_profile", "email", "user_friends" }, this.HandleResult);
 		
 	}
-	void LoginAsFB(string fbUseID)
+	void LoginAsFB(string fbUserId)
 	{
 		LocalPlayerDatabase.TrackEvent("riu2lr");
 		UpdateProgressBar("Connect server");
 		UnityEngine.Debug.Log("LoginAsFB");
 		LocalPlayerDatabase.FbLogined = true;
-		LocalPlayerDatabase.FacebookLogin(fbUseID,
+		LocalPlayerDatabase.FacebookLogin(fbUserId,
 			() =>
 		{
 			loginTimeConsuming = Time.time - loginTimeConsuming;
