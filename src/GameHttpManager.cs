@@ -62,7 +62,7 @@ public class GameHttpManager : MonoBehaviour
         string baseURL = URL;
         string name = request.GetType().Name;
         string body = JsonUtility.ToJson(request);
-        Type responseType = HttpMessageJson.ResponseTypeOf(request.GetType());
+        Type responseType = HttpMessageTypes.ResponseTypeOf(request.GetType());
         uint roleID = LocalPlayerDatabase.LoginInfo != null ? LocalPlayerDatabase.LoginInfo.roleID : 0;
         Task<HttpResponseBase> exchange = m_LastExchange.ContinueWith(async previous =>
         {

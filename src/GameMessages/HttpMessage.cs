@@ -20,7 +20,7 @@ namespace GameMessages
     /// <summary>
     /// The client and the server stand-in both read a request's response type from here.
     /// </summary>
-    public static class HttpMessageJson
+    public static class HttpMessageTypes
     {
         /// <summary>
         /// The TResponse of HttpRequest&lt;TResponse&gt; that a request type derives from, or null.

@@ -51,7 +51,7 @@ namespace GameServer
         {
             // Every request type of GameMessages, found by its HttpRequest<TResponse> base, under its name.
             m_RequestTypes = typeof(HttpResponseBase).Assembly.GetTypes()
-                .Where(t => !t.IsAbstract && HttpMessageJson.ResponseTypeOf(t) != null)
+                .Where(t => !t.IsAbstract && HttpMessageTypes.ResponseTypeOf(t) != null)
                 .ToDictionary(t => t.Name);
         }
 
@@ -176,7 +176,7 @@ namespace GameServer
         #region Requests
         HttpResponseBase Handle(object request, uint roleID)
         {
-            Type responseType = HttpMessageJson.ResponseTypeOf(request.GetType());
+            Type responseType = HttpMessageTypes.ResponseTypeOf(request.GetType());
             // Sign-in: no player needed.
             switch (request)
             {

@@ -83,7 +83,7 @@ public class ServerTests
     }
 
     [Fact]
-    public void StoreAndDress_DressBubbleAndResidenceAwardAreKept()
+    public void DressBubbleAndResidenceAward_AreKept()
     {
         TestHost.Reset();
         TestHost.TouristLogin();
