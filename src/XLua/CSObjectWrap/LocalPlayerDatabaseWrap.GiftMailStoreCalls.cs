@@ -24,17 +24,17 @@ namespace XLua.CSObjectWrap
 			try
 			{
 				// The longest form is tested first and each shorter form passes null for the
-				// arguments it leaves out. From Lua this reads as (tabType, page, uid[,
-				// completeCallback]). The uid is the third argument here, unlike in some of the
+				// arguments it leaves out. From Lua this reads as (start, end, requestRoleID[,
+				// onSuccess]). The role id is the third argument here, unlike in some of the
 				// calls below.
 				if (argCount == 4 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TNUMBER && translator.Assignable<Delegates.VoidCallback>(L, 4))
 				{
-					int tabType = LuaAPI.xlua_tointeger(L, 1);
-					int page = LuaAPI.xlua_tointeger(L, 2);
-					// The uid is read as unsigned while the other numbers are read as signed ints.
-					uint uid = LuaAPI.xlua_touint(L, 3);
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshSpaceGiftNewsLists(tabType, page, uid, completeCallback);
+					int start = LuaAPI.xlua_tointeger(L, 1);
+					int end = LuaAPI.xlua_tointeger(L, 2);
+					// The role id is read as unsigned while the other numbers are read as signed ints.
+					uint requestRoleID = LuaAPI.xlua_touint(L, 3);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshSpaceGiftNewsLists(start, end, requestRoleID, onSuccess);
 					// The async handle goes back to Lua as the single return value, matching
 					// "return 1".
 					translator.Push(L, result);
@@ -42,10 +42,10 @@ namespace XLua.CSObjectWrap
 				}
 				if (argCount == 3 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TNUMBER)
 				{
-					int tabType = LuaAPI.xlua_tointeger(L, 1);
-					int page = LuaAPI.xlua_tointeger(L, 2);
-					uint uid = LuaAPI.xlua_touint(L, 3);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshSpaceGiftNewsLists(tabType, page, uid, null);
+					int start = LuaAPI.xlua_tointeger(L, 1);
+					int end = LuaAPI.xlua_tointeger(L, 2);
+					uint requestRoleID = LuaAPI.xlua_touint(L, 3);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshSpaceGiftNewsLists(start, end, requestRoleID, null);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -69,26 +69,26 @@ namespace XLua.CSObjectWrap
 			int argCount = LuaAPI.lua_gettop(L);
 			try
 			{
-				// The forms are (giftId, page, uid, pageSize[, completeCallback]). pageSize comes
-				// after uid, so a caller passing three numbers matches neither branch.
+				// The forms are (start, end, roleID, giftID[, onSuccess]). giftID comes
+				// after roleID, so a caller passing three numbers matches neither branch.
 				if (argCount == 5 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TNUMBER && translator.Assignable<Delegates.VoidCallback>(L, 5))
 				{
-					int giftId = LuaAPI.xlua_tointeger(L, 1);
-					int page = LuaAPI.xlua_tointeger(L, 2);
-					uint uid = LuaAPI.xlua_touint(L, 3);
-					int pageSize = LuaAPI.xlua_tointeger(L, 4);
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 5);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshGiftHistoryList(giftId, page, uid, pageSize, completeCallback);
+					int start = LuaAPI.xlua_tointeger(L, 1);
+					int end = LuaAPI.xlua_tointeger(L, 2);
+					uint roleID = LuaAPI.xlua_touint(L, 3);
+					int giftID = LuaAPI.xlua_tointeger(L, 4);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 5);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshGiftHistoryList(start, end, roleID, giftID, onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
 				if (argCount == 4 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TNUMBER)
 				{
-					int giftId = LuaAPI.xlua_tointeger(L, 1);
-					int page = LuaAPI.xlua_tointeger(L, 2);
-					uint uid = LuaAPI.xlua_touint(L, 3);
-					int pageSize = LuaAPI.xlua_tointeger(L, 4);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshGiftHistoryList(giftId, page, uid, pageSize, null);
+					int start = LuaAPI.xlua_tointeger(L, 1);
+					int end = LuaAPI.xlua_tointeger(L, 2);
+					uint roleID = LuaAPI.xlua_touint(L, 3);
+					int giftID = LuaAPI.xlua_tointeger(L, 4);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshGiftHistoryList(start, end, roleID, giftID, null);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -107,23 +107,23 @@ namespace XLua.CSObjectWrap
 			int argCount = LuaAPI.lua_gettop(L);
 			try
 			{
-				// With two callbacks, the first is the completion handler and the second the
-				// failure handler. Passing one callback sets completion only, and passing none
+				// With two callbacks, the first is the success handler and the second the
+				// failure handler. Passing one callback sets success only, and passing none
 				// sets neither.
 				if (argCount == 2 && translator.Assignable<Delegates.VoidCallback>(L, 1) && translator.Assignable<Delegates.VoidCallback>(L, 2))
 				{
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-					Delegates.VoidCallback failedCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshMyOwnedGifts(completeCallback, failedCallback);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+					Delegates.VoidCallback onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshMyOwnedGifts(onSuccess, onFailure);
 					translator.Push(L, result);
 					return 1;
 				}
-				// A single callback is always treated as the completion handler, never as the
+				// A single callback is always treated as the success handler, never as the
 				// failure handler.
 				if (argCount == 1 && translator.Assignable<Delegates.VoidCallback>(L, 1))
 				{
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshMyOwnedGifts(completeCallback, null);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshMyOwnedGifts(onSuccess, null);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -149,22 +149,22 @@ namespace XLua.CSObjectWrap
 			int argCount = LuaAPI.lua_gettop(L);
 			try
 			{
-				// Here the uid is the first argument, followed by page, which is the reverse of
-				// the gift-list calls above.
+				// Here the role id is the first argument, followed by type, unlike in the
+				// gift-list calls above, where it is the third.
 				if (argCount == 3 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && translator.Assignable<Delegates.VoidCallback>(L, 3))
 				{
-					uint uid = LuaAPI.xlua_touint(L, 1);
-					int page = LuaAPI.xlua_tointeger(L, 2);
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshMyGiftValueInfo(uid, page, completeCallback);
+					uint roleID = LuaAPI.xlua_touint(L, 1);
+					int type = LuaAPI.xlua_tointeger(L, 2);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshMyGiftValueInfo(roleID, type, onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
 				if (argCount == 2 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)
 				{
-					uint uid = LuaAPI.xlua_touint(L, 1);
-					int page = LuaAPI.xlua_tointeger(L, 2);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshMyGiftValueInfo(uid, page, null);
+					uint roleID = LuaAPI.xlua_touint(L, 1);
+					int type = LuaAPI.xlua_tointeger(L, 2);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshMyGiftValueInfo(roleID, type, null);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -183,20 +183,20 @@ namespace XLua.CSObjectWrap
 			int argCount = LuaAPI.lua_gettop(L);
 			try
 			{
-				// The forms match RefreshMyOwnedGifts: (completeCallback, failedCallback),
-				// (completeCallback) or ().
+				// The forms match RefreshMyOwnedGifts: (onSuccess, onFailure),
+				// (onSuccess) or ().
 				if (argCount == 2 && translator.Assignable<Delegates.VoidCallback>(L, 1) && translator.Assignable<Delegates.VoidCallback>(L, 2))
 				{
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-					Delegates.VoidCallback failedCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshSettings(completeCallback, failedCallback);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+					Delegates.VoidCallback onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshSettings(onSuccess, onFailure);
 					translator.Push(L, result);
 					return 1;
 				}
 				if (argCount == 1 && translator.Assignable<Delegates.VoidCallback>(L, 1))
 				{
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshSettings(completeCallback, null);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshSettings(onSuccess, null);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -225,8 +225,8 @@ namespace XLua.CSObjectWrap
 				// values.
 				if (argCount == 1 && translator.Assignable<Delegates.VoidCallback>(L, 1))
 				{
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-					LocalPlayerDatabase.RefreshMailParcel(completeCallback);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+					LocalPlayerDatabase.RefreshMailParcel(onSuccess);
 					return 0;
 				}
 				if (argCount == 0)
@@ -249,21 +249,21 @@ namespace XLua.CSObjectWrap
 			int argCount = LuaAPI.lua_gettop(L);
 			try
 			{
-				// The forms are (uid, parcelId[, completeCallback]).
+				// The forms are (mailID, typeID[, onSuccess]).
 				if (argCount == 3 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && translator.Assignable<Delegates.VoidCallback>(L, 3))
 				{
-					uint uid = LuaAPI.xlua_touint(L, 1);
-					int parcelId = LuaAPI.xlua_tointeger(L, 2);
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
-					GameAsyncCallback result = LocalPlayerDatabase.RequestMailContent(uid, parcelId, completeCallback);
+					uint mailID = LuaAPI.xlua_touint(L, 1);
+					int typeID = LuaAPI.xlua_tointeger(L, 2);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
+					GameAsyncCallback result = LocalPlayerDatabase.RequestMailContent(mailID, typeID, onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
 				if (argCount == 2 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)
 				{
-					uint uid = LuaAPI.xlua_touint(L, 1);
-					int parcelId = LuaAPI.xlua_tointeger(L, 2);
-					GameAsyncCallback result = LocalPlayerDatabase.RequestMailContent(uid, parcelId, null);
+					uint mailID = LuaAPI.xlua_touint(L, 1);
+					int typeID = LuaAPI.xlua_tointeger(L, 2);
+					GameAsyncCallback result = LocalPlayerDatabase.RequestMailContent(mailID, typeID, null);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -282,29 +282,29 @@ namespace XLua.CSObjectWrap
 			int argCount = LuaAPI.lua_gettop(L);
 			try
 			{
-				// The mail status comes first and must convert to MailStatus, followed by uid and
-				// parcelId. A plain number at position 1 succeeds only if the translator accepts
+				// The mail status comes first and must convert to MailStatus, followed by mailID and
+				// typeID. A plain number at position 1 succeeds only if the translator accepts
 				// it as that enum.
 				if (argCount == 4 && translator.Assignable<MailStatus>(L, 1) && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TNUMBER && translator.Assignable<Delegates.VoidCallback>(L, 4))
 				{
-					MailStatus parcelMailStatus;
+					MailStatus status;
 					// Enum values are read through the translator, not the number API, because
 					// they may arrive from Lua as either a number or a boxed value.
-					translator.Get<MailStatus>(L, 1, out parcelMailStatus);
-					uint uid = LuaAPI.xlua_touint(L, 2);
-					int parcelId = LuaAPI.xlua_tointeger(L, 3);
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
-					GameAsyncCallback result = LocalPlayerDatabase.ChangeMailStatus(parcelMailStatus, uid, parcelId, completeCallback);
+					translator.Get<MailStatus>(L, 1, out status);
+					uint mailID = LuaAPI.xlua_touint(L, 2);
+					int typeID = LuaAPI.xlua_tointeger(L, 3);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
+					GameAsyncCallback result = LocalPlayerDatabase.ChangeMailStatus(status, mailID, typeID, onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
 				if (argCount == 3 && translator.Assignable<MailStatus>(L, 1) && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TNUMBER)
 				{
-					MailStatus parcelMailStatus;
-					translator.Get<MailStatus>(L, 1, out parcelMailStatus);
-					uint uid = LuaAPI.xlua_touint(L, 2);
-					int parcelId = LuaAPI.xlua_tointeger(L, 3);
-					GameAsyncCallback result = LocalPlayerDatabase.ChangeMailStatus(parcelMailStatus, uid, parcelId, null);
+					MailStatus status;
+					translator.Get<MailStatus>(L, 1, out status);
+					uint mailID = LuaAPI.xlua_touint(L, 2);
+					int typeID = LuaAPI.xlua_tointeger(L, 3);
+					GameAsyncCallback result = LocalPlayerDatabase.ChangeMailStatus(status, mailID, typeID, null);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -323,20 +323,20 @@ namespace XLua.CSObjectWrap
 			int argCount = LuaAPI.lua_gettop(L);
 			try
 			{
-				// The forms are (productId[, completeCallback]). A product id is required, so a
+				// The forms are (goodsID[, onSuccess]). A goods id is required, so a
 				// call with no arguments is rejected.
 				if (argCount == 2 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && translator.Assignable<Delegates.VoidCallback>(L, 2))
 				{
-					int productId = LuaAPI.xlua_tointeger(L, 1);
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
-					GameAsyncCallback result = LocalPlayerDatabase.RechargeSugarBean(productId, completeCallback);
+					int goodsID = LuaAPI.xlua_tointeger(L, 1);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+					GameAsyncCallback result = LocalPlayerDatabase.RechargeSugarBean(goodsID, onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
 				if (argCount == 1 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER)
 				{
-					int productId = LuaAPI.xlua_tointeger(L, 1);
-					GameAsyncCallback result = LocalPlayerDatabase.RechargeSugarBean(productId, null);
+					int goodsID = LuaAPI.xlua_tointeger(L, 1);
+					GameAsyncCallback result = LocalPlayerDatabase.RechargeSugarBean(goodsID, null);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -359,8 +359,8 @@ namespace XLua.CSObjectWrap
 				// below does return a handle.
 				if (argCount == 1 && translator.Assignable<Delegates.VoidCallback>(L, 1))
 				{
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-					LocalPlayerDatabase.RequestRandomStore(completeCallback);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+					LocalPlayerDatabase.RequestRandomStore(onSuccess);
 					return 0;
 				}
 				if (argCount == 0)
@@ -386,8 +386,8 @@ namespace XLua.CSObjectWrap
 				// Unlike RequestRandomStore, this pushes an async handle back to Lua.
 				if (argCount == 1 && translator.Assignable<Delegates.VoidCallback>(L, 1))
 				{
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshRandomStore(completeCallback);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshRandomStore(onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -412,22 +412,22 @@ namespace XLua.CSObjectWrap
 			int argCount = LuaAPI.lua_gettop(L);
 			try
 			{
-				// The forms are (goodsId, goodsNum[, completeCallback]). Both numbers are
+				// The forms are (pos, id[, onSuccess]). Both numbers are
 				// required.
 				if (argCount == 3 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER && translator.Assignable<Delegates.VoidCallback>(L, 3))
 				{
-					int goodsId = LuaAPI.xlua_tointeger(L, 1);
-					int goodsNum = LuaAPI.xlua_tointeger(L, 2);
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
-					GameAsyncCallback result = LocalPlayerDatabase.BuyRandomGoods(goodsId, goodsNum, completeCallback);
+					int pos = LuaAPI.xlua_tointeger(L, 1);
+					int id = LuaAPI.xlua_tointeger(L, 2);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
+					GameAsyncCallback result = LocalPlayerDatabase.BuyRandomGoods(pos, id, onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
 				if (argCount == 2 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)
 				{
-					int goodsId = LuaAPI.xlua_tointeger(L, 1);
-					int goodsNum = LuaAPI.xlua_tointeger(L, 2);
-					GameAsyncCallback result = LocalPlayerDatabase.BuyRandomGoods(goodsId, goodsNum, null);
+					int pos = LuaAPI.xlua_tointeger(L, 1);
+					int id = LuaAPI.xlua_tointeger(L, 2);
+					GameAsyncCallback result = LocalPlayerDatabase.BuyRandomGoods(pos, id, null);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -448,8 +448,8 @@ namespace XLua.CSObjectWrap
 			{
 				if (argCount == 1 && translator.Assignable<Delegates.VoidCallback>(L, 1))
 				{
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshLuckyToyInfo(completeCallback);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshLuckyToyInfo(onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -474,39 +474,39 @@ namespace XLua.CSObjectWrap
 			int argCount = LuaAPI.lua_gettop(L);
 			try
 			{
-				// There are three forms: (luckyBoxId, drawType, resultCallback, completeCallback),
-				// without completeCallback, or with neither callback. The result callback gets the
-				// HttpResponsePlayLuckyToy, while the complete callback takes no arguments.
+				// There are three forms: (luckyToyID, type, onLuckyToyAward, onSuccess),
+				// without onSuccess, or with neither callback. The award callback gets the
+				// HttpResponsePlayLuckyToy, while the success callback takes no arguments.
 				if (argCount == 4 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && translator.Assignable<DrawType>(L, 2) && translator.Assignable<Action<HttpResponsePlayLuckyToy>>(L, 3) && translator.Assignable<Delegates.VoidCallback>(L, 4))
 				{
-					int luckyBoxId = LuaAPI.xlua_tointeger(L, 1);
-					DrawType drawType;
-					translator.Get<DrawType>(L, 2, out drawType);
-					Action<HttpResponsePlayLuckyToy> callback = translator.GetDelegate<Action<HttpResponsePlayLuckyToy>>(L, 3);
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
-					GameAsyncCallback result = LocalPlayerDatabase.PlayLuckToy(luckyBoxId, drawType, callback, completeCallback);
+					int luckyToyID = LuaAPI.xlua_tointeger(L, 1);
+					DrawType type;
+					translator.Get<DrawType>(L, 2, out type);
+					Action<HttpResponsePlayLuckyToy> onLuckyToyAward = translator.GetDelegate<Action<HttpResponsePlayLuckyToy>>(L, 3);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
+					GameAsyncCallback result = LocalPlayerDatabase.PlayLuckToy(luckyToyID, type, onLuckyToyAward, onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
-				// Only the trailing completion callback is dropped here. The result callback keeps
-				// its position 3, so there is no way to pass only a completion callback.
+				// Only the trailing success callback is dropped here. The award callback keeps
+				// its position 3, so there is no way to pass only a success callback.
 				if (argCount == 3 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && translator.Assignable<DrawType>(L, 2) && translator.Assignable<Action<HttpResponsePlayLuckyToy>>(L, 3))
 				{
-					int luckyBoxId = LuaAPI.xlua_tointeger(L, 1);
-					DrawType drawType;
-					translator.Get<DrawType>(L, 2, out drawType);
-					Action<HttpResponsePlayLuckyToy> callback = translator.GetDelegate<Action<HttpResponsePlayLuckyToy>>(L, 3);
-					GameAsyncCallback result = LocalPlayerDatabase.PlayLuckToy(luckyBoxId, drawType, callback, null);
+					int luckyToyID = LuaAPI.xlua_tointeger(L, 1);
+					DrawType type;
+					translator.Get<DrawType>(L, 2, out type);
+					Action<HttpResponsePlayLuckyToy> onLuckyToyAward = translator.GetDelegate<Action<HttpResponsePlayLuckyToy>>(L, 3);
+					GameAsyncCallback result = LocalPlayerDatabase.PlayLuckToy(luckyToyID, type, onLuckyToyAward, null);
 					translator.Push(L, result);
 					return 1;
 				}
 				// With just the id and draw type, both callbacks are null.
 				if (argCount == 2 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && translator.Assignable<DrawType>(L, 2))
 				{
-					int luckyBoxId = LuaAPI.xlua_tointeger(L, 1);
-					DrawType drawType;
-					translator.Get<DrawType>(L, 2, out drawType);
-					GameAsyncCallback result = LocalPlayerDatabase.PlayLuckToy(luckyBoxId, drawType, null, null);
+					int luckyToyID = LuaAPI.xlua_tointeger(L, 1);
+					DrawType type;
+					translator.Get<DrawType>(L, 2, out type);
+					GameAsyncCallback result = LocalPlayerDatabase.PlayLuckToy(luckyToyID, type, null, null);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -527,8 +527,8 @@ namespace XLua.CSObjectWrap
 			{
 				if (argCount == 1 && translator.Assignable<Delegates.VoidCallback>(L, 1))
 				{
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-					GameAsyncCallback result = LocalPlayerDatabase.RefreshGoldTreeInfo(completeCallback);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+					GameAsyncCallback result = LocalPlayerDatabase.RefreshGoldTreeInfo(onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -553,31 +553,31 @@ namespace XLua.CSObjectWrap
 			int argCount = LuaAPI.lua_gettop(L);
 			try
 			{
-				// The forms are (rockingMinutes[, resultCallback[, completeCallback]]). The
-				// minutes value is always required.
+				// The forms are (count[, onRockGoldTreeAward[, onSuccess]]). The
+				// count is always required.
 				if (argCount == 3 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && translator.Assignable<Action<HttpResponseRockGoldTree>>(L, 2) && translator.Assignable<Delegates.VoidCallback>(L, 3))
 				{
-					int rockingMinutes = LuaAPI.xlua_tointeger(L, 1);
-					Action<HttpResponseRockGoldTree> callback = translator.GetDelegate<Action<HttpResponseRockGoldTree>>(L, 2);
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
-					GameAsyncCallback result = LocalPlayerDatabase.RockGoldTree(rockingMinutes, callback, completeCallback);
+					int count = LuaAPI.xlua_tointeger(L, 1);
+					Action<HttpResponseRockGoldTree> onRockGoldTreeAward = translator.GetDelegate<Action<HttpResponseRockGoldTree>>(L, 2);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
+					GameAsyncCallback result = LocalPlayerDatabase.RockGoldTree(count, onRockGoldTreeAward, onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
-				// Callbacks can only be left out from the end, so a completion handler cannot be
-				// given without a result handler.
+				// Callbacks can only be left out from the end, so a success handler cannot be
+				// given without an award handler.
 				if (argCount == 2 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER && translator.Assignable<Action<HttpResponseRockGoldTree>>(L, 2))
 				{
-					int rockingMinutes = LuaAPI.xlua_tointeger(L, 1);
-					Action<HttpResponseRockGoldTree> callback = translator.GetDelegate<Action<HttpResponseRockGoldTree>>(L, 2);
-					GameAsyncCallback result = LocalPlayerDatabase.RockGoldTree(rockingMinutes, callback, null);
+					int count = LuaAPI.xlua_tointeger(L, 1);
+					Action<HttpResponseRockGoldTree> onRockGoldTreeAward = translator.GetDelegate<Action<HttpResponseRockGoldTree>>(L, 2);
+					GameAsyncCallback result = LocalPlayerDatabase.RockGoldTree(count, onRockGoldTreeAward, null);
 					translator.Push(L, result);
 					return 1;
 				}
 				if (argCount == 1 && LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER)
 				{
-					int rockingMinutes = LuaAPI.xlua_tointeger(L, 1);
-					GameAsyncCallback result = LocalPlayerDatabase.RockGoldTree(rockingMinutes, null, null);
+					int count = LuaAPI.xlua_tointeger(L, 1);
+					GameAsyncCallback result = LocalPlayerDatabase.RockGoldTree(count, null, null);
 					translator.Push(L, result);
 					return 1;
 				}
@@ -597,20 +597,20 @@ namespace XLua.CSObjectWrap
 			try
 			{
 				// The first callback receives the HttpResponseDiamondShootAward and the second is
-				// the argument-less completion handler. With one argument it is always read as the
-				// result callback.
+				// the argument-less success handler. With one argument it is always read as the
+				// award callback.
 				if (argCount == 2 && translator.Assignable<Action<HttpResponseDiamondShootAward>>(L, 1) && translator.Assignable<Delegates.VoidCallback>(L, 2))
 				{
-					Action<HttpResponseDiamondShootAward> callback = translator.GetDelegate<Action<HttpResponseDiamondShootAward>>(L, 1);
-					Delegates.VoidCallback completeCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
-					GameAsyncCallback result = LocalPlayerDatabase.ShootDiamond(callback, completeCallback);
+					Action<HttpResponseDiamondShootAward> onDiamondShootAward = translator.GetDelegate<Action<HttpResponseDiamondShootAward>>(L, 1);
+					Delegates.VoidCallback onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+					GameAsyncCallback result = LocalPlayerDatabase.ShootDiamond(onDiamondShootAward, onSuccess);
 					translator.Push(L, result);
 					return 1;
 				}
 				if (argCount == 1 && translator.Assignable<Action<HttpResponseDiamondShootAward>>(L, 1))
 				{
-					Action<HttpResponseDiamondShootAward> callback = translator.GetDelegate<Action<HttpResponseDiamondShootAward>>(L, 1);
-					GameAsyncCallback result = LocalPlayerDatabase.ShootDiamond(callback, null);
+					Action<HttpResponseDiamondShootAward> onDiamondShootAward = translator.GetDelegate<Action<HttpResponseDiamondShootAward>>(L, 1);
+					GameAsyncCallback result = LocalPlayerDatabase.ShootDiamond(onDiamondShootAward, null);
 					translator.Push(L, result);
 					return 1;
 				}

@@ -40,13 +40,13 @@ namespace XLua.CSObjectWrap
                 // error.
                 if(__gen_param_count == 3&& translator.Assignable<Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit>>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)&& translator.Assignable<Delegates.VoidCallback>(L, 3)) 
                 {
-                    Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit> __gen_param_1 = translator.GetDelegate<Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit>>(L, 1);
-                    Delegates.VoidCallback __gen_param_2 = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
-                    Delegates.VoidCallback __gen_param_3 = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
+                    Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit> _onResponse = translator.GetDelegate<Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit>>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
                     
                         // All three callbacks are forwarded in stack order: the result callback,
                         // then the two void callbacks.
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetJackpotBenefit( __gen_param_1, __gen_param_2, __gen_param_3 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetJackpotBenefit( _onResponse, _onSuccess, _onFailure );
                         // The returned GameAsyncCallback is pushed as the single Lua result, so
                         // the script can keep the handle for the request.
                         translator.Push(L, __gen_ret);
@@ -61,10 +61,10 @@ namespace XLua.CSObjectWrap
                 // Two arguments: the third callback is simply not passed.
                 if(__gen_param_count == 2&& translator.Assignable<Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit>>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit> __gen_param_1 = translator.GetDelegate<Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit>>(L, 1);
-                    Delegates.VoidCallback __gen_param_2 = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit> _onResponse = translator.GetDelegate<Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit>>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetJackpotBenefit( __gen_param_1, __gen_param_2 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetJackpotBenefit( _onResponse, _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -75,9 +75,9 @@ namespace XLua.CSObjectWrap
                 // One argument: only the result callback is passed.
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit>>(L, 1)) 
                 {
-                    Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit> __gen_param_1 = translator.GetDelegate<Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit>>(L, 1);
+                    Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit> _onResponse = translator.GetDelegate<Delegates.ObjectCallback<GameMessages.HttpResponseJackpotBenefit>>(L, 1);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetJackpotBenefit( __gen_param_1 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetJackpotBenefit( _onResponse );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -129,10 +129,10 @@ namespace XLua.CSObjectWrap
                 // forwarding.
                 if(__gen_param_count == 2&& translator.Assignable<Delegates.VoidCallback>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-                    Delegates.VoidCallback __gen_param_2 = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetMyVipInfo( __gen_param_1, __gen_param_2 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetMyVipInfo( _onSuccess, _onFailure );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -142,9 +142,9 @@ namespace XLua.CSObjectWrap
                 }
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetMyVipInfo( __gen_param_1 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetMyVipInfo( _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -190,10 +190,10 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 2&& translator.Assignable<Delegates.VoidCallback>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-                    Delegates.VoidCallback __gen_param_2 = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetDiamondShootInfo( __gen_param_1, __gen_param_2 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetDiamondShootInfo( _onSuccess, _onFailure );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -203,9 +203,9 @@ namespace XLua.CSObjectWrap
                 }
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetDiamondShootInfo( __gen_param_1 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetDiamondShootInfo( _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -249,10 +249,10 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 2&& translator.Assignable<Delegates.VoidCallback>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-                    Delegates.VoidCallback __gen_param_2 = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetSingleArenaInfo( __gen_param_1, __gen_param_2 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetSingleArenaInfo( _onSuccess, _onFailure );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -262,9 +262,9 @@ namespace XLua.CSObjectWrap
                 }
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetSingleArenaInfo( __gen_param_1 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetSingleArenaInfo( _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -306,10 +306,10 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 2&& translator.Assignable<Delegates.VoidCallback>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-                    Delegates.VoidCallback __gen_param_2 = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetClothStoreInfo( __gen_param_1, __gen_param_2 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetClothStoreInfo( _onSuccess, _onFailure );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -319,9 +319,9 @@ namespace XLua.CSObjectWrap
                 }
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetClothStoreInfo( __gen_param_1 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.GetClothStoreInfo( _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -364,10 +364,10 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
                     // The C# call returns nothing, so nothing is pushed.
-                    LocalPlayerDatabase.InitStoreInfoData( __gen_param_1 );
+                    LocalPlayerDatabase.InitStoreInfoData( _onSuccess );
                     
                     
                     // Zero results, so a Lua caller that assigns the result gets nil.
@@ -407,9 +407,9 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                    LocalPlayerDatabase.RefreshWardrobeNewObtain( __gen_param_1 );
+                    LocalPlayerDatabase.RefreshWardrobeNewObtain( _onSuccess );
                     
                     
                     return 0;
@@ -446,9 +446,9 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                    LocalPlayerDatabase.RefreshResidenceAwardStatus( __gen_param_1 );
+                    LocalPlayerDatabase.RefreshResidenceAwardStatus( _onSuccess );
                     
                     
                     return 0;
@@ -485,9 +485,9 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                    LocalPlayerDatabase.RefreshNotice( __gen_param_1 );
+                    LocalPlayerDatabase.RefreshNotice( _onSuccess );
                     
                     
                     return 0;
@@ -524,9 +524,9 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.RefreshGradeSummary( __gen_param_1 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.RefreshGradeSummary( _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -570,9 +570,9 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.RefreshGuide( __gen_param_1 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.RefreshGuide( _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -603,7 +603,7 @@ namespace XLua.CSObjectWrap
         
         /// <summary>
         /// Needs at least three arguments. There is no form that takes fewer, so a call with only
-        /// the role id and level count raises the error below.
+        /// the skin id and compose type raises the error below.
         /// </summary>
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         private static int _m_LevelUpper_xlua_st_(RealStatePtr L)
@@ -621,14 +621,14 @@ namespace XLua.CSObjectWrap
                 {
                     // Read only after the type check above has passed, so the conversion sees a
                     // Lua number.
-                    int _roleID = LuaAPI.xlua_tointeger(L, 1);
-                    int _addLevel = LuaAPI.xlua_tointeger(L, 2);
-                    System.Action<GameMessages.HttpResponseLevelUpper> _workFinishCallback = translator.GetDelegate<System.Action<GameMessages.HttpResponseLevelUpper>>(L, 3);
-                    Delegates.VoidCallback _exceptionCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
+                    int _skinID = LuaAPI.xlua_tointeger(L, 1);
+                    int _composeType = LuaAPI.xlua_tointeger(L, 2);
+                    System.Action<GameMessages.HttpResponseLevelUpper> _onResponse = translator.GetDelegate<System.Action<GameMessages.HttpResponseLevelUpper>>(L, 3);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
                     
-                        // Argument order is role id, level amount, finish callback, exception
+                        // Argument order is skin id, compose type, response callback, success
                         // callback, matching the stack order.
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.LevelUpper( _roleID, _addLevel, _workFinishCallback, _exceptionCallback );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.LevelUpper( _skinID, _composeType, _onResponse, _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -636,14 +636,14 @@ namespace XLua.CSObjectWrap
                     
                     return 1;
                 }
-                // Three arguments: the exception callback is left out of the call.
+                // Three arguments: the success callback is left out of the call.
                 if(__gen_param_count == 3&& LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& translator.Assignable<System.Action<GameMessages.HttpResponseLevelUpper>>(L, 3)) 
                 {
-                    int _roleID = LuaAPI.xlua_tointeger(L, 1);
-                    int _addLevel = LuaAPI.xlua_tointeger(L, 2);
-                    System.Action<GameMessages.HttpResponseLevelUpper> _workFinishCallback = translator.GetDelegate<System.Action<GameMessages.HttpResponseLevelUpper>>(L, 3);
+                    int _skinID = LuaAPI.xlua_tointeger(L, 1);
+                    int _composeType = LuaAPI.xlua_tointeger(L, 2);
+                    System.Action<GameMessages.HttpResponseLevelUpper> _onResponse = translator.GetDelegate<System.Action<GameMessages.HttpResponseLevelUpper>>(L, 3);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.LevelUpper( _roleID, _addLevel, _workFinishCallback );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.LevelUpper( _skinID, _composeType, _onResponse );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -664,7 +664,7 @@ namespace XLua.CSObjectWrap
         
         
         /// <summary>
-        /// Same shape as LevelUpper: two numbers, a typed finish callback, and an optional
+        /// Same shape as LevelUpper: two numbers, a typed response callback, and an optional
         /// VoidCallback. At least three arguments are required.
         /// </summary>
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
@@ -679,13 +679,13 @@ namespace XLua.CSObjectWrap
                 // 3 must fit Action<HttpResponseEvolutionPoint>.
                 if(__gen_param_count == 4&& LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& translator.Assignable<System.Action<GameMessages.HttpResponseEvolutionPoint>>(L, 3)&& translator.Assignable<Delegates.VoidCallback>(L, 4)) 
                 {
-                    int _roleID = LuaAPI.xlua_tointeger(L, 1);
-                    // The second number is forwarded as the add type, not as an amount.
-                    int _addType = LuaAPI.xlua_tointeger(L, 2);
-                    System.Action<GameMessages.HttpResponseEvolutionPoint> _workFinishCallback = translator.GetDelegate<System.Action<GameMessages.HttpResponseEvolutionPoint>>(L, 3);
-                    Delegates.VoidCallback _exceptionCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
+                    int _evolutionPointID = LuaAPI.xlua_tointeger(L, 1);
+                    // The second number is the skin id; the first is the evolution point id.
+                    int _skinID = LuaAPI.xlua_tointeger(L, 2);
+                    System.Action<GameMessages.HttpResponseEvolutionPoint> _onResponse = translator.GetDelegate<System.Action<GameMessages.HttpResponseEvolutionPoint>>(L, 3);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.ActivateEvolutionPoint( _roleID, _addType, _workFinishCallback, _exceptionCallback );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.ActivateEvolutionPoint( _evolutionPointID, _skinID, _onResponse, _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -693,14 +693,14 @@ namespace XLua.CSObjectWrap
                     
                     return 1;
                 }
-                // Three arguments: no exception callback is passed.
+                // Three arguments: no success callback is passed.
                 if(__gen_param_count == 3&& LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TNUMBER&& LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER&& translator.Assignable<System.Action<GameMessages.HttpResponseEvolutionPoint>>(L, 3)) 
                 {
-                    int _roleID = LuaAPI.xlua_tointeger(L, 1);
-                    int _addType = LuaAPI.xlua_tointeger(L, 2);
-                    System.Action<GameMessages.HttpResponseEvolutionPoint> _workFinishCallback = translator.GetDelegate<System.Action<GameMessages.HttpResponseEvolutionPoint>>(L, 3);
+                    int _evolutionPointID = LuaAPI.xlua_tointeger(L, 1);
+                    int _skinID = LuaAPI.xlua_tointeger(L, 2);
+                    System.Action<GameMessages.HttpResponseEvolutionPoint> _onResponse = translator.GetDelegate<System.Action<GameMessages.HttpResponseEvolutionPoint>>(L, 3);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.ActivateEvolutionPoint( _roleID, _addType, _workFinishCallback );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.ActivateEvolutionPoint( _evolutionPointID, _skinID, _onResponse );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -720,8 +720,8 @@ namespace XLua.CSObjectWrap
         
         
         /// <summary>
-        /// Needs at least three arguments: a SearchType, a name key, and a finish callback. The
-        /// exception callback is optional.
+        /// Needs at least three arguments: a SearchType, a name, and a response callback. The
+        /// success callback is optional.
         /// </summary>
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
         private static int _m_SendSearchUnion_xlua_st_(RealStatePtr L)
@@ -738,14 +738,14 @@ namespace XLua.CSObjectWrap
                 {
                     // The enum value is written through the out parameter. The type check above is
                     // what allows this read.
-                    GameMessages.SearchType type;translator.Get(L, 1, out type);
+                    GameMessages.SearchType _type;translator.Get(L, 1, out _type);
                     // Slot 2 may be nil, since the check above lets nil through. The value is
                     // forwarded as read.
-                    string nameKey = LuaAPI.lua_tostring(L, 2);
-                    System.Action<GameMessages.HttpResponseSearchUnion> _workFinishCallback = translator.GetDelegate<System.Action<GameMessages.HttpResponseSearchUnion>>(L, 3);
-                    Delegates.VoidCallback _exceptionCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
+                    string _name = LuaAPI.lua_tostring(L, 2);
+                    System.Action<GameMessages.HttpResponseSearchUnion> _onResponse = translator.GetDelegate<System.Action<GameMessages.HttpResponseSearchUnion>>(L, 3);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.SendSearchUnion( type, nameKey, _workFinishCallback, _exceptionCallback );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.SendSearchUnion( _type, _name, _onResponse, _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -753,14 +753,14 @@ namespace XLua.CSObjectWrap
                     
                     return 1;
                 }
-                // Three arguments: same checks as above, without the exception callback.
+                // Three arguments: same checks as above, without the success callback.
                 if(__gen_param_count == 3&& translator.Assignable<GameMessages.SearchType>(L, 1)&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& translator.Assignable<System.Action<GameMessages.HttpResponseSearchUnion>>(L, 3)) 
                 {
-                    GameMessages.SearchType type;translator.Get(L, 1, out type);
-                    string nameKey = LuaAPI.lua_tostring(L, 2);
-                    System.Action<GameMessages.HttpResponseSearchUnion> _workFinishCallback = translator.GetDelegate<System.Action<GameMessages.HttpResponseSearchUnion>>(L, 3);
+                    GameMessages.SearchType _type;translator.Get(L, 1, out _type);
+                    string _name = LuaAPI.lua_tostring(L, 2);
+                    System.Action<GameMessages.HttpResponseSearchUnion> _onResponse = translator.GetDelegate<System.Action<GameMessages.HttpResponseSearchUnion>>(L, 3);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.SendSearchUnion( type, nameKey, _workFinishCallback );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.SendSearchUnion( _type, _name, _onResponse );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -781,7 +781,7 @@ namespace XLua.CSObjectWrap
         
         
         /// <summary>
-        /// Zero to two VoidCallbacks. The first is the finish callback and the second the exception
+        /// Zero to two VoidCallbacks. The first is the success callback and the second the failure
         /// callback. A handle is returned.
         /// </summary>
         [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
@@ -792,14 +792,14 @@ namespace XLua.CSObjectWrap
             try {
                 int __gen_param_count = LuaAPI.lua_gettop(L);
             
-                // Both slots must fit VoidCallback. The first is treated as the finish callback,
+                // Both slots must fit VoidCallback. The first is treated as the success callback,
                 // so swapping them in Lua swaps their roles.
                 if(__gen_param_count == 2&& translator.Assignable<Delegates.VoidCallback>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.VoidCallback WorkFinishCallback_ = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-                    Delegates.VoidCallback _exceptionCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.RefreshAssetsInfo( WorkFinishCallback_, _exceptionCallback );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.RefreshAssetsInfo( _onSuccess, _onFailure );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -809,9 +809,9 @@ namespace XLua.CSObjectWrap
                 }
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback WorkFinishCallback_ = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.RefreshAssetsInfo( WorkFinishCallback_ );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.RefreshAssetsInfo( _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -856,9 +856,9 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                    LocalPlayerDatabase.RefreshMatchInfo( __gen_param_1 );
+                    LocalPlayerDatabase.RefreshMatchInfo( _onSuccess );
                     
                     
                     return 0;
@@ -896,9 +896,9 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                    LocalPlayerDatabase.RefreshSpringActivityInfo( __gen_param_1 );
+                    LocalPlayerDatabase.RefreshSpringActivityInfo( _onSuccess );
                     
                     
                     return 0;
@@ -935,9 +935,9 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                    LocalPlayerDatabase.RefreshGradeActivityInfo( __gen_param_1 );
+                    LocalPlayerDatabase.RefreshGradeActivityInfo( _onSuccess );
                     
                     
                     return 0;
@@ -974,9 +974,9 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.RefreshRewardAddress( __gen_param_1 );
+                        GameMessages.GameAsyncCallback __gen_ret = LocalPlayerDatabase.RefreshRewardAddress( _onSuccess );
                         translator.Push(L, __gen_ret);
                     
                     
@@ -1020,9 +1020,9 @@ namespace XLua.CSObjectWrap
             
                 if(__gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback __gen_param_1 = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
-                    LocalPlayerDatabase.RefreshCarnivalInfo( __gen_param_1 );
+                    LocalPlayerDatabase.RefreshCarnivalInfo( _onSuccess );
                     
                     
                     return 0;

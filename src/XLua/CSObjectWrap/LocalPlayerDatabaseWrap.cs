@@ -156,8 +156,8 @@ namespace XLua.CSObjectWrap
         
         
         /// <summary>
-        /// Platform auto login. It accepts 2, 3 or 4 arguments: account ID, phone number, then an
-        /// optional error callback and an optional success callback. Any other count, or a
+        /// Platform auto login. It accepts 2, 3 or 4 arguments: account name, login key, then an
+        /// optional success callback and an optional failure callback. Any other count, or a
         /// mismatched type, ends in the invalid-arguments error.
         /// </summary>
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
@@ -178,30 +178,30 @@ namespace XLua.CSObjectWrap
                 {
                     // A nil argument in a string slot arrives here as a null string and is handed
                     // on unchanged.
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
-                    string _phoneNumber = LuaAPI.lua_tostring(L, 2);
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
-                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
+                    string _accountName = LuaAPI.lua_tostring(L, 1);
+                    string _loginKey = LuaAPI.lua_tostring(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
                     
                         // The returned GameAsyncCallback is pushed to Lua as an object, so script
                         // can keep the handle to the pending request.
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformAutoLogin( _accountID, _phoneNumber, _onError, _onSuccess );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformAutoLogin( _accountName, _loginKey, _onSuccess, _onFailure );
                         translator.Push(L, gen_ret);
                     
                     
                     
                     return 1;
                 }
-                // With three arguments only the error callback is given, and the shorter form of
-                // PlatformAutoLogin is called without a success callback.
+                // With three arguments only the success callback is given, and the shorter form of
+                // PlatformAutoLogin is called without a failure callback.
                 if(gen_param_count == 3&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& translator.Assignable<Delegates.VoidCallback>(L, 3)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
-                    string _phoneNumber = LuaAPI.lua_tostring(L, 2);
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
+                    string _accountName = LuaAPI.lua_tostring(L, 1);
+                    string _loginKey = LuaAPI.lua_tostring(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformAutoLogin( _accountID, _phoneNumber, _onError );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformAutoLogin( _accountName, _loginKey, _onSuccess );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -213,11 +213,11 @@ namespace XLua.CSObjectWrap
                 // nil) still matches this branch and calls through with two nulls.
                 if(gen_param_count == 2&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
-                    string _phoneNumber = LuaAPI.lua_tostring(L, 2);
+                    string _accountName = LuaAPI.lua_tostring(L, 1);
+                    string _loginKey = LuaAPI.lua_tostring(L, 2);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformAutoLogin( _accountID, _phoneNumber );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformAutoLogin( _accountName, _loginKey );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -236,8 +236,8 @@ namespace XLua.CSObjectWrap
         }
         
         /// <summary>
-        /// Binds an account. It takes four strings (account ID, phone number, password MD5, auth
-        /// code), a PlatformID, and an optional result callback. Only 5 or 6 arguments are
+        /// Binds an account. It takes four strings (open ID, phone, phone auth code, password),
+        /// a PlatformID, and an optional success callback. Only 5 or 6 arguments are
         /// accepted.
         /// </summary>
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
@@ -247,38 +247,38 @@ namespace XLua.CSObjectWrap
             int gen_param_count = LuaAPI.lua_gettop(L);
             
             try {
-                // Slots are positional. Swapping the phone number and account ID in script is not
+                // Slots are positional. Swapping the phone and open ID in script is not
                 // detected, because both only need to be a string or nil.
                 if(gen_param_count == 6&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 3) || LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 4) || LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TSTRING)&& translator.Assignable<GameMessages.PlatformID>(L, 5)&& translator.Assignable<Delegates.VoidCallback>(L, 6)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
-                    string _phoneNumber = LuaAPI.lua_tostring(L, 2);
-                    string _passwordMD5 = LuaAPI.lua_tostring(L, 3);
-                    string _authCode = LuaAPI.lua_tostring(L, 4);
+                    string _openID = LuaAPI.lua_tostring(L, 1);
+                    string _phone = LuaAPI.lua_tostring(L, 2);
+                    string _phoneAuthCode = LuaAPI.lua_tostring(L, 3);
+                    string _pwd = LuaAPI.lua_tostring(L, 4);
                     // The PlatformID is read through the translator, which converts the Lua value
                     // to the enum checked as assignable just above.
-                    GameMessages.PlatformID _pf;translator.Get(L, 5, out _pf);
-                    Delegates.VoidCallback _onResult = translator.GetDelegate<Delegates.VoidCallback>(L, 6);
+                    GameMessages.PlatformID _pfID;translator.Get(L, 5, out _pfID);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 6);
                     
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformBind( _accountID, _phoneNumber, _passwordMD5, _authCode, _pf, _onResult );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformBind( _openID, _phone, _phoneAuthCode, _pwd, _pfID, _onSuccess );
                         translator.Push(L, gen_ret);
                     
                     
                     
                     return 1;
                 }
-                // The five-argument form drops only the trailing result callback. All four strings
+                // The five-argument form drops only the trailing success callback. All four strings
                 // and the platform are still required, though the strings may be nil.
                 if(gen_param_count == 5&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 3) || LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 4) || LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TSTRING)&& translator.Assignable<GameMessages.PlatformID>(L, 5)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
-                    string _phoneNumber = LuaAPI.lua_tostring(L, 2);
-                    string _passwordMD5 = LuaAPI.lua_tostring(L, 3);
-                    string _authCode = LuaAPI.lua_tostring(L, 4);
-                    GameMessages.PlatformID _pf;translator.Get(L, 5, out _pf);
+                    string _openID = LuaAPI.lua_tostring(L, 1);
+                    string _phone = LuaAPI.lua_tostring(L, 2);
+                    string _phoneAuthCode = LuaAPI.lua_tostring(L, 3);
+                    string _pwd = LuaAPI.lua_tostring(L, 4);
+                    GameMessages.PlatformID _pfID;translator.Get(L, 5, out _pfID);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformBind( _accountID, _phoneNumber, _passwordMD5, _authCode, _pf );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformBind( _openID, _phone, _phoneAuthCode, _pwd, _pfID );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -295,8 +295,8 @@ namespace XLua.CSObjectWrap
         }
         
         /// <summary>
-        /// Password login with account ID, password MD5, a reset-pay-password flag and an optional
-        /// error callback. Only 3 or 4 arguments are accepted.
+        /// Password login with account name, password, an is-phone flag and an optional
+        /// success callback. Only 3 or 4 arguments are accepted.
         /// </summary>
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
         private static int _m_PlatformPasswordLogin_xlua_st_(System.IntPtr L)
@@ -309,29 +309,29 @@ namespace XLua.CSObjectWrap
                 // accepted there, so omitting the flag fails with invalid arguments.
                 if(gen_param_count == 4&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN&& translator.Assignable<Delegates.VoidCallback>(L, 4)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
-                    string _passwordMD5 = LuaAPI.lua_tostring(L, 2);
+                    string _accountName = LuaAPI.lua_tostring(L, 1);
+                    string _password = LuaAPI.lua_tostring(L, 2);
                     // Only true and false reach this point, because the type check above excludes
                     // other values.
-                    bool _needResetPayPassword = LuaAPI.lua_toboolean(L, 3);
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
+                    bool _isPhone = LuaAPI.lua_toboolean(L, 3);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
                     
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPasswordLogin( _accountID, _passwordMD5, _needResetPayPassword, _onError );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPasswordLogin( _accountName, _password, _isPhone, _onSuccess );
                         translator.Push(L, gen_ret);
                     
                     
                     
                     return 1;
                 }
-                // Same as the four-argument form, without the error callback.
+                // Same as the four-argument form, without the success callback.
                 if(gen_param_count == 3&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
-                    string _passwordMD5 = LuaAPI.lua_tostring(L, 2);
-                    bool _needResetPayPassword = LuaAPI.lua_toboolean(L, 3);
+                    string _accountName = LuaAPI.lua_tostring(L, 1);
+                    string _password = LuaAPI.lua_tostring(L, 2);
+                    bool _isPhone = LuaAPI.lua_toboolean(L, 3);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPasswordLogin( _accountID, _passwordMD5, _needResetPayPassword );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPasswordLogin( _accountName, _password, _isPhone );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -348,7 +348,7 @@ namespace XLua.CSObjectWrap
         }
         
         /// <summary>
-        /// Phone login with account ID, password MD5, phone number and an optional error callback.
+        /// Phone login with phone, phone auth code, new password and an optional success callback.
         /// Only 3 or 4 arguments are accepted.
         /// </summary>
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
@@ -358,32 +358,32 @@ namespace XLua.CSObjectWrap
             int gen_param_count = LuaAPI.lua_gettop(L);
             
             try {
-                // The order here is account ID, password, then phone number. PlatformAutoLogin
-                // takes the phone number second, so script calls to the two cannot share an
-                // argument list.
+                // The order here is phone, auth code, then new password. PlatformAutoLogin
+                // takes an account name and login key instead, so script calls to the two cannot
+                // share an argument list.
                 if(gen_param_count == 4&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 3) || LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TSTRING)&& translator.Assignable<Delegates.VoidCallback>(L, 4)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
-                    string _passwordMD5 = LuaAPI.lua_tostring(L, 2);
-                    string _phoneNumber = LuaAPI.lua_tostring(L, 3);
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
+                    string _phone = LuaAPI.lua_tostring(L, 1);
+                    string _phoneAuthCode = LuaAPI.lua_tostring(L, 2);
+                    string _newPassword = LuaAPI.lua_tostring(L, 3);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 4);
                     
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPhoneLogin( _accountID, _passwordMD5, _phoneNumber, _onError );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPhoneLogin( _phone, _phoneAuthCode, _newPassword, _onSuccess );
                         translator.Push(L, gen_ret);
                     
                     
                     
                     return 1;
                 }
-                // Three nil-or-string arguments select the form without an error callback.
+                // Three nil-or-string arguments select the form without a success callback.
                 if(gen_param_count == 3&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 3) || LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TSTRING)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
-                    string _passwordMD5 = LuaAPI.lua_tostring(L, 2);
-                    string _phoneNumber = LuaAPI.lua_tostring(L, 3);
+                    string _phone = LuaAPI.lua_tostring(L, 1);
+                    string _phoneAuthCode = LuaAPI.lua_tostring(L, 2);
+                    string _newPassword = LuaAPI.lua_tostring(L, 3);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPhoneLogin( _accountID, _passwordMD5, _phoneNumber );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPhoneLogin( _phone, _phoneAuthCode, _newPassword );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -400,7 +400,7 @@ namespace XLua.CSObjectWrap
         }
         
         /// <summary>
-        /// Requests a phone auth code for an account ID and a PhoneAuthCodeReason, with an optional
+        /// Requests a phone auth code for a phone number and a PhoneAuthCodeReason, with an optional
         /// success callback. Only 2 or 3 arguments are accepted.
         /// </summary>
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
@@ -412,13 +412,13 @@ namespace XLua.CSObjectWrap
             try {
                 if(gen_param_count == 3&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& translator.Assignable<GameMessages.PhoneAuthCodeReason>(L, 2)&& translator.Assignable<Delegates.VoidCallback>(L, 3)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
+                    string _phone = LuaAPI.lua_tostring(L, 1);
                     // The reason is converted through the translator, like the PlatformID in
                     // PlatformBind.
                     GameMessages.PhoneAuthCodeReason _reason;translator.Get(L, 2, out _reason);
                     Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
                     
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPhoneAuthCode( _accountID, _reason, _onSuccess );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPhoneAuthCode( _phone, _reason, _onSuccess );
                         translator.Push(L, gen_ret);
                     
                     
@@ -429,11 +429,11 @@ namespace XLua.CSObjectWrap
                 // the returned GameAsyncCallback.
                 if(gen_param_count == 2&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& translator.Assignable<GameMessages.PhoneAuthCodeReason>(L, 2)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
+                    string _phone = LuaAPI.lua_tostring(L, 1);
                     GameMessages.PhoneAuthCodeReason _reason;translator.Get(L, 2, out _reason);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPhoneAuthCode( _accountID, _reason );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.PlatformPhoneAuthCode( _phone, _reason );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -450,8 +450,8 @@ namespace XLua.CSObjectWrap
         }
         
         /// <summary>
-        /// Social login with an account ID and optional error and success callbacks. It accepts 1,
-        /// 2 or 3 arguments, and the callbacks keep this order: error first, then success.
+        /// Social login with a Facebook ID and optional success and failure callbacks. It accepts 1,
+        /// 2 or 3 arguments, and the callbacks keep this order: success first, then failure.
         /// </summary>
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
         private static int _m_FacebookLogin_xlua_st_(System.IntPtr L)
@@ -462,26 +462,26 @@ namespace XLua.CSObjectWrap
             try {
                 if(gen_param_count == 3&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& translator.Assignable<Delegates.VoidCallback>(L, 2)&& translator.Assignable<Delegates.VoidCallback>(L, 3)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
-                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
+                    string _fbID = LuaAPI.lua_tostring(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 3);
                     
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.FacebookLogin( _accountID, _onError, _onSuccess );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.FacebookLogin( _fbID, _onSuccess, _onFailure );
                         translator.Push(L, gen_ret);
                     
                     
                     
                     return 1;
                 }
-                // Two arguments means the second value is taken as the error callback, never as
-                // the success one.
+                // Two arguments means the second value is taken as the success callback, never as
+                // the failure one.
                 if(gen_param_count == 2&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    string _fbID = LuaAPI.lua_tostring(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.FacebookLogin( _accountID, _onError );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.FacebookLogin( _fbID, _onSuccess );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -489,13 +489,13 @@ namespace XLua.CSObjectWrap
                     
                     return 1;
                 }
-                // A single nil is valid and calls FacebookLogin with a null account ID.
+                // A single nil is valid and calls FacebookLogin with a null Facebook ID.
                 if(gen_param_count == 1&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)) 
                 {
-                    string _accountID = LuaAPI.lua_tostring(L, 1);
+                    string _fbID = LuaAPI.lua_tostring(L, 1);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.FacebookLogin( _accountID );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.FacebookLogin( _fbID );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -513,7 +513,7 @@ namespace XLua.CSObjectWrap
         
         /// <summary>
         /// Guest login with no required arguments. Zero, one or two callbacks are accepted, in
-        /// error-then-success order.
+        /// success-then-failure order.
         /// </summary>
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
         private static int _m_TouristLogin_xlua_st_(System.IntPtr L)
@@ -526,10 +526,10 @@ namespace XLua.CSObjectWrap
                 // count, so the order of the branches does not change which one matches.
                 if(gen_param_count == 2&& translator.Assignable<Delegates.VoidCallback>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.TouristLogin( _onError, _onSuccess );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.TouristLogin( _onSuccess, _onFailure );
                         translator.Push(L, gen_ret);
                     
                     
@@ -538,10 +538,10 @@ namespace XLua.CSObjectWrap
                 }
                 if(gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.TouristLogin( _onError );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.TouristLogin( _onSuccess );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -571,7 +571,7 @@ namespace XLua.CSObjectWrap
         }
         
         /// <summary>
-        /// Channel login. Its argument rules match TouristLogin: 0, 1 or 2 callbacks, error first.
+        /// Channel login. Its argument rules match TouristLogin: 0, 1 or 2 callbacks, success first.
         /// </summary>
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
         private static int _m_ChannelLogin_xlua_st_(System.IntPtr L)
@@ -582,10 +582,10 @@ namespace XLua.CSObjectWrap
             try {
                 if(gen_param_count == 2&& translator.Assignable<Delegates.VoidCallback>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.ChannelLogin( _onError, _onSuccess );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.ChannelLogin( _onSuccess, _onFailure );
                         translator.Push(L, gen_ret);
                     
                     
@@ -594,10 +594,10 @@ namespace XLua.CSObjectWrap
                 }
                 if(gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.ChannelLogin( _onError );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.ChannelLogin( _onSuccess );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -626,8 +626,8 @@ namespace XLua.CSObjectWrap
         }
         
         /// <summary>
-        /// Refreshes player info. It takes 0, 1 or 2 callbacks: the error callback first, then the
-        /// require callback.
+        /// Refreshes player info. It takes 0, 1 or 2 callbacks: the success callback first, then the
+        /// failure callback.
         /// </summary>
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
         private static int _m_RefreshPlayerInfo_xlua_st_(System.IntPtr L)
@@ -638,12 +638,12 @@ namespace XLua.CSObjectWrap
             try {
                 if(gen_param_count == 2&& translator.Assignable<Delegates.VoidCallback>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-                    // The second callback is named requireCallback here, not onSuccess as in the
-                    // login methods. Script passing two functions must follow this position.
-                    Delegates.VoidCallback _requireCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    // The second callback is the failure callback, as in the login methods.
+                    // Script passing two functions must follow this position.
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshPlayerInfo( _onError, _requireCallback );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshPlayerInfo( _onSuccess, _onFailure );
                         translator.Push(L, gen_ret);
                     
                     
@@ -652,10 +652,10 @@ namespace XLua.CSObjectWrap
                 }
                 if(gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshPlayerInfo( _onError );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshPlayerInfo( _onSuccess );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -685,7 +685,7 @@ namespace XLua.CSObjectWrap
         
         /// <summary>
         /// Refreshes goods status. Its argument handling matches RefreshPlayerInfo: an optional
-        /// error callback, then an optional require callback.
+        /// success callback, then an optional failure callback.
         /// </summary>
         [MonoPInvokeCallbackAttribute(typeof(XLua.LuaDLL.lua_CSFunction))]
         private static int _m_RefreshGoodsStatus_xlua_st_(System.IntPtr L)
@@ -696,10 +696,10 @@ namespace XLua.CSObjectWrap
             try {
                 if(gen_param_count == 2&& translator.Assignable<Delegates.VoidCallback>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-                    Delegates.VoidCallback _requireCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshGoodsStatus( _onError, _requireCallback );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshGoodsStatus( _onSuccess, _onFailure );
                         translator.Push(L, gen_ret);
                     
                     
@@ -708,10 +708,10 @@ namespace XLua.CSObjectWrap
                 }
                 if(gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshGoodsStatus( _onError );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshGoodsStatus( _onSuccess );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -751,10 +751,10 @@ namespace XLua.CSObjectWrap
             try {
                 if(gen_param_count == 2&& translator.Assignable<Delegates.VoidCallback>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-                    Delegates.VoidCallback _requireCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshIngameStatus( _onError, _requireCallback );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshIngameStatus( _onSuccess, _onFailure );
                         translator.Push(L, gen_ret);
                     
                     
@@ -763,10 +763,10 @@ namespace XLua.CSObjectWrap
                 }
                 if(gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshIngameStatus( _onError );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshIngameStatus( _onSuccess );
                         translator.Push(L, gen_ret);
                     }
                     
@@ -807,10 +807,10 @@ namespace XLua.CSObjectWrap
             try {
                 if(gen_param_count == 2&& translator.Assignable<Delegates.VoidCallback>(L, 1)&& translator.Assignable<Delegates.VoidCallback>(L, 2)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
-                    Delegates.VoidCallback _requireCallback = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onFailure = translator.GetDelegate<Delegates.VoidCallback>(L, 2);
                     
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshJackpotInfo( _onError, _requireCallback );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshJackpotInfo( _onSuccess, _onFailure );
                         translator.Push(L, gen_ret);
                     
                     
@@ -819,10 +819,10 @@ namespace XLua.CSObjectWrap
                 }
                 if(gen_param_count == 1&& translator.Assignable<Delegates.VoidCallback>(L, 1)) 
                 {
-                    Delegates.VoidCallback _onError = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
+                    Delegates.VoidCallback _onSuccess = translator.GetDelegate<Delegates.VoidCallback>(L, 1);
                     
                     {
-                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshJackpotInfo( _onError );
+                        GameMessages.GameAsyncCallback gen_ret = LocalPlayerDatabase.RefreshJackpotInfo( _onSuccess );
                         translator.Push(L, gen_ret);
                     }
                     
